@@ -1,0 +1,2606 @@
+using System;
+using System.Windows.Forms;
+
+namespace SolriTo
+{
+	public class ParaDoc_ODPDrive : ParaDoc_Drive, IDisposable
+	{
+		#region
+		private enum RI_G1 {P101,P102,P103,P104,P107,P108,P109,P110,P111,P114};
+		private enum RI_G2 {P201,P202,P203,P204,P205,P206,P207,P208,P209,P210,P212H,P214H,P216,P220,P221,P225,P227,P229,P231,P232,P234,P237,P214L,P212L};
+		private enum RI_G3 {P301,P302,P303,P306,P307,P308};
+		private enum RI_G4 {P403,P404,P405,P407,P408,P409,P410};
+
+		private enum LI_G1 {P105,P106,P112,P1130,P1131,P1132,P1133,P1134};
+		private enum LI_G2 {P211,P213,P215,P217,P218,P219,P222,P223,P224,P226,P228,P230,P233,P235,P236,P238,P239,P240};
+		private enum LI_G3 {P304,P305,P309,P310};
+		private enum LI_G4 {P401,P402,P406};
+
+		private enum PI_G7 {P701,P702,P703,P704,P705,P706,P707,P708,P709,P710,P711,P712,P713};
+
+		#region
+		private string[] PowerRatingList_kW = 
+			{
+                "Size1 0.37kW 230V 3 phase output",
+                "Size1 0.75kW 230V 3 phase output",
+                "Size1 1.5kW 230V 3 phase output",
+                "Size2 1.5kW 230V 3 phase output",
+                "Size2 2.2kW 230V 3 phase output",
+                "Size2 0.75kW 400V 3 phase output",
+                "Size2 1.5kW 400V 3 phase output",
+                "Size2 2.2kW 400V 3 phase output",
+                "Size2 4.0kW 400V 3 phase output",
+                "Size3 3.0kW 230V 3 phase output",
+                "Size3 4.0kW 230V 3 phase output",
+                "Size3 5.5kW 230V 3 phase output",
+                "Size3 5.5kW 400V 3 phase output",
+                "Size3 7.5kW 400V 3 phase output",
+                "Size3 11.0kW 400V 3 phase output",
+                "Size3 15.0kW 400V 3 phase output",
+                "Size4 7.5kW 230V 3 phase output",
+                "Size4 11.0kW 230V 3 phase output",
+                "Size4 15.0kW 230V 3 phase output",
+                "Size4 18.5kW 230V 3 phase output",
+                "Size4 18.5kW 400V 3 phase output",
+                "Size4 22.0kW 400V 3 phase output",
+                "Size4 30.0kW 400V 3 phase output",
+                "Size4 37.0kW 400V 3 phase output",
+                "Size5 22.0kW 230V 3 phase output",
+                "Size5 30.0kW 230V 3 phase output",
+                "Size5 37.0kW 230V 3 phase output",
+                "Size5 45.0kW 230V 3 phase output",
+                "Size5 45.0kW 400V 3 phase output",
+                "Size5 55.0kW 400V 3 phase output",
+                "Size5 75.0kW 400V 3 phase output",
+                "Size5 90.0kW 400V 3 phase output",
+                "Size6 55.0kW 230V 3 phase output",
+                "Size6 75.0kW 230V 3 phase output",
+                "Size6 90.0kW 230V 3 phase output",
+                "Size6 110.0kW 400V 3 phase output",
+                "Size6 132.0kW 400V 3 phase output",
+                "Size6 160.0kW 400V 3 phase output"
+			};
+		private string[] PowerRatingList_HP = 
+			{
+                "Size1 0.5HP 230V 3 phase output",
+                "Size1 1.0HP 230V 3 phase output",
+                "Size1 2.0HP 230V 3 phase output",
+                "Size2 2.0HP 230V 3 phase output",
+                "Size2 3.0HP 230V 3 phase output",
+                "Size2 1.0HP 460V 3 phase output",
+                "Size2 2.0HP 460V 3 phase output",
+                "Size2 3.0HP 460V 3 phase output",
+                "Size2 5.0HP 460V 3 phase output",
+                "Size3 4.0HP 230V 3 phase output",
+                "Size3 5.0HP 230V 3 phase output",
+                "Size3 7.5HP 230V 3 phase output",
+                "Size3 7.5HP 460V 3 phase output",
+                "Size3 10.0HP 460V 3 phase output",
+                "Size3 15.0HP 460V 3 phase output",
+                "Size3 20.0HP 460V 3 phase output",
+                "Size4 10.0HP 230V 3 phase output",
+                "Size4 15.0HP 230V 3 phase output",
+                "Size4 20.0HP 230V 3 phase output",
+                "Size4 25.0HP 230V 3 phase output",
+                "Size4 25.0HP 460V 3 phase output",
+                "Size4 30.0HP 460V 3 phase output",
+                "Size4 40.0HP 460V 3 phase output",
+                "Size4 50.0HP 460V 3 phase output",
+                "Size5 30.0HP 230V 3 phase output",
+                "Size5 40.0HP 230V 3 phase output",
+                "Size5 50.0HP 230V 3 phase output",
+                "Size5 60.0HP 230V 3 phase output",
+                "Size5 60.0HP 460V 3 phase output",
+                "Size5 75.0HP 460V 3 phase output",
+                "Size5 100.0HP 460V 3 phase output",
+                "Size5 120.0HP 460V 3 phase output",
+                "Size6 75.0HP 230V 3 phase output",
+                "Size6 100.0HP 230V 3 phase output",
+                "Size6 120.0HP 230V 3 phase output",
+                "Size6 150.0HP 460V 3 phase output",
+                "Size6 175.0HP 460V 3 phase output",
+                "Size6 210.0HP 460V 3 phase output"
+			};
+		private string[][] RatingData =
+			{
+				new string[2]{"2.3", "0.4"},
+				new string[2]{"4.3", "0.8"},
+				new string[2]{"7.0", "1.4"},
+				new string[2]{"7.0", "1.4"},
+				new string[2]{"10.5","2.1"},
+				new string[2]{"2.2", "0.4"},
+				new string[2]{"4.1", "0.8"},
+				new string[2]{"5.8", "1.1"},
+				new string[2]{"9.5", "1.9"},
+				new string[2]{"14.0","2.8"},
+				new string[2]{"18.0","3.6"},
+				new string[2]{"25.0","5.0"},
+				new string[2]{"14.0","2.8"},
+				new string[2]{"18.0","3.6"},
+				new string[2]{"25.0","5.0"},
+				new string[2]{"30.0","6.0"},
+				new string[2]{"39.0","7.8"},
+				new string[2]{"46.0","9.2"},
+				new string[2]{"61.0","12.2"},
+				new string[2]{"72.0","14.4"},
+				new string[2]{"39.0","7.8"},
+				new string[2]{"46.0","9.2"},
+				new string[2]{"61.0","12.2"},
+				new string[2]{"72.0","14.4"},
+				new string[2]{"90.0","18.0"},
+				new string[2]{"110.0","22.0"},
+				new string[2]{"150.0","30.0"},
+				new string[2]{"180.0","36.0"},
+				new string[2]{"90.0","18.0"},
+				new string[2]{"110.0","22.0"},
+				new string[2]{"150.0","30.0"},
+				new string[2]{"180.0","36.0"},
+				new string[2]{"202.0","40.4"},
+				new string[2]{"240.0","48.0"},
+				new string[2]{"300.0","60.0"},
+				new string[2]{"202.0","40.4"},
+				new string[2]{"240.0","48.0"},
+				new string[2]{"300.0","60.0"}
+			};
+		private string[] Rated_PF =
+            {
+				"0.73",
+				"0.75",
+				"0.78",
+				"0.78",
+				"0.80",
+				"0.75",
+				"0.78",
+				"0.80",
+				"0.82",
+				"0.85",
+				"0.85",
+				"0.85",
+				"0.85",
+				"0.86",
+				"0.86",
+				"0.86",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.88",
+				"0.89",
+				"0.89",
+				"0.90",
+				"0.90",
+				"0.89",
+				"0.89",
+				"0.90",
+				"0.90",
+				"0.92",
+				"0.93"
+			};
+		#endregion
+		public ParaDoc_ODPDrive ()
+		{
+			Initialize_NecessaryVariables();
+		}
+		public ParaDoc_ODPDrive(string language, string powerUnit) : base(language, powerUnit)
+		{
+			Initialize_NecessaryVariables();
+			Initialize_ParaSet();
+			Load_LanguageDescription();
+			Initialize_Group0();
+		}
+		#region
+		public override bool Judge_ChangeDrivePara(bool ParaType_Range,int GroupIndex, int ParaIndex)
+		{
+			if(ParaType_Range == false && GroupIndex == 1 && ParaIndex == (int)LI_G2.P240)
+				return false;
+			return true;
+		}
+		public override bool Judge_AddressParameter(int GroupNO, int ParaNO)
+		{
+			if(GroupNO == 2 && ParaNO == 27)
+				return true;
+			return false;
+		}
+		public override void Convert_RangePara_DV_IV(int GroupIndex, int ParaIndex)
+		{
+			int Sfactor = 0;
+			Get_S_P_Factor(ref Sfactor);
+
+			switch(GroupIndex)
+			{
+				case 0:
+					switch(ParaIndex)	
+					{
+						case (int)RI_G1.P101:
+						case (int)RI_G1.P102:
+						case (int)RI_G1.P111:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= Convert.ToInt32(RangeParameters[0][(int)RI_G1.P110].CurrentValue) == 0		
+								? (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat)* Sfactor) 
+								: (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat)* Sfactor * PFactor / 60);
+							break;
+						case (int)RI_G1.P103:
+						case (int)RI_G1.P104:
+						case (int)RI_G1.P108:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 10);
+							break;
+						default:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= Convert.ToInt32(RangeParameters[GroupIndex][ParaIndex].CurrentValue);
+							break;
+					}
+					break;
+				case 1:
+					switch(ParaIndex)
+					{
+						case (int)RI_G2.P214L:
+						case (int)RI_G2.P212L:
+							break;
+						case (int)RI_G2.P202:
+						case (int)RI_G2.P203:
+						case (int)RI_G2.P204:
+						case (int)RI_G2.P205:
+						case (int)RI_G2.P206:
+						case (int)RI_G2.P207:
+						case (int)RI_G2.P208:
+						case (int)RI_G2.P209:
+						case (int)RI_G2.P210:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= Convert.ToInt32(RangeParameters[0][(int)RI_G1.P110].CurrentValue) == 0		
+								? (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * Sfactor) 
+								: (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * Sfactor * PFactor / 60);
+							break;
+						case (int)RI_G2.P216:
+						case (int)RI_G2.P225:
+						case (int)RI_G2.P229:
+						case (int)RI_G2.P231:
+						case (int)RI_G2.P232:
+						case (int)RI_G2.P234:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat)* 10);
+							break;
+						case (int)RI_G2.P221:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat)* 1000);
+							break;
+						case (int)RI_G2.P214H:
+							RangeParameters[1][(int)RI_G2.P214H].InternalValue_CurrentValue
+								= Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) / 0x10 * 0x1000 
+								+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) % 0x10 * 0x100 
+								+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214H].CurrentValue);
+							break;
+						case (int)RI_G2.P212H:
+							RangeParameters[1][(int)RI_G2.P212H].InternalValue_CurrentValue
+								= Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) / 0x10 * 0x1000 
+								+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) % 0x10 * 0x100 
+								+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212H].CurrentValue);
+							break;
+						default:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= Convert.ToInt32(RangeParameters[GroupIndex][ParaIndex].CurrentValue);
+							break;
+					}
+					break;
+				case 2:
+					switch( ParaIndex )
+					{
+						case (int)RI_G3.P301:
+						case (int)RI_G3.P302:
+						case (int)RI_G3.P306:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)( double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat ) * 10 );
+							break;
+						case (int)RI_G3.P303:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+							break;
+						default:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= Convert.ToInt32(RangeParameters[GroupIndex][ParaIndex].CurrentValue);
+							break;
+					}
+					break;
+				case 3:
+					switch(ParaIndex)
+					{
+						case(int)RI_G4.P404:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 1000);
+							break;
+						case(int)RI_G4.P405:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+								= (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+							break;
+						case (int)RI_G4.P408: 
+						case (int)RI_G4.P409: 
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue
+								= (int)(double.Parse( RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat ) * 10 );
+							break;
+						default:
+							RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue
+								= Convert.ToInt32(RangeParameters[GroupIndex][ParaIndex].CurrentValue );
+							break;
+					}
+					break;
+			}
+		}
+
+		public override string Read_P110_Current()
+		{
+			return RangeParameters[0][(int)RI_G1.P110].CurrentValue;
+		}
+		public override void ModifySpecial_WritePara(int GroupNO, ref int ParaNO, ref short InternalValue )
+		{
+			if(GroupNO == 2)
+			{
+				if(ParaNO == 12 || ParaNO == 121)
+				{
+					ParaNO = 12;
+					InternalValue = (short)(
+						Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue)/0x10 * 0x1000
+						+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue)%0x10 * 0x100
+						+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212H].CurrentValue));
+				}
+				else if(ParaNO == 14 || ParaNO == 141)
+				{
+					ParaNO = 14;
+					InternalValue = (short)(
+						Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue)/0x10 * 0x1000
+						+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue)%0x10 * 0x100
+						+ Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214H].CurrentValue));
+				}
+			}
+		}
+		public override bool Judge_ChangeDrivePara_Running(int GroupNO, int ParaNO)
+		{
+			switch( GroupNO )
+			{
+				case 1:
+					switch(ParaNO)
+					{
+						case 7:		
+						case 8:
+						case 9:
+						case 12:
+							return false;
+					}
+					break;
+				case 3:
+					switch( ParaNO )
+					{
+						case 4:
+							return false;
+					}
+					break;
+				case 4:
+					switch(ParaNO )
+					{
+						case 1:
+							return false;
+					}
+					break;
+			}
+			return true;
+		}
+
+		private void Convert_Range_IV_DV_SpeedValue(int GroupIndex, int ParaIndex, int Sfactor)
+		{
+			int speed_value;
+			switch(RangeParameters[GroupIndex][ParaIndex].GroupNO)
+			{
+				case 1:
+					switch(RangeParameters[GroupIndex][ParaIndex].ParaNO)
+					{
+						case 1:
+						case 11:
+							RangeParameters[GroupIndex][ParaIndex].DefaultValue = PowerUnit=="kW" ? "50.0" : "60.0";
+							break;
+						case 2:
+							RangeParameters[GroupIndex][ParaIndex].DefaultValue = "0.0";
+							break;
+					}
+					break;
+				case 2:
+					switch(RangeParameters[GroupIndex][ParaIndex].ParaNO)
+					{
+						case 2:
+						case 3:
+						case 4:
+						case 5:
+						case 6:
+						case 7:
+						case 8:
+						case 9:
+						case 10:
+							RangeParameters[GroupIndex][ParaIndex].DefaultValue = "0.0";
+							break;
+					}
+					break;
+				default:
+					break;
+			}
+			if("0" == RangeParameters[0][(int)RI_G1.P110].CurrentValue)			//P1-10==0?("Hz"):("rpm")
+			{
+				RangeParameters[GroupIndex][ParaIndex].ParameterUnit = HZ;
+				RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue 
+					= RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue *10/Sfactor;
+				RangeParameters[GroupIndex][ParaIndex].InternalValue_MaxValue 
+					= RangeParameters[GroupIndex][ParaIndex].InternalValue_MaxValue *10/Sfactor;
+				RangeParameters[GroupIndex][ParaIndex].InternalValue_MinValue 
+					= RangeParameters[GroupIndex][ParaIndex].InternalValue_MinValue *10/Sfactor;
+				Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+			}
+			else
+			{
+				RangeParameters[GroupIndex][ParaIndex].ParameterUnit = RPM;
+				speed_value = RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue/PFactor*(60/Sfactor);
+				if(speed_value > 60000)
+					speed_value = 60000;
+				RangeParameters[GroupIndex][ParaIndex].CurrentValue = Convert.ToString(speed_value);
+
+				speed_value = RangeParameters[GroupIndex][ParaIndex].InternalValue_MaxValue/PFactor*(60/Sfactor);
+				if(speed_value > 60000)
+					speed_value = 60000;
+				RangeParameters[GroupIndex][ParaIndex].MaxValue = Convert.ToString(speed_value);
+
+				speed_value = RangeParameters[GroupIndex][ParaIndex].InternalValue_MinValue/PFactor*(60/Sfactor);
+				if(speed_value > 60000)
+					speed_value = 60000;
+				RangeParameters[GroupIndex][ParaIndex].MinValue = Convert.ToString(speed_value);
+
+				RangeParameters[GroupIndex][ParaIndex].DefaultValue = Convert.ToString(
+					(int)(float.Parse(RangeParameters[GroupIndex][ParaIndex].DefaultValue, MainForm.us.NumberFormat ) * 60 /PFactor));
+			}
+		}
+		public override void WriteParaSet_ConvertInternalValue()
+		{
+			ParaDoc_Drive.PowerRating PR = new ParaDoc_Drive.PowerRating();
+			SerialCommunication.Get_PowerRating(ListParameters[1][(int)LI_G2.P240].Decimal,
+				ListParameters[1][(int)LI_G2.P240].Boundary,
+				ListParameters[1][(int)LI_G2.P240].InternalValue_CurrentValue,
+				ListParameters[1][(int)LI_G2.P240].DisplaySymbol, ref PR);
+			PowerUnit = PR.PowerUnit;
+			ParaSetVoltage = PR.Voltage;
+			ParaSetSize = PR.Size;
+
+			int Sfactor = 0;
+			RangeParameters[0][(int)RI_G1.P109].DefaultValue = PowerUnit=="kW"?"50":"60";
+			Convert_Range_IV_DV_Normal(0, (int)RI_G1.P109);	
+			Convert_Range_IV_DV_Normal(0, (int)RI_G1.P110);	
+			Get_S_P_Factor(ref Sfactor);
+
+			for(int Group=0; Group < 4; Group++)
+			{
+				for( int Index=0; Index<RangeParameters[Group].Length; Index++ )
+				{
+					int GroupIndex = Group;
+					int ParaIndex = Index;
+					int TempPara1, TempPara2, TempPara3;
+					switch(RangeParameters[Group][Index].GroupNO)
+					{
+						case 1:
+							switch(RangeParameters[Group][Index].ParaNO)
+							{
+								case 1:
+								case 2:
+								case 11:
+									Convert_Range_IV_DV_SpeedValue(GroupIndex, ParaIndex, Sfactor);
+									break;
+								default:
+									Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+									break;
+							}
+							break;
+						case 2:
+							switch(RangeParameters[Group][Index].ParaNO)
+							{
+								case 121:
+								case 141:
+									continue;
+								case 14:
+									TempPara1 = RangeParameters[1][(int)RI_G2.P214H].InternalValue_CurrentValue;
+									TempPara2 = TempPara1 / 0x1000 * 0x10 + TempPara1 % 0x1000 / 0x100;
+									TempPara3 = TempPara1 % 0x1000 % 0x100;
+									RangeParameters[1][(int)RI_G2.P214H].CurrentValue = TempPara3.ToString();
+									RangeParameters[1][(int)RI_G2.P214L].CurrentValue = TempPara2.ToString();
+									RangeParameters[1][(int)RI_G2.P214H].MaxValue
+										= RangeParameters[1][(int)RI_G2.P214H].InternalValue_MaxValue.ToString();
+									RangeParameters[1][(int)RI_G2.P214H].MinValue 
+										= RangeParameters[1][(int)RI_G2.P214H].MinValue;
+									RangeParameters[1][(int)RI_G2.P214L].MaxValue = RangeParameters[1][(int)RI_G2.P214H].CurrentValue;
+									continue;
+								case 12:
+									TempPara1 = RangeParameters[1][(int)RI_G2.P212H].InternalValue_CurrentValue;
+									TempPara2 = TempPara1 / 0x1000 * 0x10 + TempPara1 % 0x1000 / 0x100;
+									TempPara3 = TempPara1 % 0x1000 % 0x100;
+									RangeParameters[1][(int)RI_G2.P212H].CurrentValue = TempPara3.ToString();
+									RangeParameters[1][(int)RI_G2.P212L].CurrentValue = TempPara2.ToString();
+									RangeParameters[1][(int)RI_G2.P212H].MaxValue 
+										= RangeParameters[1][(int)RI_G2.P212H].InternalValue_MaxValue.ToString();
+									RangeParameters[1][(int)RI_G2.P212H].MinValue 
+										= RangeParameters[1][(int)RI_G2.P212H].MinValue;
+									RangeParameters[1][(int)RI_G2.P212L].MaxValue = RangeParameters[1][(int)RI_G2.P212H].CurrentValue;
+									continue;
+								case 2:
+								case 3:
+								case 4:
+								case 5:
+								case 6:
+								case 7:
+								case 8:
+								case 9:
+								case 10:
+									Convert_Range_IV_DV_SpeedValue(GroupIndex, ParaIndex, Sfactor);
+									break;
+								default:
+									Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+									break;
+							}
+							break;
+						default:
+							Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+							break;
+					}
+				}
+				for(int Index=0; Index<ListParameters[Group].Length; Index++)
+				{
+					switch(ListParameters[Group][Index].GroupNO)
+					{
+						case 1:
+							switch(ListParameters[Group][Index].ParaNO)
+							{
+								case 13:
+									continue;
+								case 134:
+									ListParameters[Group][Index].CurrentIndex	
+										= ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue/(0x1000);
+									break;
+								case 133:
+									ListParameters[Group][Index].CurrentIndex	
+										= ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue%(0x1000)/(0x100);
+									break;
+								case 132:
+									ListParameters[Group][Index].CurrentIndex	
+										= ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue%(0x1000)%(0x100)/(0x10);
+									break;
+								case 131:
+									ListParameters[Group][Index].CurrentIndex	
+										= ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue%(0x1000)%(0x100)%(0x10);
+									break;
+								default:
+									ListParameters[Group][Index].CurrentIndex
+										= ListParameters[Group][Index].InternalValue_CurrentValue;
+									break;
+							}
+							continue;
+						case 2:
+							switch(ListParameters[Group][Index].ParaNO)
+							{
+								case 24:
+									ListParameters[Group][Index].CurrentIndex
+										= ListParameters[Group][Index].InternalValue_CurrentValue;
+									Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)), false);
+									break;
+								case 39:
+									if( DISPLAYSYMBOL_HOUR == ListParameters[Group][Index].DisplaySymbol )
+									{
+										ListParameters[Group][Index].ParameterList[0] = ListParameters[Group][Index].InternalValue_CurrentValue.ToString()+"hours";
+									}
+									else
+									{
+										int[] div = new int[4];
+										div[0] = ListParameters[Group][Index].InternalValue_CurrentValue/0x1000;
+										div[1] = ListParameters[Group][Index].InternalValue_CurrentValue%0x1000/0x100;
+										div[2] = ListParameters[Group][Index].InternalValue_CurrentValue%0x1000%0x100/0x10;
+										div[3] = ListParameters[Group][Index].InternalValue_CurrentValue%0x1000%0x100%0x10;
+										ListParameters[Group][Index].ParameterList[0] =
+											Convert.ToString(div[0]*0x10+div[1])+" hours "+ Convert.ToString(div[2]*0x10+div[3])+" minutes";
+									}	
+									break;
+								case 40:
+									ListParameters[1][(int)LI_G2.P240].ParameterList = 
+										(PowerUnit=="kW")
+										?PowerRatingList_kW:PowerRatingList_HP;
+									String PowerRating = "Size"+PR.Size+" "+PR.PowerValue+PR.PowerUnit+" "+PR.Voltage+" 3 phase output";
+									for(int i=0; i<ListParameters[1][(int)LI_G2.P240].ParameterList.Length; i++)
+									{
+										if(PowerRating == ListParameters[1][(int)LI_G2.P240].ParameterList[i])
+										{
+											ListParameters[1][(int)LI_G2.P240].CurrentIndex	= i;
+											WriteRangePara_Default_DV(0, (int)RI_G1.P108, RatingData[i][0]);
+											WriteRangePara_Default_DV(0, (int)RI_G1.P107, PR.Voltage.Replace("V", ""));
+											break;
+										}
+									}
+									break;
+								default:
+									ListParameters[Group][Index].CurrentIndex
+										= ListParameters[Group][Index].InternalValue_CurrentValue;
+									break;
+							}
+							break;
+						default:
+							ListParameters[Group][Index].CurrentIndex
+								= ListParameters[Group][Index].InternalValue_CurrentValue;
+							break;
+					}
+				}
+			}
+		}
+		#endregion
+
+		#region public
+		public ParaDoc_ODPDrive(string dataFromFile, string FileDirectory, string FileName, int fileVersion)
+			:base(dataFromFile, FileDirectory, FileName, fileVersion)
+		{
+			Initialize_NecessaryVariables();
+			Initialize_ParaSet();
+			Load_LanguageDescription();
+			Read_ParaSet_File();
+
+			if(ParaFileVersion <= 200)
+			{
+				if(group5_6_Valid)
+				{
+					if(RangeParameters[0x3][0x2].MinValue != "0.50")
+					{
+						int TmpValue = ReadExtraPara_IV(0, 0x4);
+						int TmpValue2 = (int)(double.Parse(RangeParameters[0x3][0x2].CurrentValue, MainForm.us.NumberFormat)*1000);
+						RangeParameters[0x3][0x2].DefaultValue = "0.85";
+						RangeParameters[0x3][0x2].MaxValue = "0.99";
+						RangeParameters[0x3][0x2].MinValue = "0.50";
+						RangeParameters[0x3][0x2].CurrentValue = "0."+Convert.ToString(TmpValue);
+
+						TmpValue = ReadExtraPara_IV(0, 0x5);
+						WriteExtraPara_IV(TmpValue, 0, 0x4);
+						WriteExtraPara_IV(TmpValue2, 0, 0x5);
+
+						TmpValue = ReadExtraPara_IV(0, 0x2);
+						TmpValue *= 10;
+						this.WriteExtraPara_IV(TmpValue, 0, 0x2);
+					}
+					RangeParameters[0x3][0x2].ParameterUnit = null;
+				}
+				else
+				{
+					RangeParameters[0x3][0x2].DefaultValue = "0.85";
+					RangeParameters[0x3][0x2].MaxValue = "0.99";
+					RangeParameters[0x3][0x2].MinValue = "0.50";
+					RangeParameters[0x3][0x2].CurrentValue = "0.85";
+					RangeParameters[0x3][0x2].ParameterUnit = null;
+				}
+			}
+			ParaSetSize = Get_SizeNO();
+			ParaSetVoltage = Get_Voltage();
+			Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)), false);
+		}
+
+
+		protected override void Read_ParaSet_File()
+		{
+			base.Read_ParaSet_File();
+			if(ParaFileVersion <= 200)
+			{
+				string TmpValue = RangeParameters[0x1][0x12].MinValue;
+				if(TmpValue.EndsWith(".0") == false)
+				{
+					RangeParameters[0x1][0x12].DefaultValue += ".0";
+					RangeParameters[0x1][0x12].MaxValue += ".0";
+					RangeParameters[0x1][0x12].MinValue += ".0";
+					RangeParameters[0x1][0x12].CurrentValue += ".0";
+
+					RangeParameters[0x1][0x14].DefaultValue += ".0";
+					RangeParameters[0x1][0x14].MaxValue += ".0";
+					RangeParameters[0x1][0x14].MinValue += ".0";
+					RangeParameters[0x1][0x14].CurrentValue += ".0";
+				}
+			}
+			if(ParaFileVersion < 200)
+			{
+				int P240Value = ListParameters[1][(int)LI_G2.P240].CurrentIndex;
+
+				string PowerRating = ParaDoc_Drive.PowerRatingList_kW_V104[P240Value];
+				for(int i=0; i < PowerRatingList_kW.Length; i++)
+				{
+					if(PowerRating == PowerRatingList_kW[i])
+					{
+						ListParameters[1][(int)LI_G2.P240].CurrentIndex	= i;
+					}
+				}
+			}
+		}
+		public override bool Judge_PowerRatingCompatible( string FoundPowerRating)
+		{
+			if(FoundPowerRating == ListParameters[1][(int)LI_G2.P240].ParameterList[ListParameters[1][(int)LI_G2.P240].CurrentIndex])
+				return true;
+			return false;
+		}
+
+		public override bool Judge_TransferPara_DownloadParaSet(int GroupNO, int ParaNO)
+		{
+			switch( GroupNO )
+			{
+				case 2:
+					switch( ParaNO )
+					{
+						case 40:
+						case 121:
+						case 141:
+							return false;
+					}
+					break;
+			}
+			return true;
+		}
+		public override int Get_AddressParaValue()
+		{
+			return Convert.ToInt32(RangeParameters[1][(int)RI_G2.P227].CurrentValue);
+		}
+		#endregion
+
+		#region private
+
+		private void Initialize_NecessaryVariables()
+		{
+			ParaDoc_Drive.NUMBER_RANGEPARAS = new int[4]{10,24,6,7};
+			ParaDoc_Drive.NUMBER_LISTPARAS = new int[4]{8,18,4,3};
+			ParaDoc_Drive.NUMBER_PARAS = new int[4]{
+				ParaDoc_Drive.NUMBER_RANGEPARAS[0]+ParaDoc_Drive.NUMBER_LISTPARAS[0],
+				ParaDoc_Drive.NUMBER_RANGEPARAS[1]+ParaDoc_Drive.NUMBER_LISTPARAS[1],
+				ParaDoc_Drive.NUMBER_RANGEPARAS[2]+ParaDoc_Drive.NUMBER_LISTPARAS[2],
+				ParaDoc_Drive.NUMBER_RANGEPARAS[3]+ParaDoc_Drive.NUMBER_LISTPARAS[3]};
+
+			ImportLangText LangText = new ImportLangText(DescriptionText_Default,0);
+			for(int i=0; i<4; i++)
+			{
+				ShortDescription_Default[i] = LangText.Get_ShortDecsription(i);
+				LongDescription_Default[i] = LangText.Get_LongDecsription(i);
+			}
+			for(int i=0; i<31;i++)
+			{
+				Group0ShortDescription_Default[i] = LangText.Get_Group0ShortDecsription(i);
+				Group0LongDescription_Default[i] = LangText.Get_Group0LongDecsription(i);
+			}
+
+			for(int i=0; i<ShortDescription_Current.Length; i++)
+			{
+				ShortDescription_Current[i] = new string[ParaDoc_Drive.NUMBER_PARAS[i]];
+			}
+			for(int i=0; i<LongDescription_Current.Length; i++)
+			{
+				LongDescription_Current[i] = new string[ParaDoc_Drive.NUMBER_PARAS[i]];
+			}
+			for(int i=0; i<RangeParameters.Length; i++)		
+				RangeParameters[i] = new RangeParameter[ParaDoc_Drive.NUMBER_RANGEPARAS[i]];
+			for(int i=0; i<ListParameters.Length; i++)		
+				ListParameters[i] = new ListParameter[ParaDoc_Drive.NUMBER_LISTPARAS[i]];
+			
+			Para_Reserved[0] = new int[]{-1};
+			Para_Reserved[1] = new int[]{26};
+			Para_Reserved[2] = new int[]{-1};
+			Para_Reserved[3] = new int[]{-1};
+		}
+
+		private void Set_CorrectP224ParaList(int p109Value, bool ResetDefault)
+		{
+			if(ParaSetSize == 1 || ParaSetSize == 2)
+			{
+				if(ParaSetVoltage == VOLTAGE_230)
+				{
+					if( p109Value <= 250 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[0]);
+					else if ( p109Value <= 500 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[1]);
+					else if ( p109Value <= 1000 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[2]);
+					else if ( p109Value <= 1500 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[3]);
+					else
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[4]);
+					WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[0]);
+					if(ResetDefault)
+						WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[0]);
+				}
+			}
+			if(ParaSetSize == 2)
+			{
+				if(ParaSetVoltage == VOLTAGE_400 || ParaSetVoltage == VOLTAGE_460)
+				{
+					if( p109Value <= 250 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[0]);
+					else if ( p109Value <= 500 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[1]);
+					else if ( p109Value <= 1000 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[2]);
+					else if ( p109Value <= 1500 )
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[3]);
+					else
+						WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[4]);
+					WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[1]);
+					if(ResetDefault)
+						WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[1]);
+				}
+			}
+			if(ParaSetSize == 3 || ParaSetSize == 4)
+			{
+				if( p109Value <= 250 )
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[0]);
+				else if ( p109Value <= 500 )
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[1]);
+				else if ( p109Value <= 1000 )
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[2]);
+				else
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[3]);
+				WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[2]);
+				if(ResetDefault)
+					WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[2]);
+			}
+			else if(ParaSetSize == 5 || ParaSetSize == 6)
+			{
+				if( p109Value <= 250 )
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S56[0]);
+				else if ( p109Value <= 500 )
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S56[1]);
+				else
+					WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S56[2]);
+				WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[3]);
+				if(ResetDefault)
+					WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[3]);
+			}
+
+		}
+		public override void Load_LanguageDescription()
+		{
+			if(Language == LANGUAGEDEFAULT)
+			{
+				Load_LanguageDescription_Default();
+			}	
+			else
+			{
+				try
+				{
+					Load_LanguageDescription_Other(0);
+				}
+				catch(Exception exce)
+				{
+					language = LANGUAGEDEFAULT;
+					Load_LanguageDescription();
+					MessageBox.Show(exce.Message+"\nLoad language description file failed. Default language description will be loaded.","LORBEVEL DriveManager",MessageBoxButtons.OK,MessageBoxIcon.Error);
+					MainForm.Configurations.Language = language;
+				}
+			}
+			for(int i=0; i<31; i++)
+				Group0Parameters[i].Description = ReadGroup0ShortDescription(i);	
+
+		}
+		private void Initialize_ParaSet()
+		{
+			Initialize_RangeParas();		
+			Initialize_ListParas();		
+		}
+		private void Initialize_RangeParas()
+		{
+			Initialize_RangeParas_G1();
+			Initialize_RangeParas_G2();
+			Initialize_RangeParas_G3();
+			Initialize_RangeParas_G4();
+
+			for(int i=0; i<4; i++)
+			{
+				for(int j=0; j<RangeParameters[i].Length; j++)
+					RangeParameters[i][j].CurrentValue = RangeParameters[i][j].DefaultValue;
+			}
+		}
+		private void Initialize_RangeParas_G1()
+		{
+			RangeParameters[0][(int)RI_G1.P101].DefaultValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[0][(int)RI_G1.P101].MaxValue = PowerUnit=="kW" ? "250.0" : "300.0";
+			RangeParameters[0][(int)RI_G1.P101].MinValue = "0.0";
+			RangeParameters[0][(int)RI_G1.P101].ParameterUnit = HZ;
+			RangeParameters[0][(int)RI_G1.P101].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P101].ParaNO = 1;
+			RangeParameters[0][(int)RI_G1.P102].DefaultValue = "0.0";
+			RangeParameters[0][(int)RI_G1.P102].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[0][(int)RI_G1.P102].MinValue = "0.0";
+			RangeParameters[0][(int)RI_G1.P102].ParameterUnit = HZ;
+			RangeParameters[0][(int)RI_G1.P102].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P102].ParaNO = 2;
+			RangeParameters[0][(int)RI_G1.P103].DefaultValue = "5.0";
+			RangeParameters[0][(int)RI_G1.P103].MaxValue = "3000";
+			RangeParameters[0][(int)RI_G1.P103].MinValue = "0.0";
+			RangeParameters[0][(int)RI_G1.P103].ParameterUnit = "s";
+			RangeParameters[0][(int)RI_G1.P103].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P103].ParaNO = 3;
+			RangeParameters[0][(int)RI_G1.P104].DefaultValue = "5.0";
+			RangeParameters[0][(int)RI_G1.P104].MaxValue = "3000";
+			RangeParameters[0][(int)RI_G1.P104].MinValue = "0.0";
+			RangeParameters[0][(int)RI_G1.P104].ParameterUnit = "s";
+			RangeParameters[0][(int)RI_G1.P104].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P104].ParaNO = 4;
+			RangeParameters[0][(int)RI_G1.P107].DefaultValue = "230";
+			RangeParameters[0][(int)RI_G1.P107].MaxValue = "250";
+			RangeParameters[0][(int)RI_G1.P107].MinValue = "20";
+			RangeParameters[0][(int)RI_G1.P107].ParameterUnit = "V";
+			RangeParameters[0][(int)RI_G1.P107].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P107].ParaNO = 7;
+			RangeParameters[0][(int)RI_G1.P108].DefaultValue = "4.3";
+			RangeParameters[0][(int)RI_G1.P108].MaxValue = "4.3";
+			RangeParameters[0][(int)RI_G1.P108].MinValue = "0.8";
+			RangeParameters[0][(int)RI_G1.P108].ParameterUnit = "A";
+			RangeParameters[0][(int)RI_G1.P108].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P108].ParaNO = 8;
+			RangeParameters[0][(int)RI_G1.P109].DefaultValue = PowerUnit=="kW" ? "50" : "60";
+			RangeParameters[0][(int)RI_G1.P109].MaxValue = "1000";
+			RangeParameters[0][(int)RI_G1.P109].MinValue = "25";
+			RangeParameters[0][(int)RI_G1.P109].ParameterUnit = HZ;
+			RangeParameters[0][(int)RI_G1.P109].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P109].ParaNO = 9;
+			RangeParameters[0][(int)RI_G1.P110].DefaultValue = "0";
+			RangeParameters[0][(int)RI_G1.P110].MaxValue = "3000";
+			RangeParameters[0][(int)RI_G1.P110].MinValue = "375";
+			RangeParameters[0][(int)RI_G1.P110].ParameterUnit = RPM;
+			RangeParameters[0][(int)RI_G1.P110].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P110].ParaNO = 10;
+			RangeParameters[0][(int)RI_G1.P111].DefaultValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[0][(int)RI_G1.P111].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[0][(int)RI_G1.P111].MinValue = "-"+RangeParameters[0][(int)RI_G1.P111].MaxValue;
+			RangeParameters[0][(int)RI_G1.P111].ParameterUnit = HZ;
+			RangeParameters[0][(int)RI_G1.P111].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P111].ParaNO = 11;
+			RangeParameters[0][(int)RI_G1.P114].DefaultValue = "0";
+			RangeParameters[0][(int)RI_G1.P114].MaxValue = "30000";
+			RangeParameters[0][(int)RI_G1.P114].MinValue = "0";
+			RangeParameters[0][(int)RI_G1.P114].ParameterUnit = null;
+			RangeParameters[0][(int)RI_G1.P114].GroupNO = 1;
+			RangeParameters[0][(int)RI_G1.P114].ParaNO = 14;
+		}
+		private void Initialize_RangeParas_G2()
+		{	
+			RangeParameters[1][(int)RI_G2.P201].DefaultValue = "0";
+			RangeParameters[1][(int)RI_G2.P201].MaxValue = "22";
+			RangeParameters[1][(int)RI_G2.P201].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P201].ParameterUnit = null;
+			RangeParameters[1][(int)RI_G2.P201].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P201].ParaNO = 1;
+			RangeParameters[1][(int)RI_G2.P202].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P202].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P202].MinValue = "-"+RangeParameters[1][(int)RI_G2.P202].MaxValue;
+			RangeParameters[1][(int)RI_G2.P202].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P202].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P202].ParaNO = 2;
+			RangeParameters[1][(int)RI_G2.P203].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P203].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P203].MinValue = "-"+RangeParameters[1][(int)RI_G2.P203].MaxValue;
+			RangeParameters[1][(int)RI_G2.P203].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P203].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P203].ParaNO = 3;
+			RangeParameters[1][(int)RI_G2.P204].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P204].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P204].MinValue = "-"+RangeParameters[1][(int)RI_G2.P204].MaxValue;
+			RangeParameters[1][(int)RI_G2.P204].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P204].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P204].ParaNO = 4;
+			RangeParameters[1][(int)RI_G2.P205].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P205].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P205].MinValue = "-"+RangeParameters[1][(int)RI_G2.P205].MaxValue;
+			RangeParameters[1][(int)RI_G2.P205].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P205].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P205].ParaNO = 5;
+			RangeParameters[1][(int)RI_G2.P206].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P206].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P206].MinValue = "-"+RangeParameters[1][(int)RI_G2.P206].MaxValue;
+			RangeParameters[1][(int)RI_G2.P206].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P206].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P206].ParaNO = 6;
+			RangeParameters[1][(int)RI_G2.P207].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P207].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P207].MinValue = "-"+RangeParameters[1][(int)RI_G2.P207].MaxValue;
+			RangeParameters[1][(int)RI_G2.P207].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P207].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P207].ParaNO = 7;
+			RangeParameters[1][(int)RI_G2.P208].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P208].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P208].MinValue = "-"+RangeParameters[1][(int)RI_G2.P208].MaxValue;
+			RangeParameters[1][(int)RI_G2.P208].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P208].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P208].ParaNO = 8;
+			RangeParameters[1][(int)RI_G2.P209].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P209].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P209].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P209].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P209].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P209].ParaNO = 9;
+			RangeParameters[1][(int)RI_G2.P210].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P210].MaxValue = PowerUnit=="kW" ? "50.0" : "60.0";
+			RangeParameters[1][(int)RI_G2.P210].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P210].ParameterUnit = HZ;
+			RangeParameters[1][(int)RI_G2.P210].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P210].ParaNO = 10;
+			RangeParameters[1][(int)RI_G2.P212H].DefaultValue = "100";
+			RangeParameters[1][(int)RI_G2.P212H].MaxValue = "100";
+			RangeParameters[1][(int)RI_G2.P212H].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P212H].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P212H].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P212H].ParaNO = 12;
+			RangeParameters[1][(int)RI_G2.P214H].DefaultValue = "100";
+			RangeParameters[1][(int)RI_G2.P214H].MaxValue = "100";
+			RangeParameters[1][(int)RI_G2.P214H].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P214H].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P214H].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P214H].ParaNO = 14;
+			RangeParameters[1][(int)RI_G2.P216].DefaultValue = "0.2";
+			RangeParameters[1][(int)RI_G2.P216].MaxValue = "60";
+			RangeParameters[1][(int)RI_G2.P216].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P216].ParameterUnit = "s";
+			RangeParameters[1][(int)RI_G2.P216].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P216].ParaNO = 16;
+			RangeParameters[1][(int)RI_G2.P220].DefaultValue = "0";
+			RangeParameters[1][(int)RI_G2.P220].MaxValue = "60";
+			RangeParameters[1][(int)RI_G2.P220].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P220].ParameterUnit = "s";
+			RangeParameters[1][(int)RI_G2.P220].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P220].ParaNO = 20;
+			RangeParameters[1][(int)RI_G2.P221].DefaultValue = "0.000";
+			RangeParameters[1][(int)RI_G2.P221].MaxValue = "30.000";
+			RangeParameters[1][(int)RI_G2.P221].MinValue = "0.000";
+			RangeParameters[1][(int)RI_G2.P221].ParameterUnit = null;
+			RangeParameters[1][(int)RI_G2.P221].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P221].ParaNO = 21;
+			RangeParameters[1][(int)RI_G2.P225].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P225].MaxValue = "3000";
+			RangeParameters[1][(int)RI_G2.P225].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P225].ParameterUnit = "s";
+			RangeParameters[1][(int)RI_G2.P225].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P225].ParaNO = 25;
+			RangeParameters[1][(int)RI_G2.P227].DefaultValue = "1";
+			RangeParameters[1][(int)RI_G2.P227].MaxValue = "63";
+			RangeParameters[1][(int)RI_G2.P227].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P227].ParameterUnit = null;
+			RangeParameters[1][(int)RI_G2.P227].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P227].ParaNO = 27;
+			RangeParameters[1][(int)RI_G2.P229].DefaultValue = "100.0";
+			RangeParameters[1][(int)RI_G2.P229].MaxValue = "500.0";
+			RangeParameters[1][(int)RI_G2.P229].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P229].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P229].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P229].ParaNO = 29;
+			RangeParameters[1][(int)RI_G2.P231].DefaultValue = "100.0";
+			RangeParameters[1][(int)RI_G2.P231].MaxValue = "500.0";
+			RangeParameters[1][(int)RI_G2.P231].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P231].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P231].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P231].ParaNO = 31;
+			RangeParameters[1][(int)RI_G2.P232].DefaultValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P232].MaxValue = "500.0";
+			RangeParameters[1][(int)RI_G2.P232].MinValue = "-500.0";
+			RangeParameters[1][(int)RI_G2.P232].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P232].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P232].ParaNO = 32;
+			RangeParameters[1][(int)RI_G2.P234].DefaultValue = "100.0";
+			RangeParameters[1][(int)RI_G2.P234].MaxValue = "500.0";
+			RangeParameters[1][(int)RI_G2.P234].MinValue = "0.0";
+			RangeParameters[1][(int)RI_G2.P234].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P234].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P234].ParaNO = 34;
+			RangeParameters[1][(int)RI_G2.P237].DefaultValue = "101";
+			RangeParameters[1][(int)RI_G2.P237].MaxValue = "9999";
+			RangeParameters[1][(int)RI_G2.P237].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P237].ParameterUnit = null;
+			RangeParameters[1][(int)RI_G2.P237].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P237].ParaNO = 37;
+			RangeParameters[1][(int)RI_G2.P214L].DefaultValue = "100";
+			RangeParameters[1][(int)RI_G2.P214L].MaxValue = "100";
+			RangeParameters[1][(int)RI_G2.P214L].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P214L].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P214L].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P214L].ParaNO = 141;
+			RangeParameters[1][(int)RI_G2.P212L].DefaultValue = "100";
+			RangeParameters[1][(int)RI_G2.P212L].MaxValue = "100";
+			RangeParameters[1][(int)RI_G2.P212L].MinValue = "0";
+			RangeParameters[1][(int)RI_G2.P212L].ParameterUnit = "%";
+			RangeParameters[1][(int)RI_G2.P212L].GroupNO = 2;
+			RangeParameters[1][(int)RI_G2.P212L].ParaNO = 121;
+		}
+		private void Initialize_RangeParas_G3()
+		{
+			RangeParameters[2][(int)RI_G3.P301].DefaultValue = "2.0";
+			RangeParameters[2][(int)RI_G3.P301].MaxValue = "30.0";
+			RangeParameters[2][(int)RI_G3.P301].MinValue = "0.1";
+			RangeParameters[2][(int)RI_G3.P301].ParameterUnit = null;
+			RangeParameters[2][(int)RI_G3.P301].GroupNO = 3;
+			RangeParameters[2][(int)RI_G3.P301].ParaNO = 1;
+			RangeParameters[2][(int)RI_G3.P302].DefaultValue = "1.0";
+			RangeParameters[2][(int)RI_G3.P302].MaxValue = "30.0";
+			RangeParameters[2][(int)RI_G3.P302].MinValue = "0.1";
+			RangeParameters[2][(int)RI_G3.P302].ParameterUnit = "s";
+			RangeParameters[2][(int)RI_G3.P302].GroupNO = 3;
+			RangeParameters[2][(int)RI_G3.P302].ParaNO = 2;
+			RangeParameters[2][(int)RI_G3.P303].DefaultValue = "0.00";
+			RangeParameters[2][(int)RI_G3.P303].MaxValue = "1.00";
+			RangeParameters[2][(int)RI_G3.P303].MinValue = "0.00";
+			RangeParameters[2][(int)RI_G3.P303].ParameterUnit = "s";
+			RangeParameters[2][(int)RI_G3.P303].GroupNO = 3;
+			RangeParameters[2][(int)RI_G3.P303].ParaNO = 3;
+			RangeParameters[2][(int)RI_G3.P306].DefaultValue = "0.0";
+			RangeParameters[2][(int)RI_G3.P306].MaxValue = "100.0";
+			RangeParameters[2][(int)RI_G3.P306].MinValue = "0.0";
+			RangeParameters[2][(int)RI_G3.P306].ParameterUnit = "%";
+			RangeParameters[2][(int)RI_G3.P306].GroupNO = 3;
+			RangeParameters[2][(int)RI_G3.P306].ParaNO = 6;
+			RangeParameters[2][(int)RI_G3.P307].DefaultValue = "100";
+			RangeParameters[2][(int)RI_G3.P307].MaxValue = "100";
+			RangeParameters[2][(int)RI_G3.P307].MinValue = "0";
+			RangeParameters[2][(int)RI_G3.P307].ParameterUnit = "%";
+			RangeParameters[2][(int)RI_G3.P307].GroupNO = 3;
+			RangeParameters[2][(int)RI_G3.P307].ParaNO = 7;
+			RangeParameters[2][(int)RI_G3.P308].DefaultValue = "0";
+			RangeParameters[2][(int)RI_G3.P308].MaxValue = "100";
+			RangeParameters[2][(int)RI_G3.P308].MinValue = "0";
+			RangeParameters[2][(int)RI_G3.P308].ParameterUnit = "%";
+			RangeParameters[2][(int)RI_G3.P308].GroupNO = 3;
+			RangeParameters[2][(int)RI_G3.P308].ParaNO = 8;
+		}
+		private void Initialize_RangeParas_G4()
+		{
+			RangeParameters[3][(int)RI_G4.P403].DefaultValue = "1000";
+			RangeParameters[3][(int)RI_G4.P403].MaxValue = "4096";
+			RangeParameters[3][(int)RI_G4.P403].MinValue = "0";
+			RangeParameters[3][(int)RI_G4.P403].ParameterUnit = null;
+			RangeParameters[3][(int)RI_G4.P403].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P403].ParaNO = 3;
+			RangeParameters[3][(int)RI_G4.P404].DefaultValue = "0.050";
+			RangeParameters[3][(int)RI_G4.P404].MaxValue = "1.000";
+			RangeParameters[3][(int)RI_G4.P404].MinValue = "0.010";
+			RangeParameters[3][(int)RI_G4.P404].ParameterUnit = "s";
+			RangeParameters[3][(int)RI_G4.P404].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P404].ParaNO = 4;
+			RangeParameters[3][(int)RI_G4.P405].DefaultValue = "0.75";
+			RangeParameters[3][(int)RI_G4.P405].MaxValue = "0.99";
+			RangeParameters[3][(int)RI_G4.P405].MinValue = "0.50";
+			RangeParameters[3][(int)RI_G4.P405].ParameterUnit = null;
+			RangeParameters[3][(int)RI_G4.P405].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P405].ParaNO = 5;
+			RangeParameters[3][(int)RI_G4.P407].DefaultValue = "200";
+			RangeParameters[3][(int)RI_G4.P407].MaxValue = "200";
+			RangeParameters[3][(int)RI_G4.P407].MinValue = "0";
+			RangeParameters[3][(int)RI_G4.P407].ParameterUnit = "%";
+			RangeParameters[3][(int)RI_G4.P407].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P407].ParaNO = 7;
+			RangeParameters[3][(int)RI_G4.P408].DefaultValue = "0.0";
+			RangeParameters[3][(int)RI_G4.P408].MaxValue = "150";
+			RangeParameters[3][(int)RI_G4.P408].MinValue = "0.0";
+			RangeParameters[3][(int)RI_G4.P408].ParameterUnit = "%";
+			RangeParameters[3][(int)RI_G4.P408].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P408].ParaNO = 8;
+			RangeParameters[3][(int)RI_G4.P409].DefaultValue = "0.0";
+			RangeParameters[3][(int)RI_G4.P409].MaxValue = PowerUnit=="kW"?"50.0":"60.0";
+			RangeParameters[3][(int)RI_G4.P409].MinValue = "0.0";
+			RangeParameters[3][(int)RI_G4.P409].ParameterUnit = HZ;
+			RangeParameters[3][(int)RI_G4.P409].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P409].ParaNO = 9;
+			RangeParameters[3][(int)RI_G4.P410].DefaultValue = "0";
+			RangeParameters[3][(int)RI_G4.P410].MaxValue = "230";
+			RangeParameters[3][(int)RI_G4.P410].MinValue = "0";
+			RangeParameters[3][(int)RI_G4.P410].ParameterUnit = "V";
+			RangeParameters[3][(int)RI_G4.P410].GroupNO = 4;
+			RangeParameters[3][(int)RI_G4.P410].ParaNO = 10;
+		}
+
+		private void Initialize_ListParas()
+		{
+			Initialize_ListParas_G1();
+			Initialize_ListParas_G2();
+			Initialize_ListParas_G3();
+			Initialize_ListParas_G4();
+
+			for(int i=0; i<4; i++)
+			{
+				for(int j=0; j < ListParameters[i].Length; j++)
+					ListParameters[i][j].CurrentIndex = ListParameters[i][j].DefaultIndex;
+			}
+		}
+		private void Initialize_ListParas_G1()
+		{
+			ListParameters[0][(int)LI_G1.P105].ParameterList = new string[3]
+				{"0: Ramp to stop (mains ride thro)","1: Coast to stop","2: Ramp to stop (Fast-Stop mode)"};
+			ListParameters[0][(int)LI_G1.P105].ReadOnly = false;
+			ListParameters[0][(int)LI_G1.P105].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P105].ParaNO = 5;
+			ListParameters[0][(int)LI_G1.P105].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P106].ParameterList = new string[2]
+				{"0: Disabled","1: Enabled"};
+			ListParameters[0][(int)LI_G1.P106].ReadOnly = false;
+			ListParameters[0][(int)LI_G1.P106].GroupNO = 1;	
+			ListParameters[0][(int)LI_G1.P106].ParaNO = 6;
+			ListParameters[0][(int)LI_G1.P106].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P112].ParameterList = new string[4]
+				{"0: Terminal control","1: Keypad control (fwd only)","2: Keypad control (fwd/rev)","3: Enable User PID control"};
+			ListParameters[0][(int)LI_G1.P112].ReadOnly = false;
+			ListParameters[0][(int)LI_G1.P112].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P112].ParaNO = 12;
+			ListParameters[0][(int)LI_G1.P112].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P1130].ParameterList = new string[1]{"Trip log"};
+			ListParameters[0][(int)LI_G1.P1130].ReadOnly = true;
+			ListParameters[0][(int)LI_G1.P1130].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P1130].ParaNO = 13;
+			ListParameters[0][(int)LI_G1.P1130].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P1131].ParameterList = new string[16]
+				{"1 No fault","1 OI-b","1 O-I","1 E-trip","1 O-Uolt","1 U-Uolt","1 O-t","1 U-t","1 SPIN-F","1 P-deF","1 I.t-trP","1 Ph-lb","1 OL-br","1 PS-trP","1 SC-trP","1 P-LOSS"};
+			ListParameters[0][(int)LI_G1.P1131].ReadOnly = true;
+			ListParameters[0][(int)LI_G1.P1131].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P1131].ParaNO = 131;
+			ListParameters[0][(int)LI_G1.P1131].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P1132].ParameterList = new string[16]
+				{"2 No fault","2 OI-b","2 O-I","2 E-trip","2 O-Uolt","2 U-Uolt","2 O-t","2 U-t","2 SPIN-F","2 P-deF","2 I.t-trP","2 Ph-lb","2 OL-br","2 PS-trP","2 SC-trP","2 P-LOSS"};
+			ListParameters[0][(int)LI_G1.P1132].ReadOnly = true;
+			ListParameters[0][(int)LI_G1.P1132].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P1132].ParaNO = 132;
+			ListParameters[0][(int)LI_G1.P1132].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P1133].ParameterList = new string[16]
+				{"3 No fault","3 OI-b","3 O-I","3 E-trip","3 O-Uolt","3 U-Uolt","3 O-t","3 U-t","3 SPIN-F","3 P-deF","3 I.t-trP","3 Ph-lb","3 OL-br","3 PS-trP","3 SC-trP","3 P-LOSS"};
+			ListParameters[0][(int)LI_G1.P1133].ReadOnly = true;
+			ListParameters[0][(int)LI_G1.P1133].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P1133].ParaNO = 133;
+			ListParameters[0][(int)LI_G1.P1133].DefaultIndex = 0;
+			ListParameters[0][(int)LI_G1.P1134].ParameterList = new string[16]
+				{"4 No fault","4 OI-b","4 O-I","4 E-trip","4 O-Uolt","4 U-Uolt","4 O-t","4 U-t","4 SPIN-F","4 P-deF","4 I.t-trP","4 Ph-lb","4 OL-br","4 PS-trP","4 SC-trP","4 P-LOSS"};
+			ListParameters[0][(int)LI_G1.P1134].ReadOnly = true;
+			ListParameters[0][(int)LI_G1.P1134].GroupNO = 1;
+			ListParameters[0][(int)LI_G1.P1134].ParaNO = 134;
+			ListParameters[0][(int)LI_G1.P1134].DefaultIndex = 0;
+
+		}
+		private void Initialize_ListParas_G2()
+		{
+			ListParameters[1][(int)LI_G2.P211].ParameterList = new string[11]
+				{"0: Drive Enabled","1: Drive healthy","2: Motor at target speed","3: Motor speed > 0","4: Motor speed > limit","5: Motor torque > limit","6: PID feedback > limit",
+					"7: Motor Speed","8: Motor torque","9: Motor power (kW)","10: Motor current"};
+			ListParameters[1][(int)LI_G2.P211].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P211].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P211].ParaNO = 11;
+			ListParameters[1][(int)LI_G2.P211].DefaultIndex = 7;
+			ListParameters[1][(int)LI_G2.P213].ParameterList = new string[7]
+				{"0: Drive Enabled","1: Drive healthy","2: Motor at target speed","3: Motor speed > 0","4: Motor speed > limit","5: Motor torque > limit","6: PID Analog In > limit"};
+			ListParameters[1][(int)LI_G2.P213].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P213].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P213].ParaNO = 13;
+			ListParameters[1][(int)LI_G2.P213].DefaultIndex = 1;
+			ListParameters[1][(int)LI_G2.P215].ParameterList = new string[2]
+				{"0: Normally Open (NO)","1: Normally Closed (NC)"};
+			ListParameters[1][(int)LI_G2.P215].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P215].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P215].ParaNO = 15;
+			ListParameters[1][(int)LI_G2.P215].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P217].ParameterList = new string[7]
+				{"Edge - r","Auto - 0","Auto - 1","Auto - 2","Auto - 3","Auto - 4","Auto - 5"};
+			ListParameters[1][(int)LI_G2.P217].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P217].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P217].ParaNO = 17;
+			ListParameters[1][(int)LI_G2.P217].DefaultIndex = 1;
+			ListParameters[1][(int)LI_G2.P218].ParameterList = new string[2]
+				{"0: Disable","1: Enable"};
+			ListParameters[1][(int)LI_G2.P218].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P218].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P218].ParaNO = 18;
+			ListParameters[1][(int)LI_G2.P218].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P219].ParameterList = new string[4]
+				{"0: Minimum speed","1: previous speed","2: 0Hz (Auto-run)","3: Previous speed (Auto-run)"};
+			ListParameters[1][(int)LI_G2.P219].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P219].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P219].ParaNO = 19;
+			ListParameters[1][(int)LI_G2.P219].DefaultIndex = 1;
+			ListParameters[1][(int)LI_G2.P222].ParameterList = new string[3]
+				{"0: 2nd analog input","1: Speed","2: Motor output torque"};
+			ListParameters[1][(int)LI_G2.P222].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P222].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P222].ParaNO = 22;
+			ListParameters[1][(int)LI_G2.P222].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P223].ParameterList = new string[4]
+				{"0: Disable","1: Enable + low braking power","2: Enable + high braking power","3: Enable + no protection"};
+			ListParameters[1][(int)LI_G2.P223].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P223].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P223].ParaNO = 23;
+			ListParameters[1][(int)LI_G2.P223].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P224].ParameterList = P224List_S1_S2_230[0];
+			ListParameters[1][(int)LI_G2.P224].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P224].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P224].ParaNO = 24;
+			ListParameters[1][(int)LI_G2.P224].DefaultIndex = P224_DefaultIndex[0];
+			ListParameters[1][(int)LI_G2.P226].ParameterList = new string[1]
+				{"0"};
+			ListParameters[1][(int)LI_G2.P226].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P226].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P226].ParaNO = 26;
+			ListParameters[1][(int)LI_G2.P226].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P228].ParameterList = new string[2]
+				{"0: Slave mode","1: Master mode"};
+			ListParameters[1][(int)LI_G2.P228].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P228].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P228].ParaNO = 28;
+			ListParameters[1][(int)LI_G2.P228].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P230].ParameterList = new string[4]
+				{"0...24V","0...10V","-10V...10V","-24V...24V"};
+			ListParameters[1][(int)LI_G2.P230].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P230].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P230].ParaNO = 30;
+			ListParameters[1][(int)LI_G2.P230].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P233].ParameterList = new string[4]
+				{"0/24V(digital input)","0...10V","4...20mA","0...20mA"};
+			ListParameters[1][(int)LI_G2.P233].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P233].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P233].ParaNO = 33;
+			ListParameters[1][(int)LI_G2.P233].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P235].ParameterList = new string[4]
+				{"0: Disable","1: Using P2-29 preset scaling value","2: (Slave speed x P2-29) + Bi-An input","3: (Slave speed x P2-29) x Bi-An input"};
+			ListParameters[1][(int)LI_G2.P235].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P235].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P235].ParaNO = 35;
+			ListParameters[1][(int)LI_G2.P235].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P236].ParameterList = new string[4]
+				{"0...10V","4...20mA","10...0V","20...4mA"};
+			ListParameters[1][(int)LI_G2.P236].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P236].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P236].ParaNO = 36;
+			ListParameters[1][(int)LI_G2.P236].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P238].ParameterList = new string[]
+				{"0: Unlocked","1: Locked"};
+			ListParameters[1][(int)LI_G2.P238].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P238].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P238].ParaNO = 38;
+			ListParameters[1][(int)LI_G2.P238].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P239].ParameterList = new string[]
+				{"0 hour 0 minute"};
+			ListParameters[1][(int)LI_G2.P239].ReadOnly = true;
+			ListParameters[1][(int)LI_G2.P239].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P239].ParaNO = 39;
+			ListParameters[1][(int)LI_G2.P239].DefaultIndex = 0;
+			ListParameters[1][(int)LI_G2.P240].ParameterList = (PowerUnit=="kW")?PowerRatingList_kW:PowerRatingList_HP;
+			ListParameters[1][(int)LI_G2.P240].ReadOnly = false;
+			ListParameters[1][(int)LI_G2.P240].GroupNO = 2;
+			ListParameters[1][(int)LI_G2.P240].ParaNO = 40;
+			ListParameters[1][(int)LI_G2.P240].DefaultIndex = 1;
+		}
+		private void Initialize_ListParas_G3()
+		{
+			ListParameters[2][(int)LI_G3.P304].ParameterList = new string[2]
+				{"0: Direct", "1: Inverse"};
+			ListParameters[2][(int)LI_G3.P304].ReadOnly = false;
+			ListParameters[2][(int)LI_G3.P304].GroupNO = 3;
+			ListParameters[2][(int)LI_G3.P304].ParaNO = 4;
+			ListParameters[2][(int)LI_G3.P304].DefaultIndex = 0;
+			ListParameters[2][(int)LI_G3.P305].ParameterList = new string[2]
+				{"0: Digital","1: Analog"};
+			ListParameters[2][(int)LI_G3.P305].ReadOnly = false;
+			ListParameters[2][(int)LI_G3.P305].GroupNO = 3;
+			ListParameters[2][(int)LI_G3.P305].ParaNO = 5;
+			ListParameters[2][(int)LI_G3.P305].DefaultIndex = 0;
+			ListParameters[2][(int)LI_G3.P309].ParameterList = new string[4]
+				{"0: Digital output limits", "1: Analog upper limit",
+					"2: Analog lower limit","3: PID output + Bipolar analog input"};
+			ListParameters[2][(int)LI_G3.P309].ReadOnly = false;
+			ListParameters[2][(int)LI_G3.P309].GroupNO = 3;
+			ListParameters[2][(int)LI_G3.P309].ParaNO = 9;
+			ListParameters[2][(int)LI_G3.P309].DefaultIndex = 0;
+			ListParameters[2][(int)LI_G3.P310].ParameterList = new string[2]
+				{"0: 2nd Analog input","1: Bipolar analog input"};
+			ListParameters[2][(int)LI_G3.P310].ReadOnly = false;
+			ListParameters[2][(int)LI_G3.P310].GroupNO = 3;
+			ListParameters[2][(int)LI_G3.P310].ParaNO = 10;
+			ListParameters[2][(int)LI_G3.P310].DefaultIndex = 0;
+		}
+		private void Initialize_ListParas_G4()
+		{
+			ListParameters[3][(int)LI_G4.P401].ParameterList = new string[3]
+				{"0: Speed control (vector)", "1: Torque control (vector)","2: Speed control (V/F)"};
+			ListParameters[3][(int)LI_G4.P401].ReadOnly = false;
+			ListParameters[3][(int)LI_G4.P401].GroupNO = 4;
+			ListParameters[3][(int)LI_G4.P401].ParaNO = 1;
+			ListParameters[3][(int)LI_G4.P401].DefaultIndex = 2;
+			ListParameters[3][(int)LI_G4.P402].ParameterList = new string[2]
+				{"0: Disable", "1: Enable"};
+			ListParameters[3][(int)LI_G4.P402].ReadOnly = true;
+			ListParameters[3][(int)LI_G4.P402].GroupNO = 4;
+			ListParameters[3][(int)LI_G4.P402].ParaNO = 2;
+			ListParameters[3][(int)LI_G4.P402].DefaultIndex = 0;
+			ListParameters[3][(int)LI_G4.P406].ParameterList = new string[3]
+				{"0: Preset value", "1: Bipolar ananlog input","2: 2nd analog input"};
+			ListParameters[3][(int)LI_G4.P406].ReadOnly = false;
+			ListParameters[3][(int)LI_G4.P406].GroupNO = 4;
+			ListParameters[3][(int)LI_G4.P406].ParaNO = 6;
+			ListParameters[3][(int)LI_G4.P406].DefaultIndex = 0;		
+		}
+
+		public override string Get_PowerRatingText()
+		{
+			int index = ListParameters[1][(int)LI_G2.P240].CurrentIndex;
+			return	ListParameters[1][(int)LI_G2.P240].ParameterList[index];
+		}
+		public override bool Judge_ExtendParaAcc()
+		{	//If P114 is equal to P237 or to the common access code, all the extended parameters are accessible.
+			int TempPara_01 = Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P114));
+			int TempPara_02 = Convert.ToInt32(ReadRangePara_Current_DV(1, (int)RI_G2.P237));
+			if((TempPara_01 == TempPara_02) || (TempPara_01 == COMMONACCESSCODE))
+				return true;
+			else
+				return false;
+		}
+		public override ListViewItem[] ListView_ParameterSet_CreateItems(int GroupNO)
+		{		
+			int GroupIndex = GroupNO - 1;
+			ListViewItem[] items = new ListViewItem[NUMBER_PARAS[GroupIndex]];
+
+			for(int i=0; i<items.Length; i++)
+			{
+				int ParaIndex = -1;
+				int index = i;
+				int rowNO = i+1;
+				bool IsRangePara = Get_ParaIndex(GroupNO, rowNO, ref ParaIndex);
+				int ParaNO = IsRangePara?ReadRangePara_ParaNO(GroupIndex, ParaIndex):ReadListPara_ParaNO(GroupIndex, ParaIndex);
+				items[index] = new ListViewItem(string.Format("{0:D2}",ParaNO));
+				switch( GroupNO )
+				{
+					case 1:
+						switch( ParaNO )
+						{
+							case 131:
+							case 132:
+							case 133:
+							case 134:
+								items[index].Text = "";
+								break;
+						}
+						break;
+					case 2:
+						switch( ParaNO )
+						{
+							case 121:
+							case 141:
+								items[index].Text = "";
+								break;
+						}
+						break;
+				}
+				if(IsRangePara)
+				{
+					items[index].SubItems.Add(ReadRangePara_Current_DV(GroupNO-1, ParaIndex)
+						+ReadRangePara_Unit(GroupNO-1, ParaIndex));
+				}
+				else
+				{
+					items[index].SubItems.Add(ReadListPara_CurrentSelection(GroupNO-1, ParaIndex));
+				}
+				items[index].SubItems.Add(ReadShortDescription(GroupNO-1, index));
+				if(IsRangePara)
+				{
+					if(ReadRangePara_Current_DV(GroupIndex, ParaIndex) == ReadRangePara_Default_DV(GroupIndex, ParaIndex))
+					{
+						items[index].SubItems.Add(" ");
+					}
+					else
+					{
+						items[index].SubItems.Add("*");
+					}
+				}
+				else
+				{
+					if(ReadListPara_CurrentSelection(GroupIndex, ParaIndex) == ReadListPara_DefaultSelection(GroupIndex, ParaIndex))
+					{
+						items[index].SubItems.Add(" ");
+					}
+					else
+					{
+						items[index].SubItems.Add("*");
+					}
+				}
+			}
+			return items;
+		}
+		public override bool Get_ParaIndex(int GroupNO, int RowNO, ref int ParaIndex)
+		{
+			bool rangePara = true;
+			switch(GroupNO)
+			{
+				case 1:
+					switch(RowNO)
+					{
+						case 1:
+							ParaIndex = 0;
+							rangePara = true;
+							break;
+						case 2:
+							ParaIndex = 1;
+							rangePara = true;
+							break;
+						case 3:
+							ParaIndex = 2;
+							rangePara = true;
+							break;
+						case 4:
+							ParaIndex = 3;
+							rangePara = true;
+							break;
+						case 7:
+							ParaIndex = 4;
+							rangePara = true;
+							break;
+						case 8:
+							ParaIndex = 5;
+							rangePara = true;
+							break;
+						case 9:
+							ParaIndex = 6;
+							rangePara = true;
+							break;
+						case 10:
+							ParaIndex = 7;
+							rangePara = true;
+							break;
+						case 11:
+							ParaIndex = 8;
+							rangePara = true;
+							break;
+						case 18:
+							ParaIndex = 9;
+							rangePara = true;
+							break;
+						case 5:
+							ParaIndex = 0;
+							rangePara = false;
+							break;
+						case 6:
+							ParaIndex = 1;
+							rangePara = false;
+							break;
+						case 12:
+							ParaIndex = 2;
+							rangePara = false;
+							break;
+						case 13:
+							ParaIndex = 3;
+							rangePara = false;
+							break;
+						case 14:
+							ParaIndex = 4;
+							rangePara = false;
+							break;
+						case 15:
+							ParaIndex = 5;
+							rangePara = false;
+							break;
+						case 16:
+							ParaIndex = 6;
+							rangePara = false;
+							break;
+						case 17:
+							ParaIndex = 7;
+							rangePara = false;
+							break;
+					}
+					break;
+				case 2:
+					switch(RowNO)
+					{
+						case 1:
+							ParaIndex = 0;
+							rangePara = true;
+							break;
+						case 2:
+							ParaIndex = 1;
+							rangePara = true;
+							break;
+						case 3:
+							ParaIndex = 2;
+							rangePara = true;
+							break;
+						case 4:
+							ParaIndex = 3;
+							rangePara = true;
+							break;
+						case 5:
+							ParaIndex = 4;
+							rangePara = true;
+							break;
+						case 6:
+							ParaIndex = 5;
+							rangePara = true;
+							break;
+						case 7:
+							ParaIndex = 6;
+							rangePara = true;
+							break;
+						case 8:
+							ParaIndex = 7;
+							rangePara = true;
+							break;
+						case 9:
+							ParaIndex = 8;
+							rangePara = true;
+							break;
+						case 10:
+							ParaIndex = 9;
+							rangePara = true;
+							break;
+						case 12:
+							ParaIndex = 10;
+							rangePara = true;
+							break;
+						case 13:
+							ParaIndex = 23;
+							rangePara = true;
+							break;
+						case 15:
+							ParaIndex = 11;
+							rangePara = true;
+							break;
+						case 16:
+							ParaIndex = 22;
+							rangePara = true;
+							break;
+						case 18:
+							ParaIndex = 12;
+							rangePara = true;
+							break;
+						case 22:
+							ParaIndex = 13;
+							rangePara = true;
+							break;
+						case 23:
+							ParaIndex = 14;
+							rangePara = true;
+							break;
+						case 27:
+							ParaIndex = 15;
+							rangePara = true;
+							break;
+						case 29:
+							ParaIndex = 16;
+							rangePara = true;
+							break;
+						case 31:
+							ParaIndex = 17;
+							rangePara = true;
+							break;
+						case 33:
+							ParaIndex = 18;
+							rangePara = true;
+							break;
+						case 34:
+							ParaIndex = 19;
+							rangePara = true;
+							break;
+						case 36:
+							ParaIndex = 20;
+							rangePara = true;
+							break;
+						case 39:
+							ParaIndex = 21;
+							rangePara = true;
+							break;
+						case 11:
+							ParaIndex = 0;	
+							rangePara = false;
+							break;
+						case 14:
+							ParaIndex = 1;	
+							rangePara = false;
+							break;
+						case 17:
+							ParaIndex = 2;	
+							rangePara = false;
+							break;
+						case 19:
+							ParaIndex = 3;	
+							rangePara = false;
+							break;
+						case 20:
+							ParaIndex = 4;	
+							rangePara = false;
+							break;
+						case 21:
+							ParaIndex = 5;	
+							rangePara = false;
+							break;
+						case 24:
+							ParaIndex = 6;	
+							rangePara = false;
+							break;
+						case 25:
+							ParaIndex = 7;	
+							rangePara = false;
+							break;
+						case 26:
+							ParaIndex = 8;	
+							rangePara = false;
+							break;
+						case 28:
+							ParaIndex = 9;	
+							rangePara = false;
+							break;
+						case 30:
+							ParaIndex = 10;	
+							rangePara = false;
+							break;
+						case 32:
+							ParaIndex = 11;	
+							rangePara = false;
+							break;
+						case 35:
+							ParaIndex = 12;	
+							rangePara = false;
+							break;
+						case 37:
+							ParaIndex = 13;	
+							rangePara = false;
+							break;
+						case 38:
+							ParaIndex = 14;	
+							rangePara = false;
+							break;
+						case 40:
+							ParaIndex = 15;	
+							rangePara = false;
+							break;
+						case 41:
+							ParaIndex = 16;	
+							rangePara = false;
+							break;
+						case 42:
+							ParaIndex = 17;	
+							rangePara = false;
+							break;
+					}
+					break;
+				case 3:
+					switch(RowNO)
+					{
+						case 1:
+							ParaIndex = 0;
+							rangePara = true;
+							break;
+						case 2:
+							ParaIndex = 1;
+							rangePara = true;
+							break;
+						case 3:
+							ParaIndex = 2;
+							rangePara = true;
+							break;
+						case 6:
+							ParaIndex = 3;
+							rangePara = true;
+							break;
+						case 7:
+							ParaIndex = 4;
+							rangePara = true;
+							break;
+						case 8:
+							ParaIndex = 5;
+							rangePara = true;
+							break;
+						case 4:
+							ParaIndex = 0;
+							rangePara = false;
+							break;
+						case 5:
+							ParaIndex = 1;
+							rangePara = false;
+							break;
+						case 9:
+							ParaIndex = 2;
+							rangePara = false;
+							break;
+						case 10:
+							ParaIndex = 3;
+							rangePara = false;
+							break;
+					}
+					break;
+				case 4:
+					switch( RowNO )
+					{
+						case 3:
+							ParaIndex = 0;
+							rangePara = true;
+							break;
+						case 4:
+							ParaIndex = 1;
+							rangePara = true;
+							break;
+						case 5:
+							ParaIndex = 2;
+							rangePara = true;
+							break;
+						case 7:
+							ParaIndex = 3;
+							rangePara = true;
+							break;
+						case 8:
+							ParaIndex = 4;
+							rangePara = true;
+							break;
+						case 9:
+							ParaIndex = 5;
+							rangePara = true;
+							break;
+						case 10:
+							ParaIndex = 6;
+							rangePara = true;
+							break;
+						case 1:
+							ParaIndex = 0;
+							rangePara = false;
+							break;
+						case 2:
+							ParaIndex = 1;
+							rangePara = false;
+							break;
+						case 6:
+							ParaIndex = 2;
+							rangePara = false;
+							break;
+					}
+					break;		
+			}
+				return rangePara;
+		}
+		public override string Display_RangePara_EditForm_ShortDescription(int groupNO, int paraNO, int groupIndex, int descriptionIndex)
+		{
+			string paraHeadInfo="P"+groupNO.ToString()+"-";
+			string paraContentInfo=" "+ReadShortDescription(groupIndex, descriptionIndex);
+			switch(groupNO)
+			{
+				case 2:
+					switch(paraNO)
+					{	
+						case 121:
+							paraHeadInfo=paraHeadInfo+string.Format("{0:D2}",12)+"L";
+							break;
+						case 12:
+							paraHeadInfo=paraHeadInfo+string.Format("{0:D2}",12)+"H";
+							break;
+						case 141:
+							paraHeadInfo=paraHeadInfo+string.Format("{0:D2}",14)+"L";
+							break;
+						case 14:
+							paraHeadInfo=paraHeadInfo+string.Format("{0:D2}",14)+"H";
+							break;
+						default:
+							paraHeadInfo += string.Format("{0:D2}", paraNO);
+							break;
+					}
+					break;
+				default:
+					paraHeadInfo += string.Format("{0:D2}", paraNO);
+					break;
+			}
+			return paraHeadInfo + paraContentInfo;
+		}
+
+		private void Convert_Edit_String(int GroupIndex, int ParaIndex)
+		{
+			string TempValue		= ReadRangePara_Current_DV(GroupIndex, ParaIndex);
+			string TempMaxValue		= ReadRangePara_Max_DV(GroupIndex, ParaIndex);
+			string TempMinValue		= ReadRangePara_Min_DV(GroupIndex, ParaIndex);
+			string TempParaUnit		= ReadRangePara_Unit(GroupIndex,ParaIndex);
+
+			switch(GroupIndex)
+			{ 
+				case 0:
+					switch(ParaIndex)
+					{
+						case(int)RI_G1.P101:
+						case(int)RI_G1.P102:
+						case(int)RI_G1.P111:
+							if(HZ == TempParaUnit)
+							{
+								if(float.Parse(TempValue, MainForm.us.NumberFormat ) >= 1000 || float.Parse(TempValue, MainForm.us.NumberFormat ) <= -1000 )
+								{
+									TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+								}
+								else
+								{
+									TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+								}
+
+								if(float.Parse(TempMaxValue, MainForm.us.NumberFormat ) >= 1000 || float.Parse(TempMaxValue, MainForm.us.NumberFormat ) <= -1000 )
+								{
+									TempMaxValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempMaxValue, MainForm.us.NumberFormat ) );
+								}
+								else
+								{
+									TempMaxValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempMaxValue, MainForm.us.NumberFormat ) );
+								}
+
+								if(float.Parse(TempMinValue, MainForm.us.NumberFormat ) >= 1000 || float.Parse(TempMinValue, MainForm.us.NumberFormat ) <= -1000 )
+								{
+									TempMinValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempMinValue, MainForm.us.NumberFormat ) );
+								}
+								else
+								{
+									TempMinValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempMinValue, MainForm.us.NumberFormat ) );
+								}
+							}
+							else
+							{
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							}
+							break;
+						case(int)RI_G1.P103:
+						case(int)RI_G1.P104:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							if(float.Parse(TempValue, MainForm.us.NumberFormat ) < 10 )
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							else
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G1.P108:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						default:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+					}
+					break;
+				case 1:
+					switch(ParaIndex )	
+					{
+						case(int)RI_G2.P202:
+						case(int)RI_G2.P203:
+						case(int)RI_G2.P204:
+						case(int)RI_G2.P205:
+						case(int)RI_G2.P206:
+						case(int)RI_G2.P207:
+						case(int)RI_G2.P208:
+						case(int)RI_G2.P209:
+						case(int)RI_G2.P210:
+							if(HZ == TempParaUnit)
+							{
+								if(float.Parse(TempValue, MainForm.us.NumberFormat ) >= 1000 || float.Parse(TempValue, MainForm.us.NumberFormat ) <= -1000 )
+								{
+									TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+								}
+								else
+								{
+									TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+								}
+
+								if(float.Parse(TempMaxValue, MainForm.us.NumberFormat ) >= 1000 || float.Parse(TempMaxValue, MainForm.us.NumberFormat ) <= -1000 )
+								{
+									TempMaxValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempMaxValue, MainForm.us.NumberFormat ) );
+								}
+								else
+								{
+									TempMaxValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempMaxValue, MainForm.us.NumberFormat ) );
+								}
+
+								if(float.Parse(TempMinValue, MainForm.us.NumberFormat ) >= 1000 || float.Parse(TempMinValue, MainForm.us.NumberFormat ) <= -1000 )
+								{
+									TempMinValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempMinValue, MainForm.us.NumberFormat ) );
+								}
+								else
+								{
+									TempMinValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempMinValue, MainForm.us.NumberFormat ) );
+								}
+							}
+							else
+							{
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							}
+							break;
+						case(int)RI_G2.P216:
+						case(int)RI_G2.P225:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							if(float.Parse(TempValue, MainForm.us.NumberFormat ) < 10 )
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							else
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G2.P229:
+						case(int)RI_G2.P231:
+						case(int)RI_G2.P232:
+						case(int)RI_G2.P234:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G2.P221:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F3}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						default:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+					}
+					break;
+				case 2:
+					switch( ParaIndex)
+					{
+						case(int)RI_G3.P301:
+						case(int)RI_G3.P302:
+						case(int)RI_G3.P306:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G3.P303:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F2}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						default:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+					}
+					break;
+				case 3:
+					switch( ParaIndex)
+					{
+						case(int)RI_G4.P404:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F3}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G4.P405:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F2}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G4.P408:
+							if(float.Parse(TempValue, MainForm.us.NumberFormat ) >= 100)
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							else
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+						case(int)RI_G4.P409:
+							if(float.Parse(TempValue, MainForm.us.NumberFormat ) >= 1000)
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							else
+								TempValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							if(float.Parse(TempMaxValue, MainForm.us.NumberFormat ) >= 1000)
+								TempMaxValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempMaxValue, MainForm.us.NumberFormat ) );
+							else
+								TempMaxValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(TempMaxValue, MainForm.us.NumberFormat ) );
+							break;
+						default:
+							TempValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(TempValue, MainForm.us.NumberFormat ) );
+							break;
+					}
+					break;
+			}
+			WriteRangePara_Current_DV(GroupIndex, ParaIndex, TempValue);
+			WriteRangePara_Max_DV(GroupIndex, ParaIndex, TempMaxValue);
+			WriteRangePara_Min_DV(GroupIndex, ParaIndex, TempMinValue);
+		}
+		public override void ModifyParaSet(int GroupIndex, int ParaIndex, bool RangeParaType)
+		{
+			string TempValue ="";
+			if (RangeParaType)
+			{
+				Convert_Edit_String(GroupIndex, ParaIndex);
+
+				TempValue = ReadRangePara_Current_DV(GroupIndex, ParaIndex);
+				switch( GroupIndex )
+				{	
+					case 0:
+						switch(ParaIndex )
+						{
+							case (int)RI_G1.P101:
+								WriteRangePara_Max_DV(0, (int)RI_G1.P102, TempValue);
+								WriteRangePara_Max_DV(0, (int)RI_G1.P111, TempValue);
+								if(float.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P111), MainForm.us.NumberFormat ) > float.Parse(TempValue, MainForm.us.NumberFormat ) )
+									WriteRangePara_Current_DV(0, (int)RI_G1.P111, TempValue);
+
+								for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+								{
+									WriteRangePara_Max_DV(1, i, TempValue);
+									if(float.Parse(ReadRangePara_Current_DV(1, i), MainForm.us.NumberFormat ) > float.Parse(TempValue, MainForm.us.NumberFormat ) )
+										WriteRangePara_Current_DV(1, i, TempValue);
+								}
+
+								WriteRangePara_Min_DV(0, (int)RI_G1.P111, "-"+ReadRangePara_Max_DV(0, (int)RI_G1.P111));
+								if(float.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P111), MainForm.us.NumberFormat ) < float.Parse(ReadRangePara_Min_DV(0, (int)RI_G1.P111), MainForm.us.NumberFormat ))
+									WriteRangePara_Current_DV(0, (int)RI_G1.P111, ReadRangePara_Min_DV(0, (int)RI_G1.P111));
+								for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P208; i++)
+								{
+									WriteRangePara_Min_DV(1, i, "-"+ReadRangePara_Max_DV(1, i));
+									if(float.Parse(ReadRangePara_Current_DV(1, i),MainForm.us.NumberFormat ) < float.Parse(ReadRangePara_Min_DV(1, i), MainForm.us.NumberFormat ))
+										WriteRangePara_Current_DV(1, i, ReadRangePara_Min_DV(1, i));
+								}
+								break;
+							case (int)RI_G1.P102:
+								WriteRangePara_Min_DV(0, (int)RI_G1.P101, TempValue);
+								WriteRangePara_Min_DV(1, (int)RI_G2.P209, TempValue);
+								if(float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P209), MainForm.us.NumberFormat ) < float.Parse( TempValue, MainForm.us.NumberFormat )
+									&& float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P209), MainForm.us.NumberFormat ) != 0)
+									WriteRangePara_Current_DV(1, (int)RI_G2.P209, TempValue);
+								break;
+							case (int)RI_G1.P107:
+								WriteRangePara_Max_DV(3, (int)RI_G4.P410, TempValue);
+								ModifyParaSet(3, (int)RI_G4.P410, true);
+								break;
+							case (int)RI_G1.P109:
+								WriteRangePara_Current_DV(0, (int)RI_G1.P110, "0");
+								ModifyParaSet(0, (int)RI_G1.P110, true);
+								if(Convert.ToInt32(TempValue) * 60 < 60000)
+									WriteRangePara_Max_DV(0, (int)RI_G1.P110, Convert.ToString(Convert.ToInt32(TempValue)*(60)));
+								else
+									WriteRangePara_Max_DV(0, (int)RI_G1.P110, "60000");
+								WriteRangePara_Min_DV(0, (int)RI_G1.P110, Convert.ToString(Convert.ToInt32(TempValue)*(60)/10));
+
+								WriteRangePara_Current_DV(0, (int)RI_G1.P101, TempValue);
+								if(Convert.ToInt32(TempValue) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, (int)RI_G1.P109)))
+									WriteRangePara_Max_DV(0, (int)RI_G1.P101, Convert.ToString(Convert.ToInt32(TempValue)*5));
+								else
+									WriteRangePara_Max_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P109));
+								ModifyParaSet(0, (int)RI_G1.P101, true);
+
+								WriteRangePara_Current_DV(0, (int)RI_G1.P102, "0");
+								ModifyParaSet(0, (int)RI_G1.P102, true);
+
+								WriteRangePara_Current_DV(0, (int)RI_G1.P111, TempValue);
+								Convert_Edit_String(0, (int)RI_G1.P111);
+
+								Set_CorrectP224ParaList(Convert.ToInt32(TempValue), false);
+
+								WriteRangePara_Max_DV(3, (int)RI_G4.P409, TempValue);
+								if(float.Parse(ReadRangePara_Current_DV(3, (int)RI_G4.P409), MainForm.us.NumberFormat) > float.Parse(TempValue, MainForm.us.NumberFormat ) )
+									WriteRangePara_Current_DV(3, (int)RI_G4.P409, TempValue);
+								Convert_Edit_String(3, (int)RI_G4.P409);
+								ModifyParaSet(3, (int)RI_G4.P409, true);
+								break;
+							case (int)RI_G1.P110:
+								if(Convert.ToInt32(TempValue) == 0)
+								{
+									if(RPM == ReadRangePara_Unit(0, (int)RI_G1.P101))
+									{
+										Convert_rpm_Hz(0, (int)RI_G1.P101, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P102, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P111, PFactor);
+										for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+											Convert_rpm_Hz(1, i, PFactor);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, HZ);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, HZ);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, HZ);
+										for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+											WriteRangePara_ParameterUnit(1, i, HZ);
+										Convert_Edit_String(0, (int)RI_G1.P101);
+										Convert_Edit_String(0, (int)RI_G1.P102);
+										Convert_Edit_String(0, (int)RI_G1.P111);
+										for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+											Convert_Edit_String(1, i);
+									}
+								}
+								else
+								{
+									int TmpPara1 =0;			//Scale factor
+									int TmpPara2 = PFactor;		//previous pole factor
+									Get_S_P_Factor(ref TmpPara1);
+									if(HZ == ReadRangePara_Unit(0, (int)RI_G1.P101))
+									{
+										Convert_Hz_rpm(0, (int)RI_G1.P101, PFactor);
+										Convert_Hz_rpm(0, (int)RI_G1.P102, PFactor);
+										Convert_Hz_rpm(0, (int)RI_G1.P111, PFactor);
+										for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+											Convert_Hz_rpm(1, i, PFactor);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, RPM);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, RPM);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, RPM);
+										for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+											WriteRangePara_ParameterUnit(1, i, RPM);
+									}
+									else
+									{
+										Convert_rpm_Hz(0, (int)RI_G1.P101, TmpPara2);
+										Convert_Hz_rpm(0, (int)RI_G1.P101, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P102, TmpPara2);
+										Convert_Hz_rpm(0, (int)RI_G1.P102, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P111, TmpPara2);
+										Convert_Hz_rpm(0, (int)RI_G1.P111, PFactor);
+										for(int i=(int)RI_G2.P202; i<=(int)RI_G2.P210; i++)
+										{
+											Convert_rpm_Hz(1, i, TmpPara2);
+											Convert_Hz_rpm(1, i, PFactor);
+										}
+									}
+								}
+								break;
+						}
+						break;
+					case 1:
+						switch( ParaIndex )
+						{
+							case (int)RI_G2.P212H:
+								WriteRangePara_Max_DV(1, (int)RI_G2.P212L, TempValue);
+								if(float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P212L), MainForm.us.NumberFormat) > 
+									float.Parse(ReadRangePara_Max_DV(1, (int)RI_G2.P212L), MainForm.us.NumberFormat))
+									WriteRangePara_Current_DV(1, (int)RI_G2.P212L, ReadRangePara_Max_DV(1, (int)RI_G2.P212L));
+								break;
+							case (int)RI_G2.P214H:
+								WriteRangePara_Max_DV(1, (int)RI_G2.P214L, TempValue);
+								if(float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P214L), MainForm.us.NumberFormat) >
+									float.Parse(ReadRangePara_Max_DV(1, (int)RI_G2.P214L), MainForm.us.NumberFormat))
+									WriteRangePara_Current_DV(1, (int)RI_G2.P214L, ReadRangePara_Max_DV(1, (int)RI_G2.P214L));
+								break;
+						}
+						break;
+					case 2:
+						switch( ParaIndex )
+						{
+							case (int)RI_G3.P307:
+								WriteRangePara_Max_DV(2, (int)RI_G3.P308, TempValue);
+								if(Convert.ToInt32(ReadRangePara_Current_DV(2, (int)RI_G3.P308)) >
+									Convert.ToInt32(ReadRangePara_Max_DV(2, (int)RI_G3.P308)))
+									WriteRangePara_Current_DV(2, (int)RI_G3.P308, ReadRangePara_Max_DV(2, (int)RI_G3.P308));
+								break;
+							case (int)RI_G3.P308:
+								WriteRangePara_Min_DV(2, (int)RI_G3.P307, TempValue);
+								if(Convert.ToInt32(ReadRangePara_Current_DV(2, (int)RI_G3.P307)) <
+									Convert.ToInt32(ReadRangePara_Min_DV(2, (int)RI_G3.P307)))
+									WriteRangePara_Current_DV(2, (int)RI_G3.P307, ReadRangePara_Min_DV(2, (int)RI_G3.P307));
+								break;
+						}
+						break;
+					case 3:
+						switch( ParaIndex )
+						{
+							case (int)RI_G4.P409:
+								WriteRangePara_Current_DV(3, (int)RI_G4.P410, Convert.ToString((int)(double.Parse(TempValue, MainForm.us.NumberFormat)/
+									double.Parse(ReadRangePara_Max_DV(3,(int)RI_G4.P409), MainForm.us.NumberFormat)*Convert.ToInt32(ReadRangePara_Max_DV(3,(int)RI_G4.P410)))));
+								break;
+							case (int)RI_G4.P410:
+								if(0.0 == double.Parse(ReadRangePara_Current_DV(3, (int)RI_G4.P409), MainForm.us.NumberFormat))
+									WriteRangePara_Current_DV(3, (int)RI_G4.P410, "0");
+								break;
+						}
+						break;
+					default:
+						break;
+
+				}	
+
+			}
+			else		//ListPara
+			{
+				TempValue = ReadListPara_CurrentSelection(GroupIndex, ParaIndex);
+				switch (GroupIndex)
+				{
+					case 1:
+						switch (ParaIndex)
+						{
+							case (int)LI_G2.P224:
+								if("4 kHz" == TempValue)
+									WriteRangePara_Max_DV(0, (int)RI_G1.P109, "250");
+								if("8 kHz" == TempValue)
+									WriteRangePara_Max_DV(0, (int)RI_G1.P109, "500");
+								if("16 kHz" == TempValue)
+									WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1000");
+								if("24 kHz" == TempValue)
+									WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1500");
+								if("32 kHz" == TempValue)
+									WriteRangePara_Max_DV(0, (int)RI_G1.P109, "2000");
+								if("Auto" == TempValue)
+								{
+									string[] FrequencyList = ReadListPara_ParameterList(1, (int)LI_G2.P224);
+									for(int i=FrequencyList.Length-2; i>=0; i--)
+									{
+										if(FrequencyList[i] != "Empty")
+										{
+											switch(FrequencyList[i])
+											{
+												case "32 kHz":
+													WriteRangePara_Max_DV(0, (int)RI_G1.P109, "2000");
+													break;
+												case "24 kHz":
+													WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1500");
+													break;
+												case "16 kHz":
+													WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1000");
+													break;
+											}
+											break;
+										}
+									}
+								}
+								if(HZ != ReadRangePara_Unit(0, (int)RI_G1.P101))
+								{
+									Convert_rpm_Hz(0, (int)RI_G1.P101, PFactor);
+									if(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, (int)RI_G1.P109)))
+										WriteRangePara_Max_DV(0, (int)RI_G1.P101, Convert.ToString(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109))*5));
+									else
+										WriteRangePara_Max_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P109));
+									Convert_Hz_rpm(0, (int)RI_G1.P101, PFactor);
+								}
+								else
+								{
+									if(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, (int)RI_G1.P109)))
+										WriteRangePara_Max_DV(0, (int)RI_G1.P101, Convert.ToString(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109))*5));
+									else
+										WriteRangePara_Max_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P109));
+								}
+								if(float.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P101), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(0, (int)RI_G1.P101), MainForm.us.NumberFormat))
+								{
+									WriteRangePara_Current_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P101));
+									ModifyParaSet(0, (int)RI_G1.P101, true);
+								}
+								Convert_Edit_String(0, (int)RI_G1.P101);
+								break;
+							case (int)LI_G2.P211:
+								switch(ReadListPara_CurrentIndex(1, (int)LI_G2.P211))
+								{
+									case 4:
+									case 6:
+										WriteRangePara_Max_DV(1, (int)RI_G2.P212H, "100");
+										break;
+									case 5:
+										WriteRangePara_Max_DV(1, (int)RI_G2.P212H, "200");
+										break;
+								}
+								WriteRangePara_Current_DV(1, (int)RI_G2.P212H, "100");
+								//must invoke derectively,because current format("100")=default format("100")
+								//will not invoke "ModifyParaSet" to modify the edit string formatting
+								ModifyParaSet(1, (int)RI_G2.P212H, true);
+								break;
+							case (int)LI_G2.P213:
+								switch (ReadListPara_CurrentIndex(1, (int)LI_G2.P213))
+								{
+									case 4:
+									case 6:
+										WriteRangePara_Max_DV(1, (int)RI_G2.P214H, "100");
+										break;
+									case 5:
+										WriteRangePara_Max_DV(1, (int)RI_G2.P214H, "200");
+										break;
+								}
+								WriteRangePara_Current_DV(1, (int)RI_G2.P214H, "100");
+								ModifyParaSet(1, (int)RI_G2.P214H, true);
+								break;
+							case (int)LI_G2.P240:
+								ParaSetSize = Get_SizeNO();
+								ParaSetVoltage = Get_Voltage();
+								WriteRangePara_Current_DV(0, (int)RI_G1.P109, ReadRangePara_Default_DV(0, (int)RI_G1.P109));
+								ModifyParaSet(0, (int)RI_G1.P109, true);
+								Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)), true);
+								ModifyParaSet(1, (int)LI_G2.P224, false);
+
+								string PowerRating = Get_PowerRatingText();
+								if(-1 != PowerRating.IndexOf("230"))		//Find 230
+								{
+									WriteRangePara_Current_DV(0, (int)RI_G1.P107, "230");
+									WriteRangePara_Default_DV(0, (int)RI_G1.P107, "230");
+									WriteRangePara_Max_DV(0, (int)RI_G1.P107, "250");
+								}
+								else if(-1 != PowerRating.IndexOf("575"))
+								{
+									WriteRangePara_Current_DV(0, (int)RI_G1.P107, "575");
+									WriteRangePara_Default_DV(0, (int)RI_G1.P107, "575");
+									WriteRangePara_Max_DV(0, (int)RI_G1.P107, "600");
+								}
+								else
+								{
+									string Temp = PowerUnit=="kW"?"400":"460";
+									WriteRangePara_Current_DV(0, (int)RI_G1.P107, Temp);
+									WriteRangePara_Default_DV(0, (int)RI_G1.P107, Temp);
+									WriteRangePara_Max_DV(0, (int)RI_G1.P107, "500");
+								}
+								ModifyParaSet(0, (int)RI_G1.P107, true);
+
+								WriteRangePara_Max_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][0]);
+								WriteRangePara_Min_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][1]);
+								WriteRangePara_Current_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][0]);
+								WriteRangePara_Default_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][0]);
+								WriteRangePara_Default_DV(3, (int)RI_G4.P405, Rated_PF[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)]);
+								WriteRangePara_Current_DV(3, (int)RI_G4.P405, Rated_PF[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)]);
+								break;
+						}
+						break;
+					default:
+						break;
+				}
+			}
+		}
+
+		public override void Get_S_P_Factor(ref int Sfactor)
+		{
+			string TempPara06 = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
+			string TempPara07 = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
+			if(Convert.ToInt32(TempPara06) <= 100)
+				Sfactor = 60;
+			else if(Convert.ToInt32(TempPara06) <= 200)
+				Sfactor = 30;
+			else
+				Sfactor = 15;
+			if("0" != TempPara07)
+			{
+				PFactor = 1;
+				while (Convert.ToInt32(TempPara07) <= (Convert.ToInt32(TempPara06)*60/(++PFactor)))
+				{
+					if(PFactor == 11)
+						break;
+				}
+				PFactor -- ;
+			}		
+		}
+		/// <summary>
+		/// Check if the input parameter value valid or not. If valid, return true, else return false.
+		/// </summary>
+		/// <param name="currentValue">Input parameter value.</param>
+		/// <param name="maxValue">Max parameter value.</param>
+		/// <param name="minValue">Min parameter value.</param>
+		/// <param name="groupNO">Parameter Group No.</param>
+		/// <param name="paraNO">Parameter Para No.</param>
+		public override bool Check_InputValueRange
+			(string currentValue, string maxValue, string minValue, int groupNO, int paraNO)
+		{
+			if (double.Parse(currentValue, MainForm.us.NumberFormat)>double.Parse(maxValue, MainForm.us.NumberFormat) ||
+				double.Parse(currentValue, MainForm.us.NumberFormat)<double.Parse(minValue, MainForm.us.NumberFormat))
+			{
+				if((1 == groupNO) && ((10 == paraNO) || (7 == paraNO)))
+				{
+					if(0.0f == float.Parse(currentValue, MainForm.us.NumberFormat))
+						return true;
+				}
+				if((2 == groupNO) && (9 == paraNO)
+					&& (0.0f == float.Parse(currentValue, MainForm.us.NumberFormat)))
+					return true;
+				if ((4 == groupNO) && (5 == paraNO)
+					&& (0.0f == float.Parse(currentValue, MainForm.us.NumberFormat)))
+					return true;
+				return false;
+			}
+			else
+			{
+				return true;
+			}
+
+		}
+		public override int[] DecodeReply(SerialCommunication.CmdStructure[] CmdsStructures, string Reply, int Cmd_Index, int GroupNO, int ParaNO, bool ErrorInfo)
+		{
+			if(ErrorInfo == false && Cmd_Index == 6)
+			{
+				int ValueNumber = CmdsStructures[Cmd_Index].Reply_ValueNumber;
+				int[] result = new int[ValueNumber];
+				bool[] NegativeNO = new bool[ValueNumber];
+				int[] Count = new int[ValueNumber];
+				int Index = CmdsStructures[Cmd_Index].Reply_ValueStartIndex;
+				for(int i=0; i<ValueNumber; i++)
+					NegativeNO[i] = false;	
+				Count[0] = 4;
+				Count[1] = 4;
+				Count[2] = 4;
+				Count[3] = 2;
+				Count[4] = 2;
+				Count[5] = 2;
+				switch (GroupNO)
+				{
+					case 0:
+						switch( ParaNO )
+						{
+							case 2:
+								break;
+							case 1:
+							case 3:
+							case 4:
+							case 14:
+							case 15:
+								NegativeNO[0] = true;
+								break;
+						}
+						break;
+					case 1:
+						switch(ParaNO)
+						{
+							case 11:
+								NegativeNO[0] = true;
+								NegativeNO[1] = true;
+								NegativeNO[2] = true;
+								break;
+						}
+						break;
+					case 2:
+						switch(ParaNO)
+						{
+							case 2:
+							case 3:
+							case 4:
+							case 5:
+							case 6:
+							case 7:
+							case 8:
+							case 32:
+								NegativeNO[0] = true;
+								NegativeNO[1] = true;
+								NegativeNO[2] = true;
+								break;
+						}
+						break;
+					case 7:
+						switch (ParaNO)
+						{
+							case 3:
+								NegativeNO[1] = true;
+								break;
+							case 4:
+								NegativeNO[0] = true;
+								NegativeNO[1] = true;
+								break;
+							case 5:
+								NegativeNO[1] = true;
+								break;
+							case 6:
+								NegativeNO[1] = true;
+								break;
+							case 7:
+								NegativeNO[0] = true;
+								NegativeNO[1] = true;
+								break;
+							case 10:
+							case 12:
+								NegativeNO[0] = true;
+								break;
+						}
+						break;
+				}
+				for(int i=0; i < ValueNumber; i++)
+				{
+					if(NegativeNO[i])
+					{
+						Int16 TmpValue = 0;
+						for (int j=0; j<Count[i]; j++)
+						{
+							TmpValue += (Int16)(((Reply[Index]>='A')?(Reply[Index]-'A'+10):(Reply[Index]-'0')) << 4*(Count[i]-j-1));
+							Index++;
+						}
+						result[i] = TmpValue;
+					}
+					else
+					{	
+						UInt16 TmpValue = 0;
+						for (int j=0; j<Count[i]; j++)
+						{
+							TmpValue += (UInt16)(((Reply[Index]>='A')?(Reply[Index]-'A'+10):(Reply[Index]-'0')) << 4*(Count[i]-j-1));
+							Index++;
+						}
+						result[i] = TmpValue;
+					}
+				}
+				return result;
+			}
+			else
+				return base.DecodeReply(CmdsStructures, Reply, Cmd_Index, GroupNO, ParaNO, ErrorInfo);
+		}
+
+		public override string Get_CmdYContents(int GroupNO, int ParaNO)
+		{
+			string TempCmdYContents=null;
+			switch(GroupNO)
+			{
+				case 1:
+					switch(ParaNO)
+					{
+						case 131:
+						case 132:
+						case 133:
+						case 134:
+							return null;
+					}
+					break;
+				case 2:
+					switch(ParaNO)
+					{	
+						case 121:
+						case 141:
+							return null;
+					}
+					break;
+			}
+
+			TempCmdYContents += Convert.ToChar('0'+GroupNO);
+			TempCmdYContents += Convert.ToChar('0'+ParaNO);
+			return TempCmdYContents;
+		}
+
+		public void Dispose()
+		{
+
+		}
+		#endregion
+		#endregion
+	}
+}
