@@ -774,7 +774,7 @@ namespace SolriTo
             ParaDoc_Drive.NUMBER_RANGEPARAS = new int[] { 10, 24, 0, 7 };
             ParaDoc_Drive.NUMBER_LISTPARAS = new int[] { 8, 18, 10, 3 };
             ParaDoc_Drive.NUMBER_PARAS = new int[] { NUMBER_RANGEPARAS[0] + NUMBER_LISTPARAS[0], NUMBER_RANGEPARAS[1] + NUMBER_LISTPARAS[1], NUMBER_RANGEPARAS[2] + NUMBER_LISTPARAS[2], NUMBER_RANGEPARAS[3] + NUMBER_LISTPARAS[3] };
-            ImportLangText LanguageLoader = new ImportLangText(this.DescriptionText_Default, 1);
+            ImportLangText LanguageLoader = new ImportLangText(ParaDoc_Drive.DescriptionText_Default, 1);
             for (int i = 0; i < 4; i++)
             {
                 this.ShortDescription_Default[i] = LanguageLoader.Get_ShortDecsription(i);
@@ -1508,7 +1508,7 @@ namespace SolriTo
         {
             int accessCode1 = Convert.ToInt32(ReadRangePara_Current_DV(0, 9));
             int accessCode2 = Convert.ToInt32(ReadRangePara_Current_DV(1, 21));
-            if (accessCode1 == accessCode2 || accessCode1 == this.COMMONACCESSCODE)
+            if (accessCode1 == accessCode2 || accessCode1 == ParaDoc_Drive.COMMONACCESSCODE)
             {
                 return true;
             }
