@@ -156,17 +156,6 @@ namespace SolriTo
 
 		#region document
 		/// <summary>
-		/// The parameter set shown.
-		/// </summary>
-		public ParaDoc_Drive driveDoc
-		{
-			get
-			{
-				return DriveDoc;
-			}
-		}
-
-		/// <summary>
 		/// A new parameter set of the drive type's class.
 		/// </summary>
 		public static ParaDoc_Drive Create_DriveDoc(int driveType,string language,string powerUnit)
