@@ -58,6 +58,7 @@ namespace SolriTo
 		public MainForm()
 		{
 			InitializeComponent();
+			InitializeComponent_Online();
 			DocumentNew(Configurations.DriveType,Configurations.PowerUnit);
 		}
 
@@ -180,6 +181,7 @@ namespace SolriTo
 			Configurations.DriveType=driveType;
 			Configurations.PowerUnit=powerUnit;
 			DriveDoc=Create_DriveDoc(driveType,Configurations.Language,powerUnit);
+			Mark_DocumentFromDrive=false;
 			Configurations.Language=DriveDoc.language;
 			Document_Replaced();
 		}
@@ -232,6 +234,7 @@ namespace SolriTo
 			Configurations.DriveType=driveType;
 			Configurations.Language=doc.language;
 			DriveDoc=doc;
+			Mark_DocumentFromDrive=false;
 			Document_Replaced();
 		}
 
@@ -357,6 +360,7 @@ namespace SolriTo
 			if(groupNO>1 && !DriveDoc.Judge_ExtendParaAcc())
 				return;
 			GroupShown=groupNO;
+			Group_Shown_Changed();
 			DisplayComponents_Document();
 		}
 
@@ -402,6 +406,7 @@ namespace SolriTo
 			}
 			if(changed)
 			{
+				Parameter_Changed(rangePara,groupIndex,paraIndex,paraNO);
 				DisplayComponents_Document();
 			}
 			return changed;
@@ -482,7 +487,8 @@ namespace SolriTo
 				if(form.ShowDialog(this)!=DialogResult.OK)
 					return;
 				Configurations.LocalCOM=form.SelectedIndex(0)+1;
-				statusBarPanel_COMPort.Text="COM"+Configurations.LocalCOM.ToString();
+				if(!IsOnline)
+					statusBarPanel_COMPort.Text="COM"+Configurations.LocalCOM.ToString();
 				if(form.SelectedText(1)!=DriveDoc.language && !DriveDoc.documentEmpty)
 					Language_Change(form.SelectedText(1));
 			}
@@ -495,6 +501,7 @@ namespace SolriTo
 				e.Cancel=true;
 				return;
 			}
+			GoOffLine();
 		}
 		#endregion
 	}

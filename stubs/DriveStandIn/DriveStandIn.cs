@@ -41,6 +41,7 @@ namespace DriveStandIn
 		public int Speed;
 		public int SpeedReference;
 		public double KWh;
+		public int Ticks;
 		public bool ExtraGroupsValid=true;
 		private Dictionary<int,int[]> Parameters=new Dictionary<int,int[]>();
 		private ParaDoc_Drive Doc;
@@ -111,6 +112,21 @@ namespace DriveStandIn
 		}
 
 		/// <summary>
+		/// Decimals of a range parameter's internal value: the power of ten between its display and
+		/// internal maximum; 1 for a speed (internal in speed units, shown in tenths of Hz).
+		/// </summary>
+		private int Decimals(int groupIndex,int paraIndex)
+		{
+			string max=Doc.ReadRangePara_Max_DV(groupIndex,paraIndex);
+			double value;
+			int internalValue=InternalValue(groupIndex,paraIndex,max);
+			if(!Double.TryParse(max,System.Globalization.NumberStyles.Float,MainForm.us,out value) || value==0 || internalValue==0)
+				return Decimals(Doc.ReadRangePara_Default_DV(groupIndex,paraIndex));
+			double scale=Math.Log10(Math.Abs(internalValue/value));
+			return Math.Abs(scale-Math.Round(scale))<0.01?Math.Max(0,(int)Math.Round(scale)):1;
+		}
+
+		/// <summary>
 		/// The internal value of a display value, by the document class's own conversion.
 		/// </summary>
 		private int InternalValue(int groupIndex,int paraIndex,string value)
@@ -145,7 +161,7 @@ namespace DriveStandIn
 						InternalValue(g,i,Doc.ReadRangePara_Current_DV(g,i)),
 						InternalValue(g,i,Doc.ReadRangePara_Max_DV(g,i)),
 						InternalValue(g,i,Doc.ReadRangePara_Min_DV(g,i)),
-						Decimals(Doc.ReadRangePara_Default_DV(g,i)),0,0};
+						Decimals(g,i),0,0};
 				}
 				for(int i=0;i<Doc.ReadListPara_Nunmber(g);i++)
 				{
@@ -196,7 +212,8 @@ namespace DriveStandIn
 				Speed+=Math.Sign(target-Speed)*step;
 			if(State==1)
 				KWh+=0.01;
-			Parameter(0,20)[0]=540+Speed%7;
+			Ticks++;
+			Parameter(0,20)[0]=540+Ticks%5;
 			Parameter(0,21)[0]=30+Math.Abs(Speed)/200;
 			Parameter(0,25)[0]=Speed;
 			Parameter(0,26)[0]=(int)KWh;
@@ -331,7 +348,7 @@ namespace DriveStandIn
 
 		private static void Answer(List<Drive> drives,string line)
 		{
-			int start=line.LastIndexOf(SerialCommunication.FRAME_REQUEST);
+			int start=line.IndexOf(SerialCommunication.FRAME_REQUEST);
 			if(start<0 || line.Length-start<6)
 				return;
 			line=line.Substring(start);

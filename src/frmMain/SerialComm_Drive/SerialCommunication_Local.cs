@@ -27,7 +27,7 @@ namespace SolriTo
 			{
 				Port.Open();
 			}
-			catch(Exception exce)
+			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
 			{
 				throw new CommonException("Can't open serial port "+Port.PortName+".\n"+exce.Message);
 			}
@@ -45,7 +45,7 @@ namespace SolriTo
 			{
 				Port.DiscardInBuffer();
 			}
-			catch(Exception exce)
+			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
 			{
 				throw new CommonException("Serial port "+Port.PortName+" lost.\n"+exce.Message);
 			}
@@ -57,7 +57,7 @@ namespace SolriTo
 			{
 				Port.Write(text);
 			}
-			catch(Exception exce)
+			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
 			{
 				throw new CommonException("Serial port "+Port.PortName+" lost.\n"+exce.Message);
 			}
@@ -73,7 +73,7 @@ namespace SolriTo
 			{
 				return -1;
 			}
-			catch(Exception exce)
+			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
 			{
 				throw new CommonException("Serial port "+Port.PortName+" lost.\n"+exce.Message);
 			}
