@@ -59,6 +59,7 @@ namespace SolriTo
 		{
 			InitializeComponent();
 			InitializeComponent_Online();
+			InitializeComponent_Monitor();
 			DocumentNew(Configurations.DriveType,Configurations.PowerUnit);
 		}
 

@@ -72,7 +72,6 @@ namespace SolriTo
 			this.Controls.Add(this.panel_Online);
 			this.Controls.SetChildIndex(this.panel_Online,1);
 			this.ResumeLayout(false);
-			DisplayComponents_Menus();
 		}
 
 		/// <summary>
@@ -90,13 +89,14 @@ namespace SolriTo
 		{
 			get
 			{
-				return ParaAccess!=null;
+				return ParaAccess!=null || MonitorControl!=null;
 			}
 		}
 
 		private void DisplayComponents_Menus()
 		{
-			menuItem_ParameterAccess.Enabled=!IsOnline;
+			menuItem_ParameterAccess.Enabled=ParaAccess==null;
+			menuItem_MonitorControl.Enabled=MonitorControl==null;
 			menuItem_SearchDrive.Enabled=IsOnline;
 			menuItem_ReadParaSet.Enabled=ParaAccess!=null;
 			menuItem_DownParaSet.Enabled=ParaAccess!=null;
@@ -147,6 +147,11 @@ namespace SolriTo
 		#region going online and offline
 		public void GoOnLine_ParameterAccess()
 		{
+			if(MonitorControl!=null)
+			{
+				Switch_ParameterAccess();
+				return;
+			}
 			if(!DocumentModified_Save())
 				return;
 			ParaAccess=new ParameterAccess(DriveDoc,this,true,new bool[64],false,false,-1);
@@ -167,6 +172,8 @@ namespace SolriTo
 		{
 			if(ParaAccess!=null)
 				ParaAccess.ParameterAccess_Stop();
+			else if(MonitorControl!=null)
+				MonitorControl.MonitorControlDrive_Stop();
 		}
 
 		/// <summary>
@@ -177,8 +184,10 @@ namespace SolriTo
 			UI(delegate
 			{
 				ParaAccess=null;
-				Mark_DocumentFromDrive=false;
+				MonitorControl=null;
 				panel_Online.Visible=false;
+				panel_Monitor.Visible=false;
+				Controls_Enable(false);
 				progressBar_Main.Value=0;
 				statusBarPanel_COMPort.Text="COM"+Configurations.LocalCOM.ToString();
 				DisplayComponents_Menus();
@@ -405,7 +414,9 @@ namespace SolriTo
 
 		private void menuItem_SearchDrive_Click(object sender,System.EventArgs e)
 		{
-			if(ParaAccess!=null && DocumentModified_Save())
+			if(MonitorControl!=null)
+				MonitorControl.mark_SearchDrive=true;
+			else if(ParaAccess!=null && DocumentModified_Save())
 				ParaAccess.mark_SearchDrive=true;
 		}
 
