@@ -28,7 +28,6 @@ namespace SolriTo
 		public static string SoftwareWorkDirectory=AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/','\\');
 		public const int Listview_DriveStatus_ColumnsNO=12;
 		public const string CAPTION="LORBEVEL DriveManager";
-		public static string[] DriveTypeNames=ImportLangText.DriveTypeNames;
 		public const string FILEHEAD="OWP ";
 		#endregion
 
@@ -202,13 +201,13 @@ namespace SolriTo
 				throw new CommonException("This is not a parameter set file.");
 			string head=content.Substring(FILEHEAD.Length,headEnd-FILEHEAD.Length);
 			int driveType=-1;
-			for(int i=0;i<DriveTypeNames.Length;i++)
-				if(head.StartsWith(DriveTypeNames[i]) && (-1==driveType || DriveTypeNames[i].Length>DriveTypeNames[driveType].Length))
+			for(int i=0;i<ImportLangText.DriveTypeNames.Length;i++)
+				if(head.StartsWith(ImportLangText.DriveTypeNames[i]) && (-1==driveType || ImportLangText.DriveTypeNames[i].Length>ImportLangText.DriveTypeNames[driveType].Length))
 					driveType=i;
 			if(-1==driveType)
 				throw new CommonException("Unknown drive type in parameter set file.");
 			int fileVersion;
-			if(!Int32.TryParse(head.Substring(DriveTypeNames[driveType].Length).Replace(".",""),NumberStyles.None,us,out fileVersion))
+			if(!Int32.TryParse(head.Substring(ImportLangText.DriveTypeNames[driveType].Length).Replace(".",""),NumberStyles.None,us,out fileVersion))
 				throw new CommonException("Unknown file version in parameter set file.");
 			string data=content.Substring(headEnd+1);
 			string directory=Path.GetDirectoryName(Path.GetFullPath(fileName));
@@ -350,7 +349,7 @@ namespace SolriTo
 			}
 			string name=DriveDoc.documentEmpty?"":DriveDoc.documentName+(DriveDoc.documentModified?ParaDoc_Drive.MARK_MODIFIED:"");
 			Text=name+" - Group "+GroupShown.ToString()+" - "+CAPTION;
-			statusBarPanel_DriveType.Text=DriveTypeNames[Configurations.DriveType]+" "+Configurations.PowerUnit;
+			statusBarPanel_DriveType.Text=ImportLangText.DriveTypeNames[Configurations.DriveType]+" "+Configurations.PowerUnit;
 		}
 
 		/// <summary>
@@ -426,8 +425,8 @@ namespace SolriTo
 			if(!DocumentModified_Save())
 				return;
 			using(SelectionForm form=new SelectionForm("New parameter set",new string[] {"Drive type","Power unit"},
-					  new string[][] {DriveTypeNames,new string[] {ParaDoc_Drive.KW,ParaDoc_Drive.HP}},
-					  new string[] {DriveTypeNames[Configurations.DriveType],Configurations.PowerUnit}))
+					  new string[][] {ImportLangText.DriveTypeNames,new string[] {ParaDoc_Drive.KW,ParaDoc_Drive.HP}},
+					  new string[] {ImportLangText.DriveTypeNames[Configurations.DriveType],Configurations.PowerUnit}))
 			{
 				if(form.ShowDialog(this)==DialogResult.OK)
 					DocumentNew(form.SelectedIndex(0),form.SelectedText(1));

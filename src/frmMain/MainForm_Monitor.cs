@@ -26,7 +26,7 @@ namespace SolriTo
 		private System.Windows.Forms.Label label_ControlInformation;
 		#endregion
 
-		public static string[] Listview_DriveStatus_Columns=new string[Listview_DriveStatus_ColumnsNO]
+		private static string[] Listview_DriveStatus_Columns=new string[Listview_DriveStatus_ColumnsNO]
 			{"Address","Status","Speed","Current","Power","Temperature","DC voltage","Input 1","Input 2","Input 3","Input 4","Input 8"};
 
 		private MonitorControlDrive MonitorControl;

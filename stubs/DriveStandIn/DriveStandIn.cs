@@ -178,11 +178,9 @@ namespace DriveStandIn
 			bool hp=fields[1].EndsWith(ParaDoc_Drive.HP);
 			string power=fields[1].Substring(0,fields[1].Length-2);
 			int decimals=Decimals(power);
-			string[] voltages=new string[] {ParaDoc_Drive.VOLTAGE_115,ParaDoc_Drive.VOLTAGE_230,ParaDoc_Drive.VOLTAGE_400,
-				ParaDoc_Drive.VOLTAGE_460,ParaDoc_Drive.VOLTAGE_525,ParaDoc_Drive.VOLTAGE_575};
 			Parameters[Key(2,40)]=new int[] {
 				(int)Math.Round(Double.Parse(power,MainForm.us)*Math.Pow(10,decimals)),0,0,decimals,
-				Int32.Parse(fields[0].Substring(4)),DriveType*32+(hp?16:0)+Array.IndexOf(voltages,fields[2])+1};
+				Int32.Parse(fields[0].Substring(4)),DriveType*32+(hp?16:0)+Array.IndexOf(SerialCommunication.Voltages,fields[2])};
 
 			for(int p=1;p<=ParaDoc_Drive.ParaNO_Group0;p++)
 				Parameters[Key(0,p)]=new int[] {0,0,0,0,0,0};

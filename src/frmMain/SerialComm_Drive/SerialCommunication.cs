@@ -58,14 +58,25 @@ namespace SolriTo
 			public char Command;
 			public int Reply_ValueNumber;
 			public int Reply_ValueStartIndex;
+			/// <summary>
+			/// Hex digits of each value of the reply.
+			/// </summary>
+			public int[] Reply_ValueDigits;
 
-			public CmdStructure(char command,int reply_ValueNumber)
+			public CmdStructure(char command,params int[] reply_ValueDigits)
 			{
 				Command=command;
-				Reply_ValueNumber=reply_ValueNumber;
+				Reply_ValueNumber=reply_ValueDigits.Length;
 				Reply_ValueStartIndex=4;
+				Reply_ValueDigits=reply_ValueDigits;
 			}
 		};
+
+		/// <summary>
+		/// Voltages by their codes (ParaDoc_Drive.VoltageRating).
+		/// </summary>
+		public static string[] Voltages=new string[] {null,ParaDoc_Drive.VOLTAGE_115,ParaDoc_Drive.VOLTAGE_230,
+			ParaDoc_Drive.VOLTAGE_400,ParaDoc_Drive.VOLTAGE_460,ParaDoc_Drive.VOLTAGE_525,ParaDoc_Drive.VOLTAGE_575};
 
 		/// <summary>
 		/// 0 start, 1 stop, 2 trip reset, 3 status, 4 running values, 5 write parameter, 6 read parameter,
@@ -73,17 +84,17 @@ namespace SolriTo
 		/// </summary>
 		public CmdStructure[] cmdStructures=new CmdStructure[]
 			{
-				new CmdStructure('G',0),
-				new CmdStructure('H',0),
-				new CmdStructure('R',0),
-				new CmdStructure('S',2),
-				new CmdStructure('V',6),
-				new CmdStructure('W',0),
-				new CmdStructure('Y',6),
-				new CmdStructure('D',0),
-				new CmdStructure('X',0),
-				new CmdStructure('I',6),
-				new CmdStructure('F',0)
+				new CmdStructure('G'),
+				new CmdStructure('H'),
+				new CmdStructure('R'),
+				new CmdStructure('S',2,2),
+				new CmdStructure('V',4,4,2,2,4,2),
+				new CmdStructure('W'),
+				new CmdStructure('Y',4,4,4,2,2,2),
+				new CmdStructure('D'),
+				new CmdStructure('X'),
+				new CmdStructure('I',4,4,4,2,2,2),
+				new CmdStructure('F')
 			};
 
 		protected string PortName="";
@@ -242,7 +253,7 @@ namespace SolriTo
 							reply=body;
 							return 3;
 						}
-						if(REPLY_ACK==line[3] && body.Length==cmdStructures[command].Reply_ValueStartIndex+ReplyLength(command))
+						if(REPLY_ACK==line[3] && body.Length==cmdStructures[command].Reply_ValueStartIndex+ReplyLength(cmdStructures[command]))
 						{
 							reply=body;
 							return 0;
@@ -261,21 +272,12 @@ namespace SolriTo
 		/// <summary>
 		/// Number of hex digits of the values a command replies.
 		/// </summary>
-		private static int ReplyLength(int command)
+		private static int ReplyLength(CmdStructure cmdStructure)
 		{
-			switch(command)
-			{
-				case 3:
-					return 4;
-				case 4:
-					return 18;
-				case 6:
-					return 18;
-				case 9:
-					return 18;
-				default:
-					return 0;
-			}
+			int length=0;
+			foreach(int digits in cmdStructure.Reply_ValueDigits)
+				length+=digits;
+			return length;
 		}
 
 		/// <summary>
@@ -288,7 +290,7 @@ namespace SolriTo
 			if(0!=CommunicateWithDrive_OPBusPlus(address,6,data,ref reply,5,synMessExist))
 				return false;
 			int index=cmdStructures[6].Reply_ValueStartIndex;
-			int[] digits=new int[] {4,4,4,2,2,2};
+			int[] digits=cmdStructures[6].Reply_ValueDigits;
 			for(int i=0;i<digits.Length;i++)
 			{
 				values[i]=Int32.Parse(reply.Substring(index,digits[i]),NumberStyles.HexNumber);
@@ -330,30 +332,8 @@ namespace SolriTo
 			powerRating.PowerValue=(value/Math.Pow(10,decimals)).ToString("F"+decimals.ToString(),CultureInfo.InvariantCulture);
 			powerRating.PowerUnit=(displaySymbol&0x10)==0?ParaDoc_Drive.KW:ParaDoc_Drive.HP;
 			powerRating.DriveType=displaySymbol>>5;
-			switch((ParaDoc_Drive.VoltageRating)(displaySymbol&0x0F))
-			{
-				case ParaDoc_Drive.VoltageRating.V_115:
-					powerRating.Voltage=ParaDoc_Drive.VOLTAGE_115;
-					break;
-				case ParaDoc_Drive.VoltageRating.V_230:
-					powerRating.Voltage=ParaDoc_Drive.VOLTAGE_230;
-					break;
-				case ParaDoc_Drive.VoltageRating.V_400:
-					powerRating.Voltage=ParaDoc_Drive.VOLTAGE_400;
-					break;
-				case ParaDoc_Drive.VoltageRating.V_460:
-					powerRating.Voltage=ParaDoc_Drive.VOLTAGE_460;
-					break;
-				case ParaDoc_Drive.VoltageRating.V_525:
-					powerRating.Voltage=ParaDoc_Drive.VOLTAGE_525;
-					break;
-				case ParaDoc_Drive.VoltageRating.V_575:
-					powerRating.Voltage=ParaDoc_Drive.VOLTAGE_575;
-					break;
-				default:
-					powerRating.Voltage=null;
-					break;
-			}
+			int voltage=displaySymbol&0x0F;
+			powerRating.Voltage=voltage<Voltages.Length?Voltages[voltage]:null;
 		}
 	}
 }
