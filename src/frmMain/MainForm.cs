@@ -53,6 +53,7 @@ namespace SolriTo
 
 		private ParaDoc_Drive DriveDoc;
 		private int GroupShown=1;
+		private int GroupListed=-1;
 
 		public MainForm()
 		{
@@ -329,6 +330,8 @@ namespace SolriTo
 		public void DisplayComponents_Document()
 		{
 			int selected=listView_ParameterSet.SelectedIndices.Count>0?listView_ParameterSet.SelectedIndices[0]:-1;
+			int top=(GroupListed==GroupShown && listView_ParameterSet.TopItem!=null)?listView_ParameterSet.TopItem.Index:0;
+			GroupListed=GroupShown;
 			listView_ParameterSet.BeginUpdate();
 			listView_ParameterSet.Items.Clear();
 			if(!DriveDoc.documentEmpty)
@@ -341,6 +344,8 @@ namespace SolriTo
 			if(selected>=0 && selected<listView_ParameterSet.Items.Count)
 				listView_ParameterSet.Items[selected].Selected=true;
 			listView_ParameterSet.EndUpdate();
+			if(top<listView_ParameterSet.Items.Count)
+				listView_ParameterSet.TopItem=listView_ParameterSet.Items[top];
 			bool extended=!DriveDoc.documentEmpty && DriveDoc.Judge_ExtendParaAcc();
 			for(int i=0;i<menuItem_Groups.Length;i++)
 			{
@@ -362,14 +367,6 @@ namespace SolriTo
 			GroupShown=groupNO;
 			Group_Shown_Changed();
 			DisplayComponents_Document();
-		}
-
-		public int groupShown
-		{
-			get
-			{
-				return GroupShown;
-			}
 		}
 		#endregion
 

@@ -225,7 +225,7 @@ namespace SolriTo
 			get
 			{
 				if(InvokeRequired)
-					return (bool)Invoke(new Func<bool>(() => CheckBox_GlobalControl_Checked));
+					return (bool)Invoke(new Func<bool>(delegate { return CheckBox_GlobalControl_Checked; }));
 				return checkBox_GlobalControl.Checked;
 			}
 		}
@@ -235,7 +235,7 @@ namespace SolriTo
 			get
 			{
 				if(InvokeRequired)
-					return (int)Invoke(new Func<int>(() => ListView_DriveStatus_RowsNO));
+					return (int)Invoke(new Func<int>(delegate { return ListView_DriveStatus_RowsNO; }));
 				return listView_DriveStatus.Items.Count;
 			}
 		}
@@ -243,7 +243,7 @@ namespace SolriTo
 		public bool ListView_DriveStatus_SpecifiedRow_Checked_Judge(int row)
 		{
 			if(InvokeRequired)
-				return (bool)Invoke(new Func<bool>(() => ListView_DriveStatus_SpecifiedRow_Checked_Judge(row)));
+				return (bool)Invoke(new Func<bool>(delegate { return ListView_DriveStatus_SpecifiedRow_Checked_Judge(row); }));
 			return listView_DriveStatus.Items[row].Checked;
 		}
 
@@ -255,7 +255,7 @@ namespace SolriTo
 		public int ListView_DriveStatus_SpecifiedRow_DriveAddress(int row)
 		{
 			if(InvokeRequired)
-				return (int)Invoke(new Func<int>(() => ListView_DriveStatus_SpecifiedRow_DriveAddress(row)));
+				return (int)Invoke(new Func<int>(delegate { return ListView_DriveStatus_SpecifiedRow_DriveAddress(row); }));
 			return Int32.Parse(listView_DriveStatus.Items[row].Text);
 		}
 

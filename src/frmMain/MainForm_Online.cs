@@ -28,6 +28,7 @@ namespace SolriTo
 		private bool[] DrivesFound=new bool[64];
 		private List<int> DrivesListed=new List<int>();
 		private bool DrivesListing=false;
+		private int DrivesList_Selected=-1;
 
 		private void InitializeComponent_Online()
 		{
@@ -116,7 +117,7 @@ namespace SolriTo
 
 		public void ProgressBar_Update(int value)
 		{
-			UI(delegate { progressBar_Main.Value=Math.Min(value,progressBar_Main.Maximum); });
+			UI(delegate { progressBar_Main.Value=value; });
 		}
 
 		private static int ParaSet_Count()
@@ -258,7 +259,7 @@ namespace SolriTo
 			get
 			{
 				if(InvokeRequired)
-					return (int)Invoke(new Func<int>(() => TargetDriveAddress));
+					return (int)Invoke(new Func<int>(delegate { return TargetDriveAddress; }));
 				int index=comboBox_TargetDrive.SelectedIndex;
 				return index<0?-1:DrivesListed[index];
 			}
@@ -285,7 +286,17 @@ namespace SolriTo
 		private void comboBox_TargetDrive_SelectedIndexChanged(object sender,System.EventArgs e)
 		{
 			if(!DrivesListing && ParaAccess!=null)
+			{
+				if(!DocumentModified_Save())
+				{
+					DrivesListing=true;
+					comboBox_TargetDrive.SelectedIndex=DrivesList_Selected;
+					DrivesListing=false;
+					return;
+				}
 				ParaAccess.mark_ReadParaSet=true;
+			}
+			DrivesList_Selected=comboBox_TargetDrive.SelectedIndex;
 		}
 		#endregion
 

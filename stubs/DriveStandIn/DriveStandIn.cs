@@ -1,6 +1,6 @@
 // Drive stand-in, not part of the program: it stands in for the motor drives on the serial bus,
 // for tests and tries on a machine without drives. It is started on the far end of a pseudo-terminal
-// (socat, see stubs/start-drives) and answers, on its standard input and output, the OPBusPlus
+// (socat, see stubs/run) and answers, on its standard input and output, the OPBusPlus
 // frames that SolriTo.SerialCommunication writes, as the drives named on its command line:
 //
 //   DriveStandIn.exe ADDRESS:TYPE[:OPTION...] ...

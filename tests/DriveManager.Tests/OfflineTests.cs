@@ -92,10 +92,10 @@ namespace DriveManager.Tests
 				Assert.Equal("*",Row(mainForm,4).SubItems[3].Text);
 
 				mainForm.Group_Show(2);
-				Assert.Equal(1,mainForm.groupShown);
+				Assert.Contains(" - Group 1 - ",mainForm.Text);
 				Assert.True(mainForm.Parameter_Edit(17));
 				mainForm.Group_Show(4);
-				Assert.Equal(4,mainForm.groupShown);
+				Assert.Contains(" - Group 4 - ",mainForm.Text);
 				Assert.Equal("Control mode",Row(mainForm,0).SubItems[2].Text);
 			}
 		}

@@ -65,6 +65,7 @@ namespace DriveManager.Tests
 		[Fact]
 		public void SearchReadAndWriteTheDrives()
 		{
+			string fileName=Path.Combine(Path.GetTempPath(),"DriveManagerOnline.owp");
 			using(new DriveBus(3,"1:VTC:rating=Size2/1.5kW/400V","5:3GV"))
 			using(DialogDriver driver=new DialogDriver().Start())
 			using(MainForm mainForm=Online(3))
@@ -75,6 +76,7 @@ namespace DriveManager.Tests
 				Edit(mainForm,driver,0,"45");
 				WaitFor(() => Status(mainForm)[0].Text=="Parameter written to drive 1" || driver.Messages.Count>0);
 				Assert.Empty(driver.Messages);
+				mainForm.DocumentSaveAs(fileName);
 
 				Drives(mainForm).SelectedIndex=1;
 				WaitFor(() => Status(mainForm)[0].Text=="Parameter set read from drive 5");
@@ -93,6 +95,28 @@ namespace DriveManager.Tests
 				mainForm.GoOffLine();
 				Assert.Equal("Offline",Status(mainForm)[0].Text);
 				Assert.False(DialogDriver.Find(mainForm,"panel_Online").Visible);
+			}
+			File.Delete(fileName);
+		}
+
+		[Fact]
+		public void TargetChangeWithUnsavedChangesCancelledKeepsTheSetAndTarget()
+		{
+			using(new DriveBus(3,"1:VTC","5:3GV"))
+			using(DialogDriver driver=new DialogDriver().Start())
+			using(MainForm mainForm=Online(3))
+			{
+				mainForm.DocumentNew(2,ParaDoc_Drive.KW);
+				Edit(mainForm,driver,0,"30");
+				Drives(mainForm).SelectedIndex=1;
+				Assert.StartsWith("Save the changes to ",Assert.Single(driver.Messages));
+				Assert.Equal(0,Drives(mainForm).SelectedIndex);
+				Thread.Sleep(1000);
+				Application.DoEvents();
+				Assert.DoesNotContain("Reading",Status(mainForm)[0].Text);
+				Assert.Equal("30.0Hz",OfflineTests.Row(mainForm,0).SubItems[1].Text);
+				Assert.Contains(ParaDoc_Drive.MARK_MODIFIED,mainForm.Text);
+				mainForm.GoOffLine();
 			}
 		}
 
@@ -153,9 +177,14 @@ namespace DriveManager.Tests
 			using(MainForm mainForm=Online(3))
 			{
 				mainForm.Group_Show(0);
+				ListView list=(ListView)DialogDriver.Find(mainForm,"listView_ParameterSet");
+				list.TopItem=list.Items[list.Items.Count-1];
+				int top=list.TopItem.Index;
+				Assert.NotEqual(0,top);
 				string dcBus=OfflineTests.Row(mainForm,19).SubItems[1].Text;
 				WaitFor(() => OfflineTests.Row(mainForm,19).SubItems[1].Text!=dcBus);
 				Assert.EndsWith("V",OfflineTests.Row(mainForm,19).SubItems[1].Text);
+				Assert.Equal(top,list.TopItem.Index);
 
 				MainForm.Configurations.LocalCOM=4;
 				WaitFor(() => Status(mainForm)[2].Text=="COM4");

@@ -27,7 +27,11 @@ namespace SolriTo
 			{
 				Port.Open();
 			}
-			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
+			catch(System.Threading.ThreadAbortException)
+			{
+				throw;
+			}
+			catch(Exception exce)
 			{
 				throw new CommonException("Can't open serial port "+Port.PortName+".\n"+exce.Message);
 			}
@@ -45,7 +49,11 @@ namespace SolriTo
 			{
 				Port.DiscardInBuffer();
 			}
-			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
+			catch(System.Threading.ThreadAbortException)
+			{
+				throw;
+			}
+			catch(Exception exce)
 			{
 				throw new CommonException("Serial port "+Port.PortName+" lost.\n"+exce.Message);
 			}
@@ -57,7 +65,11 @@ namespace SolriTo
 			{
 				Port.Write(text);
 			}
-			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
+			catch(System.Threading.ThreadAbortException)
+			{
+				throw;
+			}
+			catch(Exception exce)
 			{
 				throw new CommonException("Serial port "+Port.PortName+" lost.\n"+exce.Message);
 			}
@@ -73,7 +85,11 @@ namespace SolriTo
 			{
 				return -1;
 			}
-			catch(Exception exce) when (!(exce is System.Threading.ThreadAbortException))
+			catch(System.Threading.ThreadAbortException)
+			{
+				throw;
+			}
+			catch(Exception exce)
 			{
 				throw new CommonException("Serial port "+Port.PortName+" lost.\n"+exce.Message);
 			}
