@@ -476,7 +476,7 @@ namespace SolriTo
                     SerialComm.ClearInputBuffer();
 
                     string tempstr = SerialComm.COMPortName.ToString();
-                    tempstr = tempstr.Substring(7, 1);
+                    tempstr = tempstr.Substring(7);
 
                     if (MainForm.Configurations.LocalCOM != Convert.ToInt16(tempstr))
                     {
@@ -990,6 +990,7 @@ namespace SolriTo
                                                     - IDX_Para -1);
                                                 break;
                                             }
+                                            ErrMess = "Failed to download Parameter Set to drive.";
                                             return;
                                         }
                                     }
@@ -1009,6 +1010,7 @@ namespace SolriTo
                                     ref CmdResponse, 5, Mark_SynMess_Exist);
                                 if (CommFeedBack !=0)
                                 { 
+                                    ErrMess = "Failed to download Parameter Set to drive.";
                                     return;
                                 }
                             }
@@ -1113,6 +1115,7 @@ namespace SolriTo
 					        break;
 
 				        default:
+					        ReadSet_Ok = false;
 					        break;
 			        }
                 }

@@ -11,6 +11,7 @@
 //              running                   running from the start
 //              tripped=N                 tripped with trip code N (1-17)
 //              master                    master drive: broadcasts the synchronisation message
+//              type=N                    drive type code in P2-40 (default: TYPE's), such as one the program doesn't know
 //
 // The parameters start from the defaults of the program's own document class of the type; what is
 // written (commands 5 and 7) is read back (command 6); start, stop, reset and set speed change the
@@ -34,6 +35,7 @@ namespace DriveStandIn
 
 		public int Address;
 		public int DriveType;
+		public int TypeCode;
 		public bool Enabled=true;
 		public bool Master;
 		public int State;
@@ -53,6 +55,7 @@ namespace DriveStandIn
 			DriveType=Array.IndexOf(ImportLangText.DriveTypeNames,parts[1]);
 			if(DriveType<0)
 				throw new ArgumentException("Unknown drive type "+parts[1]);
+			TypeCode=DriveType;
 			string rating=null;
 			int version=221;
 			for(int i=2;i<parts.Length;i++)
@@ -78,6 +81,9 @@ namespace DriveStandIn
 						break;
 					case "master":
 						Master=true;
+						break;
+					case "type":
+						TypeCode=Int32.Parse(option[1]);
 						break;
 					default:
 						throw new ArgumentException("Unknown option "+parts[i]);
@@ -180,7 +186,7 @@ namespace DriveStandIn
 			int decimals=Decimals(power);
 			Parameters[Key(2,40)]=new int[] {
 				(int)Math.Round(Double.Parse(power,MainForm.us)*Math.Pow(10,decimals)),0,0,decimals,
-				Int32.Parse(fields[0].Substring(4)),DriveType*32+(hp?16:0)+Array.IndexOf(SerialCommunication.Voltages,fields[2])};
+				Int32.Parse(fields[0].Substring(4)),TypeCode*32+(hp?16:0)+Array.IndexOf(SerialCommunication.Voltages,fields[2])};
 
 			for(int p=1;p<=ParaDoc_Drive.ParaNO_Group0;p++)
 				Parameters[Key(0,p)]=new int[] {0,0,0,0,0,0};

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using SolriTo;
 using Xunit;
@@ -39,10 +40,12 @@ namespace DriveManager.Tests
 		[Fact]
 		public void MonitorStartSetSpeedStopAndGlobalControl()
 		{
-			using(new DriveBus(5,"1:VTC","5:3GV"))
+			using(new DriveBus(15,"1:VTC","5:3GV"))
 			using(DialogDriver driver=new DialogDriver().Start())
-			using(MainForm mainForm=Monitor(5,2))
+			using(MainForm mainForm=Monitor(15,2))
 			{
+				// the port is opened once, not again on each pass: it goes on without its name
+				File.Delete(Path.Combine(DriveBus.Folder,"COM15"));
 				Assert.Equal("Stopped",Cell(mainForm,0,1));
 				Assert.Equal("Stopped",Cell(mainForm,1,1));
 				Assert.Equal("0.0Hz",Cell(mainForm,1,2));

@@ -66,11 +66,11 @@ namespace DriveManager.Tests
 		public void SearchReadAndWriteTheDrives()
 		{
 			string fileName=Path.Combine(Path.GetTempPath(),"DriveManagerOnline.owp");
-			using(new DriveBus(3,"1:VTC:rating=Size2/1.5kW/400V","5:3GV"))
+			using(new DriveBus(3,"1:VTC:rating=Size2/1.5kW/400V","5:3GV","7:GP:type=5"))
 			using(DialogDriver driver=new DialogDriver().Start())
 			using(MainForm mainForm=Online(3))
 			{
-				Assert.Equal(new object[] {"Drive 1","Drive 5"},Drives(mainForm).Items.Cast<object>().ToArray());
+				Assert.Equal(new object[] {"Drive 1","Drive 5","Drive 7"},Drives(mainForm).Items.Cast<object>().ToArray());
 				Assert.Equal(2,MainForm.Configurations.DriveType);
 
 				Edit(mainForm,driver,0,"45");
@@ -91,6 +91,10 @@ namespace DriveManager.Tests
 				Assert.Equal(2,MainForm.Configurations.DriveType);
 				Assert.Equal("45.0Hz",OfflineTests.Row(mainForm,0).SubItems[1].Text);
 				Assert.Equal("*",OfflineTests.Row(mainForm,0).SubItems[3].Text);
+
+				// a drive of a type the program doesn't know
+				Drives(mainForm).SelectedIndex=2;
+				WaitFor(() => Status(mainForm)[0].Text=="Failed to read the parameter set from drive 7");
 
 				mainForm.GoOffLine();
 				Assert.Equal("Offline",Status(mainForm)[0].Text);
@@ -173,7 +177,8 @@ namespace DriveManager.Tests
 		public void LiveGroup0GoesOnAfterAChangeOfTheComPort()
 		{
 			using(new DriveBus(3,"1:VTC"))
-			using(new DriveBus(4,"1:VTC"))
+			using(new DriveBus(13,"1:VTC"))
+			using(DialogDriver driver=new DialogDriver().Start())
 			using(MainForm mainForm=Online(3))
 			{
 				mainForm.Group_Show(0);
@@ -186,10 +191,15 @@ namespace DriveManager.Tests
 				Assert.EndsWith("V",OfflineTests.Row(mainForm,19).SubItems[1].Text);
 				Assert.Equal(top,list.TopItem.Index);
 
-				MainForm.Configurations.LocalCOM=4;
-				WaitFor(() => Status(mainForm)[2].Text=="COM4");
+				MainForm.Configurations.LocalCOM=13;
+				WaitFor(() => Status(mainForm)[2].Text=="COM13");
 				dcBus=OfflineTests.Row(mainForm,19).SubItems[1].Text;
 				WaitFor(() => OfflineTests.Row(mainForm,19).SubItems[1].Text!=dcBus);
+				// the port is opened once, not again on each pass: it goes on without its name
+				File.Delete(Path.Combine(DriveBus.Folder,"COM13"));
+				dcBus=OfflineTests.Row(mainForm,19).SubItems[1].Text;
+				WaitFor(() => OfflineTests.Row(mainForm,19).SubItems[1].Text!=dcBus || driver.Messages.Count>0);
+				Assert.Empty(driver.Messages);
 				mainForm.GoOffLine();
 			}
 		}

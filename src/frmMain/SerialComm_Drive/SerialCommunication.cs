@@ -132,9 +132,17 @@ namespace SolriTo
 		protected abstract int ReadCharacter();
 		#endregion
 
+		/// <summary>
+		/// The time-out of the run that elapsed; an event that comes late, when the timer was started
+		/// again since (enabled once more), belongs to an earlier run and is left.
+		/// </summary>
 		private void CommTimer0_Elapsed(object sender,System.Timers.ElapsedEventArgs e)
 		{
-			CommTimersElapsed[0]=true;
+			lock(CommTimers)
+			{
+				if(!CommTimers[0].Enabled)
+					CommTimersElapsed[0]=true;
+			}
 		}
 
 		/// <summary>
@@ -142,10 +150,13 @@ namespace SolriTo
 		/// </summary>
 		public void Timer_Comm_Control(int index,bool enable)
 		{
-			CommTimers[index].Stop();
-			CommTimersElapsed[index]=false;
-			if(enable)
-				CommTimers[index].Start();
+			lock(CommTimers)
+			{
+				CommTimers[index].Stop();
+				CommTimersElapsed[index]=false;
+				if(enable)
+					CommTimers[index].Start();
+			}
 		}
 
 		private static string Checksum(string text)

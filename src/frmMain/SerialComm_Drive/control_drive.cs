@@ -521,7 +521,7 @@ namespace SolriTo
 				while (true)
 				{
 					string strCOM = SerialComm.COMPortName.ToString();
-					strCOM = strCOM.Substring(7,1);			
+					strCOM = strCOM.Substring(7);			
 					if(MainForm.Configurations.LocalCOM!=(Convert.ToInt16(strCOM))) 
 					{
 						SerialComm.ComPort_Close();
