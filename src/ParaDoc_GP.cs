@@ -453,7 +453,7 @@ namespace SolriTo
                                         RangeParameters[1][(int)RI_G2.P214H].CurrentValue = Hhigh.ToString();
                                         RangeParameters[1][(int)RI_G2.P214L].CurrentValue = Low.ToString();
                                         RangeParameters[1][(int)RI_G2.P214H].MaxValue = RangeParameters[1][(int)RI_G2.P214H].InternalValue_MaxValue.ToString();
-                                        RangeParameters[1][(int)RI_G2.P214H].MinValue = RangeParameters[1][(int)RI_G2.P214H].MinValue;
+                                        RangeParameters[1][(int)RI_G2.P214H].MinValue = RangeParameters[1][(int)RI_G2.P214H].InternalValue_MinValue.ToString();
                                         RangeParameters[1][(int)RI_G2.P214L].MaxValue = RangeParameters[1][(int)RI_G2.P214H].CurrentValue;
 
                                         continue;
@@ -466,7 +466,7 @@ namespace SolriTo
                                         RangeParameters[1][(int)RI_G2.P212H].CurrentValue = Hhigh.ToString();
                                         RangeParameters[1][(int)RI_G2.P212L].CurrentValue = Low.ToString();
                                         RangeParameters[1][(int)RI_G2.P212H].MaxValue = RangeParameters[1][(int)RI_G2.P212H].InternalValue_MaxValue.ToString();
-                                        RangeParameters[1][(int)RI_G2.P212H].MinValue = RangeParameters[1][(int)RI_G2.P212H].MinValue;
+                                        RangeParameters[1][(int)RI_G2.P212H].MinValue = RangeParameters[1][(int)RI_G2.P212H].InternalValue_MinValue.ToString();
                                         RangeParameters[1][(int)RI_G2.P212L].MaxValue = RangeParameters[1][(int)RI_G2.P212H].CurrentValue;
 
                                         continue;

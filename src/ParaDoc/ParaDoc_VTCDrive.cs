@@ -516,7 +516,7 @@ namespace SolriTo
                                     // Set displaying maximal value of P214H.
                                     RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].MaxValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].InternalValue_MaxValue.ToString();
                                     // Set displaying minimal value of P214H.
-                                    RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].MinValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].MinValue;
+                                    RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].MinValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].InternalValue_MinValue.ToString();
                                     // Set displaying maximal value of P214L.
                                     RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214L].MaxValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P214H].CurrentValue;
                                     continue;
@@ -532,7 +532,7 @@ namespace SolriTo
                                     // Set displaying maximal value of P212H.
                                     RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].MaxValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].InternalValue_MaxValue.ToString();
                                     // Set displaying minimal value of P212H.
-                                    RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].MinValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].MinValue;
+                                    RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].MinValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].InternalValue_MinValue.ToString();
                                     // Set displaying maximal value of P212L.
                                     RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212L].MaxValue = RangeParameters[(int)ParametersGroupe.G2][(int)RI_G2.P212H].CurrentValue;
                                     continue;

@@ -538,7 +538,7 @@ namespace SolriTo
                                     RangeParameters[1][11].CurrentValue = P214L_IV.ToString();
                                     RangeParameters[1][22].CurrentValue = P214L_High.ToString();
                                     RangeParameters[1][11].MaxValue = RangeParameters[1][11].InternalValue_MaxValue.ToString();
-                                    RangeParameters[1][11].MinValue = RangeParameters[1][11].MinValue;
+                                    RangeParameters[1][11].MinValue = RangeParameters[1][11].InternalValue_MinValue.ToString();
                                     RangeParameters[1][22].MaxValue = RangeParameters[1][11].CurrentValue;
                                     break;
                                 case 12:
@@ -548,7 +548,7 @@ namespace SolriTo
                                     RangeParameters[1][10].CurrentValue = P212L_IV.ToString();
                                     RangeParameters[1][23].CurrentValue = P212L_High.ToString();
                                     RangeParameters[1][10].MaxValue = RangeParameters[1][10].InternalValue_MaxValue.ToString();
-                                    RangeParameters[1][10].MinValue = RangeParameters[1][10].MinValue;
+                                    RangeParameters[1][10].MinValue = RangeParameters[1][10].InternalValue_MinValue.ToString();
                                     RangeParameters[1][23].MaxValue = RangeParameters[1][10].CurrentValue;
                                     break;
                                 case 2:

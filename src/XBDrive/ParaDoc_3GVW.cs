@@ -465,7 +465,7 @@ namespace SolriTo {
                                     RangeParameters[1][(int)RI_G2.P214H].CurrentValue = write_max.ToString();
                                     RangeParameters[1][(int)RI_G2.P214L].CurrentValue = write_current.ToString();
                                     RangeParameters[1][(int)RI_G2.P214H].MaxValue = RangeParameters[1][(int)RI_G2.P214H].InternalValue_MaxValue.ToString();
-                                    RangeParameters[1][(int)RI_G2.P214H].MinValue = RangeParameters[1][(int)RI_G2.P214H].MinValue;
+                                    RangeParameters[1][(int)RI_G2.P214H].MinValue = RangeParameters[1][(int)RI_G2.P214H].InternalValue_MinValue.ToString();
                                     RangeParameters[1][(int)RI_G2.P214L].MaxValue = RangeParameters[1][(int)RI_G2.P214H].CurrentValue;
                                     break;
                                 case 12:
@@ -477,7 +477,7 @@ namespace SolriTo {
                                     RangeParameters[1][(int)RI_G2.P212H].CurrentValue = write_max1.ToString();
                                     RangeParameters[1][(int)RI_G2.P212L].CurrentValue = write_current1.ToString();
                                     RangeParameters[1][(int)RI_G2.P212H].MaxValue = RangeParameters[1][(int)RI_G2.P212H].InternalValue_MaxValue.ToString();
-                                    RangeParameters[1][(int)RI_G2.P212H].MinValue = RangeParameters[1][(int)RI_G2.P212H].MinValue;
+                                    RangeParameters[1][(int)RI_G2.P212H].MinValue = RangeParameters[1][(int)RI_G2.P212H].InternalValue_MinValue.ToString();
                                     RangeParameters[1][(int)RI_G2.P212L].MaxValue = RangeParameters[1][(int)RI_G2.P212H].CurrentValue;
                                     break;
                                 case 2:

@@ -188,7 +188,7 @@ namespace SolriTo
 		}
 
 		/// <summary>
-		/// Opens a parameter set file: "OWP type a.b.c#" then the document's data.
+		/// Opens a parameter set file: "OWP typea.b.c#" (Write_ParaSet_File: "OWP 3GV2.2.0#") then the document's data.
 		/// </summary>
 		public void DocumentOpen(string fileName)
 		{
@@ -484,6 +484,7 @@ namespace SolriTo
 				if(form.ShowDialog(this)!=DialogResult.OK)
 					return;
 				Configurations.LocalCOM=form.SelectedIndex(0)+1;
+				Configurations.Language=form.SelectedText(1);
 				if(!IsOnline)
 					statusBarPanel_COMPort.Text="COM"+Configurations.LocalCOM.ToString();
 				if(form.SelectedText(1)!=DriveDoc.language && !DriveDoc.documentEmpty)

@@ -168,6 +168,12 @@ namespace DriveStandIn
 						InternalValue(g,i,Doc.ReadRangePara_Max_DV(g,i)),
 						InternalValue(g,i,Doc.ReadRangePara_Min_DV(g,i)),
 						Decimals(g,i),0,0};
+					// P2-12 and P2-14 hold two parts in one value: the limits are those of a part, as its row shows them
+					if(1==g && (12==paraNO || 14==paraNO))
+					{
+						Parameter(2,paraNO)[1]=Int32.Parse(Doc.ReadRangePara_Max_DV(g,i));
+						Parameter(2,paraNO)[2]=Int32.Parse(Doc.ReadRangePara_Min_DV(g,i));
+					}
 				}
 				for(int i=0;i<Doc.ReadListPara_Nunmber(g);i++)
 				{

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using SolriTo;
 using Xunit;
@@ -72,6 +74,26 @@ namespace DriveManager.Tests
 				Assert.Equal("*",Row(mainForm,0).SubItems[3].Text);
 				Assert.Contains(ParaDoc_Drive.MARK_MODIFIED,mainForm.Text);
 				Assert.Equal(new string[] {"Parameter value is out of range. Please select a value between 0.0 and 250.0","You can only input valid numeric number"},driver.Messages);
+			}
+
+			// speeds in rpm go through Hz when the rated motor speed changes, on a machine with a decimal comma
+			CultureInfo culture=Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture=new CultureInfo("de-DE");
+			try
+			{
+				using(MainForm mainForm=new MainForm())
+				using(new DialogDriver().On("RangeParaEditForm",f => Type_OK(f,"1450")).On("RangeParaEditForm",f => Type_OK(f,"1234")).On("RangeParaEditForm",f => Type_OK(f,"2900")).Start())
+				{
+					mainForm.DocumentNew(4,ParaDoc_Drive.KW);
+					mainForm.Parameter_Edit(9);
+					mainForm.Parameter_Edit(0);
+					mainForm.Parameter_Edit(9);
+					Assert.Equal("2468rpm",Row(mainForm,0).SubItems[1].Text);
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture=culture;
 			}
 		}
 
@@ -147,7 +169,7 @@ namespace DriveManager.Tests
 		{
 			string good=Path.Combine(MainForm.SoftwareWorkDirectory,"Para_text_Test.txt");
 			string bad=Path.Combine(MainForm.SoftwareWorkDirectory,"Para_text_Bad.txt");
-			File.WriteAllText(good,ParaDoc_Drive.DescriptionText_Default.Replace("Maximum speed limit","Top speed"),Encoding.UTF7);
+			File.WriteAllText(good,ParaDoc_Drive.DescriptionText_Default.Replace("Maximum speed limit","Top speed")+"\r\n",Encoding.UTF7);
 			File.WriteAllText(bad,"Description file",Encoding.UTF7);
 			try
 			{

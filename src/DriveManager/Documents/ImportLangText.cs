@@ -6,7 +6,7 @@ namespace SolriTo
 	/// <summary>
 	/// Reads a parameter description text of the format "ParameterDescription2.0":
 	/// a head line, then entries of three lines (key, short description, long description),
-	/// the lines ended by "\r\n"; "^^^^" stands for an empty text.
+	/// the lines ended by "\r\n" (the last one may end without); "^^^^" stands for an empty text.
 	/// A key is "group-para" with an optional "-part" ("1-13-1", "2-12-h"); the group is its first digit.
 	/// A key ending ":type" ("1-6:VTC") replaces the entry before it for that drive type only.
 	/// The entries of a group, in their order, are the rows of that group.
@@ -40,6 +40,8 @@ namespace SolriTo
 
 		private bool Import(String descriptionText,int driveType)
 		{
+			if(descriptionText.EndsWith("\r\n"))
+				descriptionText=descriptionText.Substring(0,descriptionText.Length-2);
 			String[] lines=descriptionText.Split(new String[] {"\r\n"},StringSplitOptions.None);
 			if((lines.Length-1)%3!=0)
 				return false;

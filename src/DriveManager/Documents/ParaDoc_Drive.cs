@@ -646,7 +646,7 @@ namespace SolriTo
 "Effective switching frequency\r\n"+
 "Effective power stage switching frequency.\n"+
 "Reduced acoustic noise and improved output current waveform result with higher switching frequency at the expense of increased power losses (heating) within the drive. Setting \"Auto\" results in the lowest possible switching frequency being used, dependent on the maximum speed limit set in P1-01.\r\n"+
-"22-25\r\n"+
+"2-25\r\n"+
 "Second Decel ramp time(s)\r\n"+
 "Selected automatically on mains loss if P1-05 = 0 or 2.\n"+
 "Can also be selected via digital inputs during operation, depending on the setting of P2-01.\r\n"+
@@ -1914,7 +1914,7 @@ namespace SolriTo
 			{
 				Group0Parameters[ParaIndex].ParameterUnit=ParaDoc_Drive.RPM;
 				
-				Group0Parameters[ParaIndex].CurrentValue=Convert.ToString(Group0Parameters[ParaIndex].InternalValue_CurrentValue/PFactor*(60/Sfactor));					
+				Group0Parameters[ParaIndex].CurrentValue=Convert.ToString(Group0Parameters[ParaIndex].InternalValue_CurrentValue*(60/Sfactor)/PFactor);					
 			}
 		}
 
@@ -2135,10 +2135,10 @@ namespace SolriTo
 
 		protected void Convert_rpm_Hz(int GroupIndex,int ParaIndex,int Pfactor)
 		{
-			this.WriteRangePara_Current_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Current_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60)));
-			this.WriteRangePara_Max_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Max_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60)));
-			this.WriteRangePara_Min_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Min_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60)));
-			this.WriteRangePara_Default_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Default_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60)));
+			this.WriteRangePara_Current_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Current_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60),MainForm.us));
+			this.WriteRangePara_Max_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Max_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60),MainForm.us));
+			this.WriteRangePara_Min_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Min_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60),MainForm.us));
+			this.WriteRangePara_Default_DV(GroupIndex,ParaIndex,Convert.ToString((Single.Parse(this.ReadRangePara_Default_DV(GroupIndex,ParaIndex),MainForm.us.NumberFormat)*Pfactor/60),MainForm.us));
 		}
 
 		public virtual bool Check_InputValueRange(String currentValue,String maxValue,String minValue,int groupNO,int paraNO)
@@ -2241,9 +2241,10 @@ namespace SolriTo
 			String fileName="Para_text_"+Language+".txt";
 			StreamReader readFile=new StreamReader(MainForm.SoftwareWorkDirectory+"\\"+fileName,System.Text.Encoding.UTF7);
 			String errMess=null;
-			if(!Read_LanguageDescriptionFile(readFile.ReadToEnd(),driveType,ref errMess))
-				throw new CommonException(errMess);
+			String descriptionText=readFile.ReadToEnd();
 			readFile.Close();
+			if(!Read_LanguageDescriptionFile(descriptionText,driveType,ref errMess))
+				throw new CommonException(errMess);
 		}
 
 		private bool Read_LanguageDescriptionFile(String LanguageDescription,int driveType,ref String errMess)

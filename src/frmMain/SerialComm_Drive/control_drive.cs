@@ -417,9 +417,9 @@ namespace SolriTo
 			}
 			else 
 			{
-				resultString[2] = Convert.ToString((tempSpeed/ControlInfo.Pfactor_SingleControl)*(60/ControlInfo.Sfactor_SingleControl)) + "rpm" ; 
+				resultString[2] = Convert.ToString(tempSpeed*(60/ControlInfo.Sfactor_SingleControl)/ControlInfo.Pfactor_SingleControl) + "rpm" ; 
 			
-				ControlInfo.MaxSpeedLimit_SingleControl = Convert.ToString((maxSpeedAllow/ControlInfo.Pfactor_SingleControl)*(60/ControlInfo.Sfactor_SingleControl));
+				ControlInfo.MaxSpeedLimit_SingleControl = Convert.ToString(maxSpeedAllow*(60/ControlInfo.Sfactor_SingleControl)/ControlInfo.Pfactor_SingleControl);
 				ControlInfo.SpeedUnit_SingleControl = "rpm";
 			}
 			RealSpeed = resultString[2];
