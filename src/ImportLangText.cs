@@ -78,22 +78,22 @@ namespace SolriTo
 			return true;
 		}
 
-		public String[] Get_ShortDecsription(int groupIndex)
+		public String[] Get_ShortDescription(int groupIndex)
 		{
 			return ShortDescriptions[groupIndex+1].ToArray();
 		}
 
-		public String[] Get_LongDecsription(int groupIndex)
+		public String[] Get_LongDescription(int groupIndex)
 		{
 			return LongDescriptions[groupIndex+1].ToArray();
 		}
 
-		public String Get_Group0ShortDecsription(int index)
+		public String Get_Group0ShortDescription(int index)
 		{
 			return ShortDescriptions[0][index];
 		}
 
-		public String Get_Group0LongDecsription(int index)
+		public String Get_Group0LongDescription(int index)
 		{
 			return LongDescriptions[0][index];
 		}

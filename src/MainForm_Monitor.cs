@@ -148,7 +148,7 @@ namespace SolriTo
 		/// </summary>
 		private void Switch_ParameterAccess()
 		{
-			MonitorControl.Switch_Monitor_ParaAcces();
+			MonitorControl.Switch_Monitor_ParaAccess();
 			bool[] drivesPresent=MonitorControl.drivePresent;
 			bool driveExist=MonitorControl.mark_DriveExist;
 			bool readParaSet=MonitorControl.readParaSet;
@@ -344,7 +344,7 @@ namespace SolriTo
 			int sfactor=MonitorControl.Sfactor_SingleControl;
 			int pfactor=MonitorControl.Pfactor_SingleControl;
 			int speedValue=(int)Math.Round(pfactor==0?speed*sfactor:speed*pfactor*sfactor/60);
-			MonitorControl.SpeedRefernce=String.Format("{0:X4}",(ushort)(short)speedValue);
+			MonitorControl.SpeedReference=String.Format("{0:X4}",(ushort)(short)speedValue);
 			MonitorControl.mark_SendSetspeedCmd=true;
 		}
 

@@ -268,7 +268,7 @@ namespace SolriTo
 		/// <summary>
 		/// False when another drive found on the bus already has that address.
 		/// </summary>
-		public bool Judge_ChangAddressPermited(int address)
+		public bool Judge_ChangeAddressPermitted(int address)
 		{
 			return !(address>=0 && address<DrivesFound.Length && DrivesFound[address] && address!=TargetDriveAddress);
 		}

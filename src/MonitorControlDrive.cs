@@ -75,7 +75,7 @@ namespace SolriTo
 		{
 			get {return ReadParaSet;}
 		}
-		public void Switch_Monitor_ParaAcces()
+		public void Switch_Monitor_ParaAccess()
 		{
 			if (Mark_DriveExist == false)
 			{
@@ -182,7 +182,7 @@ namespace SolriTo
 				return ControlInfo.MaxSpeedLimit_SingleControl;
 			}
 		}
-		public string SpeedRefernce 
+		public string SpeedReference 
 		{
 			set 
 			{

@@ -657,12 +657,12 @@ namespace SolriTo {
 
             ImportLangText IDC = new ImportLangText(DescriptionText_Default, 3);
             for (int Index = 0; Index < 4; Index++) {
-                ShortDescription_Default[Index] = IDC.Get_ShortDecsription(Index);
-                LongDescription_Default[Index] = IDC.Get_LongDecsription(Index);
+                ShortDescription_Default[Index] = IDC.Get_ShortDescription(Index);
+                LongDescription_Default[Index] = IDC.Get_LongDescription(Index);
             }
             for (int Index = 0; Index < 31; Index++) {
-                Group0ShortDescription_Default[Index] = IDC.Get_Group0ShortDecsription(Index);
-                Group0LongDescription_Default[Index] = IDC.Get_Group0LongDecsription(Index);
+                Group0ShortDescription_Default[Index] = IDC.Get_Group0ShortDescription(Index);
+                Group0LongDescription_Default[Index] = IDC.Get_Group0LongDescription(Index);
             }
 
             //Initialize ShortDescription && LongDescription

@@ -1462,7 +1462,7 @@ namespace SolriTo
 		}
 			
 		#region read group5 and 6 values
-		public int ReadExtraPara_Nunmber(int GroupIndex)
+		public int ReadExtraPara_Number(int GroupIndex)
 		{
 			return Group5_6_Parameters_IV[GroupIndex].Length;
 		}
@@ -1753,12 +1753,12 @@ namespace SolriTo
 			return ListParameters[IndexGroup][IndexPara].ParameterList;
 		}
 
-		public int ReadRangePara_Nunmber(int GroupIndex)
+		public int ReadRangePara_Number(int GroupIndex)
 		{
 			return NUMBER_RANGEPARAS[GroupIndex];
 		}
 
-		public int ReadListPara_Nunmber(int GroupIndex)
+		public int ReadListPara_Number(int GroupIndex)
 		{
 			return NUMBER_LISTPARAS[GroupIndex];
 		}
@@ -1802,7 +1802,7 @@ namespace SolriTo
 			return false;
 		}
 
-		public void WriteRangPara_IV(int[] InternalValues,int GroupIndex,int ParaIndex,int DSPversion)
+		public void WriteRangePara_IV(int[] InternalValues,int GroupIndex,int ParaIndex,int DSPversion)
 		{
 			if(DSPversion<(int)DSPVersion.DSP_220 && GroupIndex==(int)GI.GROUP3)
 				if(ParaIndex==31 || ParaIndex==34)
@@ -2256,13 +2256,13 @@ namespace SolriTo
 				{
 					for(int i=0;i<NUMBER_GROUPS;i++)
 					{
-						ShortDescription_Current[i]=iLT.Get_ShortDecsription(i);
-						LongDescription_Current[i]=iLT.Get_LongDecsription(i);
+						ShortDescription_Current[i]=iLT.Get_ShortDescription(i);
+						LongDescription_Current[i]=iLT.Get_LongDescription(i);
 					}
 					for(int i=0;i<ParaNO_Group0;i++)
 					{
-						Group0ShortDescription_Current[i]=iLT.Get_Group0ShortDecsription(i);
-						Group0LongDescription_Current[i]=iLT.Get_Group0LongDecsription(i);
+						Group0ShortDescription_Current[i]=iLT.Get_Group0ShortDescription(i);
+						Group0LongDescription_Current[i]=iLT.Get_Group0LongDescription(i);
 					}
 					return true;
 				}

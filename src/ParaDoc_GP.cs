@@ -671,13 +671,13 @@ namespace SolriTo
             int i;
             for (i = 0; i < 4; i++)
             {
-				ShortDescription_Default[i] = di.Get_ShortDecsription(i);
-			    LongDescription_Default[i] = di.Get_LongDecsription(i);
+				ShortDescription_Default[i] = di.Get_ShortDescription(i);
+			    LongDescription_Default[i] = di.Get_LongDescription(i);
 			}
             for (i = 0; i < 31; i++) //Record the group0 information
 			{
-				Group0ShortDescription_Default[i] = di.Get_Group0ShortDecsription(i);
-				Group0LongDescription_Default[i] = di.Get_Group0LongDecsription(i);
+				Group0ShortDescription_Default[i] = di.Get_Group0ShortDescription(i);
+				Group0LongDescription_Default[i] = di.Get_Group0LongDescription(i);
 
 			}
 

@@ -777,13 +777,13 @@ namespace SolriTo
             ImportLangText LanguageLoader = new ImportLangText(ParaDoc_Drive.DescriptionText_Default, 1);
             for (int i = 0; i < 4; i++)
             {
-                this.ShortDescription_Default[i] = LanguageLoader.Get_ShortDecsription(i);
-                this.LongDescription_Default[i] = LanguageLoader.Get_LongDecsription(i);
+                this.ShortDescription_Default[i] = LanguageLoader.Get_ShortDescription(i);
+                this.LongDescription_Default[i] = LanguageLoader.Get_LongDescription(i);
             }
             for (int i = 0; i < 31; i++)
             {
-                Group0ShortDescription_Default[i] = LanguageLoader.Get_Group0ShortDecsription(i);
-                Group0LongDescription_Default[i] = LanguageLoader.Get_Group0LongDecsription(i);
+                Group0ShortDescription_Default[i] = LanguageLoader.Get_Group0ShortDescription(i);
+                Group0LongDescription_Default[i] = LanguageLoader.Get_Group0LongDescription(i);
             }
 
             for (int i = 0; i < this.ShortDescription_Current.Length; i++)
@@ -2519,12 +2519,12 @@ namespace SolriTo
             {
                 int valueNumber = CmdsStructures[Cmd_Index].Reply_ValueNumber;
                 int[] retuVal = new int[valueNumber];
-                bool[] isSingedData = new bool[valueNumber];
+                bool[] isSignedData = new bool[valueNumber];
                 int[] dataLength = new int[valueNumber];
                 int replyIndex = CmdsStructures[Cmd_Index].Reply_ValueStartIndex;
                 int index;
                 for (index = 0; index < valueNumber; index++)
-                    isSingedData[index] = false;
+                    isSignedData[index] = false;
                 dataLength[0] = 4;
                 dataLength[1] = 4;
                 dataLength[2] = 4;
@@ -2543,7 +2543,7 @@ namespace SolriTo
                             case 4:
                             case 14:
                             case 15:
-                                isSingedData[0] = true;
+                                isSignedData[0] = true;
                                 break;
                             default:
                                 break;
@@ -2553,9 +2553,9 @@ namespace SolriTo
                         switch (ParaNO)
                         {
                             case 11:
-                                isSingedData[0] = true;
-                                isSingedData[1] = true;
-                                isSingedData[2] = true;
+                                isSignedData[0] = true;
+                                isSignedData[1] = true;
+                                isSignedData[2] = true;
                                 break;
                             default:
                                 break;
@@ -2572,9 +2572,9 @@ namespace SolriTo
                             case 7:
                             case 8:
                             case 32:
-                                isSingedData[0] = true;
-                                isSingedData[1] = true;
-                                isSingedData[2] = true;
+                                isSignedData[0] = true;
+                                isSignedData[1] = true;
+                                isSignedData[2] = true;
                                 break;
                             default:
                                 break;
@@ -2583,13 +2583,13 @@ namespace SolriTo
                     case 7:
                         switch (ParaNO)
                         {
-                            case 3: isSingedData[1] = true; break;
-                            case 4: isSingedData[0] = true; isSingedData[1] = true; break;
-                            case 5: isSingedData[1] = true; break;
-                            case 6: isSingedData[1] = true; break;
-                            case 7: isSingedData[0] = true; isSingedData[1] = true; break;
-                            case 10: isSingedData[0] = true; break;
-                            case 12: isSingedData[0] = true; break;
+                            case 3: isSignedData[1] = true; break;
+                            case 4: isSignedData[0] = true; isSignedData[1] = true; break;
+                            case 5: isSignedData[1] = true; break;
+                            case 6: isSignedData[1] = true; break;
+                            case 7: isSignedData[0] = true; isSignedData[1] = true; break;
+                            case 10: isSignedData[0] = true; break;
+                            case 12: isSignedData[0] = true; break;
                             default: break;
                         }
                         break;
@@ -2600,7 +2600,7 @@ namespace SolriTo
 
                 for (index = 0; index < valueNumber; index++)
                 {
-                    if (isSingedData[index])
+                    if (isSignedData[index])
                     {
                         Int16 valueI16 = 0;
                         int x = 0;

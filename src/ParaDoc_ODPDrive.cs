@@ -761,13 +761,13 @@ namespace SolriTo
 			ImportLangText LangText = new ImportLangText(DescriptionText_Default,0);
 			for(int i=0; i<4; i++)
 			{
-				ShortDescription_Default[i] = LangText.Get_ShortDecsription(i);
-				LongDescription_Default[i] = LangText.Get_LongDecsription(i);
+				ShortDescription_Default[i] = LangText.Get_ShortDescription(i);
+				LongDescription_Default[i] = LangText.Get_LongDescription(i);
 			}
 			for(int i=0; i<31;i++)
 			{
-				Group0ShortDescription_Default[i] = LangText.Get_Group0ShortDecsription(i);
-				Group0LongDescription_Default[i] = LangText.Get_Group0LongDecsription(i);
+				Group0ShortDescription_Default[i] = LangText.Get_Group0ShortDescription(i);
+				Group0LongDescription_Default[i] = LangText.Get_Group0LongDescription(i);
 			}
 
 			for(int i=0; i<ShortDescription_Current.Length; i++)

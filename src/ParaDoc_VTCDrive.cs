@@ -735,14 +735,14 @@ namespace SolriTo
             // Set default parameter description
             for (int i = 0; i < (int)ParametersGroupe.InverterList_Max; i++)
             {
-                ShortDescription_Default[i] = myDescriptions.Get_ShortDecsription(i);
-                LongDescription_Default[i] = myDescriptions.Get_LongDecsription(i);
+                ShortDescription_Default[i] = myDescriptions.Get_ShortDescription(i);
+                LongDescription_Default[i] = myDescriptions.Get_LongDescription(i);
             }
             // Set default Group0 description 
             for (int i = 0; i < 31; i++)
             {
-                Group0ShortDescription_Default[i] = myDescriptions.Get_Group0ShortDecsription(i);
-                Group0LongDescription_Default[i] = myDescriptions.Get_Group0LongDecsription(i);
+                Group0ShortDescription_Default[i] = myDescriptions.Get_Group0ShortDescription(i);
+                Group0LongDescription_Default[i] = myDescriptions.Get_Group0LongDescription(i);
             }
 
             // Set size of description
@@ -2777,8 +2777,8 @@ namespace SolriTo
             // Convert the digit parameters.
             if (ParaFileVersion <= 200)
             {
-                string p229Defalut = RangeParameters[1][18].MinValue;
-                if (!p229Defalut.EndsWith(".0"))
+                string p229Default = RangeParameters[1][18].MinValue;
+                if (!p229Default.EndsWith(".0"))
                 {
                     RangeParameters[1][18].DefaultValue += ".0";
                     RangeParameters[1][18].MaxValue += ".0";
@@ -2815,8 +2815,8 @@ namespace SolriTo
             // Convert the digit parameters.
             if (ParaFileVersion <= 200)
             {
-                string p229Defalut = RangeParameters[1][18].MinValue;
-                if (!p229Defalut.EndsWith(".0"))
+                string p229Default = RangeParameters[1][18].MinValue;
+                if (!p229Default.EndsWith(".0"))
                 {
                     RangeParameters[1][18].DefaultValue += ".0";
                     RangeParameters[1][18].MaxValue += ".0";

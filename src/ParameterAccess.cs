@@ -357,7 +357,7 @@ namespace SolriTo
                         /// Judge address conflict
                         if (DriveDoc.Judge_AddressParameter(GroupNO_Write, ParaNO_Write))
                         {
-                            if (MainWindow.Judge_ChangAddressPermited(Value))
+                            if (MainWindow.Judge_ChangeAddressPermitted(Value))
                             {
                                 Mark_AddressParaChanged = true;
                                 DriveAddress = Value;
@@ -734,16 +734,16 @@ namespace SolriTo
                         case 9:
                         default:
                             
-                            string PowerRtingPCF = "Size" 
+                            string FoundPowerRating = "Size" 
                                 + WelrobexPowerRating.Size.ToString() + " " 
                                 + WelrobexPowerRating.PowerValue + WelrobexPowerRating.PowerUnit 
                                 + " " + WelrobexPowerRating.Voltage + " 3 phase output";
 
-                            if (!(DriveDoc.Judge_PowerRatingCompatible(PowerRtingPCF)))
+                            if (!(DriveDoc.Judge_PowerRatingCompatible(FoundPowerRating)))
                             {
                                 ErrMess = "Drive power rating uncompatible.\nTarget: " 
                                     + DriveDoc.Get_PowerRatingText() 
-                                    + "\nFound: " + PowerRtingPCF 
+                                    + "\nFound: " + FoundPowerRating 
                                     + "\nCan't download the parameter set to drive";
                                 
                                 return;
@@ -751,7 +751,7 @@ namespace SolriTo
 
                             int DriveAddressNew = DriveDoc.Get_AddressParaValue();
 
-                            if (MainWindow.Judge_ChangAddressPermited(DriveAddressNew))
+                            if (MainWindow.Judge_ChangeAddressPermitted(DriveAddressNew))
                             {
                                 Mark_AddressParaChanged = true;
                                 DriveAddressChanged = DriveAddressNew;
@@ -766,7 +766,7 @@ namespace SolriTo
                             for (int i = 0; i < 4; i++)
                             {
                                 int j = i + 1; int k = i;
-                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadRangePara_Nunmber(k); IDX_Para++)
+                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadRangePara_Number(k); IDX_Para++)
                                 {
                                     MainWindow.ProgressBar_Update(ProgNum++);
                                     int temp = IDX_Para;
@@ -871,7 +871,7 @@ namespace SolriTo
                                 }
 
                                 /// List parameters of all groups
-                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadListPara_Nunmber(k); IDX_Para++)
+                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadListPara_Number(k); IDX_Para++)
                                 {
                                     MainWindow.ProgressBar_Update(ProgNum++);
                                     int temp = IDX_Para;
@@ -945,7 +945,7 @@ namespace SolriTo
                                 {
                                     int j = i + 5;
                                     int k = i;
-                                    for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadExtraPara_Nunmber(k); IDX_Para++)
+                                    for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadExtraPara_Number(k); IDX_Para++)
                                     {
                                         MainWindow.ProgressBar_Update(ProgNum++);
                                         int temp = IDX_Para;
@@ -986,7 +986,7 @@ namespace SolriTo
                                         {
                                             if (3 == CommFeedBack)
                                             {
-                                                ProgNum += (DriveDoc.ReadExtraPara_Nunmber(k) 
+                                                ProgNum += (DriveDoc.ReadExtraPara_Number(k) 
                                                     - IDX_Para -1);
                                                 break;
                                             }
@@ -1137,7 +1137,7 @@ namespace SolriTo
 		        for (int i = 0; ReadSet_Ok && i < 4; i++)			/// Each parameter group	
 		        {
 			        int j = i + 1; int k = i;
-			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadRangePara_Nunmber(k);
+			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadRangePara_Number(k);
                         IDX_Para++)
 			        {
 				        MainWindow.ProgressBar_Update(ProgNum++);
@@ -1175,13 +1175,13 @@ namespace SolriTo
 							         data_Parameter[4] = 4;					
 					        }
 
-					        Read_DriveDoc.WriteRangPara_IV(data_Parameter, k, temp, MotorControlSoft_VersionNO);
+					        Read_DriveDoc.WriteRangePara_IV(data_Parameter, k, temp, MotorControlSoft_VersionNO);
 				        }
 				        else { ReadSet_Ok = false; }
 			        }
 
 			        /// List parameter numbers of selected group
-			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadListPara_Nunmber(k); 
+			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadListPara_Number(k); 
                         IDX_Para++)
 			        {
 				        MainWindow.ProgressBar_Update(ProgNum++);
@@ -1213,7 +1213,7 @@ namespace SolriTo
 		        {
 			        int j = i + 5;
 			        int k = i;
-			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadExtraPara_Nunmber(k); 
+			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadExtraPara_Number(k); 
                         IDX_Para++)
 			        {
 				        MainWindow.ProgressBar_Update(ProgNum++);
@@ -1265,7 +1265,7 @@ namespace SolriTo
 				        TempArray[2] = 50; TempArray[3] = 2; 
 				        TempArray[4] = 3;
 
-				        Read_DriveDoc.WriteRangPara_IV(TempArray, 3, 2, MotorControlSoft_VersionNO);
+				        Read_DriveDoc.WriteRangePara_IV(TempArray, 3, 2, MotorControlSoft_VersionNO);
 			        }
 			        else
 			        {
@@ -1273,7 +1273,7 @@ namespace SolriTo
 				        TempArray1[0] = 85;	TempArray1[1] = 99; TempArray1[2] = 50; 
 				        TempArray1[3] = 2; TempArray1[4] = 3;
 
-				        Read_DriveDoc.WriteRangPara_IV(TempArray1, 3, 2, MotorControlSoft_VersionNO);
+				        Read_DriveDoc.WriteRangePara_IV(TempArray1, 3, 2, MotorControlSoft_VersionNO);
 			        }
 			    }
 

@@ -16,7 +16,7 @@ namespace SolriTo
         private System.Windows.Forms.Label label_Default;
         private System.Windows.Forms.Label label_Min;
         private System.Windows.Forms.Label label_ShortDescription;
-        private System.Windows.Forms.TextBox textBox_LonogDescription;
+        private System.Windows.Forms.TextBox textBox_LongDescription;
         private System.Windows.Forms.TextBox textBox_CurrentValue;
         private System.Windows.Forms.TextBox textBox_MaxValue;
         private System.Windows.Forms.TextBox textBox_DefaultValue;
@@ -76,7 +76,7 @@ namespace SolriTo
         {
             //WinFrom Designer
             this.label_ShortDescription = new System.Windows.Forms.Label();
-            this.textBox_LonogDescription = new System.Windows.Forms.TextBox();
+            this.textBox_LongDescription = new System.Windows.Forms.TextBox();
             this.label_Current = new System.Windows.Forms.Label();
             this.label_Max = new System.Windows.Forms.Label();
             this.label_Default = new System.Windows.Forms.Label();
@@ -101,20 +101,20 @@ namespace SolriTo
             this.label_ShortDescription.TabIndex = 15;
             this.label_ShortDescription.Text = "ShortDescription";
             // 
-            // textBox_LonogDescription
+            // textBox_LongDescription
             // 
-            this.textBox_LonogDescription.AcceptsReturn = true;
-            this.textBox_LonogDescription.Anchor = ((System.Windows.Forms.AnchorStyles) ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.textBox_LongDescription.AcceptsReturn = true;
+            this.textBox_LongDescription.Anchor = ((System.Windows.Forms.AnchorStyles) ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 																| System.Windows.Forms.AnchorStyles.Left) 
 																| System.Windows.Forms.AnchorStyles.Right)));
-            this.textBox_LonogDescription.Location = new System.Drawing.Point(9, 29);
-            this.textBox_LonogDescription.Multiline = true;
-            this.textBox_LonogDescription.Name = "textBox_LonogDescription";
-            this.textBox_LonogDescription.ReadOnly = true;
-            this.textBox_LonogDescription.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.textBox_LonogDescription.Size = new System.Drawing.Size(638, 197);
-            this.textBox_LonogDescription.TabIndex = 14;
-            this.textBox_LonogDescription.Text = "LongDescription";
+            this.textBox_LongDescription.Location = new System.Drawing.Point(9, 29);
+            this.textBox_LongDescription.Multiline = true;
+            this.textBox_LongDescription.Name = "textBox_LongDescription";
+            this.textBox_LongDescription.ReadOnly = true;
+            this.textBox_LongDescription.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.textBox_LongDescription.Size = new System.Drawing.Size(638, 197);
+            this.textBox_LongDescription.TabIndex = 14;
+            this.textBox_LongDescription.Text = "LongDescription";
             // 
             // label_Current
             // 
@@ -258,7 +258,7 @@ namespace SolriTo
                                                                           this.textBox_DefaultValue,
                                                                           this.textBox_MaxValue,
                                                                           this.textBox_CurrentValue,
-                                                                          this.textBox_LonogDescription,
+                                                                          this.textBox_LongDescription,
                                                                           this.label_Unit_2,
                                                                           this.label_Unit_4,
                                                                           this.label_Unit_3,
@@ -355,7 +355,7 @@ namespace SolriTo
             label_Unit_2.Text = DriveDoc.ReadRangePara_Unit(GroupIndex, ParaIndex);
             label_Unit_3.Text = DriveDoc.ReadRangePara_Unit(GroupIndex, ParaIndex);
             label_Unit_4.Text = DriveDoc.ReadRangePara_Unit(GroupIndex, ParaIndex);
-            textBox_LonogDescription.Text = DriveDoc.ReadLongDescription(GroupIndex, DescriptionIndex);
+            textBox_LongDescription.Text = DriveDoc.ReadLongDescription(GroupIndex, DescriptionIndex);
 
             textBox_CurrentValue.Text = DriveDoc.ReadRangePara_Current_DV(GroupIndex, ParaIndex);  
             textBox_MaxValue.Text = DriveDoc.ReadRangePara_Max_DV(GroupIndex, ParaIndex); 

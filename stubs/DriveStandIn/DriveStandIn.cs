@@ -158,7 +158,7 @@ namespace DriveStandIn
 		{
 			for(int g=0;g<ParaDoc_Drive.NUMBER_GROUPS;g++)
 			{
-				for(int i=0;i<Doc.ReadRangePara_Nunmber(g);i++)
+				for(int i=0;i<Doc.ReadRangePara_Number(g);i++)
 				{
 					int paraNO=Doc.ReadRangePara_ParaNO(g,i);
 					if(Doc.Get_CmdYContents(g+1,paraNO)==null)
@@ -175,7 +175,7 @@ namespace DriveStandIn
 						Parameter(2,paraNO)[2]=Int32.Parse(Doc.ReadRangePara_Min_DV(g,i));
 					}
 				}
-				for(int i=0;i<Doc.ReadListPara_Nunmber(g);i++)
+				for(int i=0;i<Doc.ReadListPara_Number(g);i++)
 				{
 					int paraNO=Doc.ReadListPara_ParaNO(g,i);
 					if(Doc.Get_CmdYContents(g+1,paraNO)==null)
