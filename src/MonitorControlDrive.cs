@@ -438,7 +438,7 @@ namespace SolriTo
 				int driveAddrSelected;
 				if (MainWindow.CheckBox_GlobalControl_Checked) 
 				{
-					driveAddrSelected = 71;
+					driveAddrSelected = SerialCommunication.ADDRESS_ALLDRIVES;
 				}
 				else 
 				{
@@ -520,9 +520,9 @@ namespace SolriTo
 	
 				while (true)
 				{
-					string strCOM = SerialComm.COMPortName.ToString();
+					string strCOM = SerialComm.COMPortName;
 					strCOM = strCOM.Substring(7);			
-					if(MainForm.Configurations.LocalCOM!=(Convert.ToInt16(strCOM))) 
+					if(MainForm.Configurations.LocalCOM!=Convert.ToInt16(strCOM)) 
 					{
 						SerialComm.ComPort_Close();
 						SerialComm.Initialize_COMPort();

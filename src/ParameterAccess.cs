@@ -172,7 +172,7 @@ namespace SolriTo
 
                         if (SerialComm.Get_DSPVersion(DriveAddressWrite, Mark_SynMess_Exist, ref VersionNo))
                         {
-                            if (VersionNo <= 102)
+                            if (VersionNo <= (int)ParaDoc_Drive.DSPVersion.DSP_102)
                             {
                                 ErrMess = "Target drvie motor control software version is " 
                                     + Convert.ToString((float)VersionNo / 100.0) 
@@ -278,7 +278,7 @@ namespace SolriTo
                                 GroupIndex_Write, ParaIndex_Write);
 
                             /// Compatible with old drive
-                            if (VersionNo < 220)
+                            if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_220)
                             {
                                 if (GroupNO_Write == 2)
                                 {
@@ -319,7 +319,7 @@ namespace SolriTo
                                     }
                                 }
                             }
-                            else if (VersionNo < 221)
+                            else if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_221)
                             {
                                 if (WelrobexPowerRating.DriveType == 2)
                                 {
@@ -345,7 +345,7 @@ namespace SolriTo
                                 GroupIndex_Write, ParaIndex_Write, VersionNo, WelrobexPowerRating.DriveType);
 
                             /// Disable sleep mode for old drive
-                            if (VersionNo < 221)
+                            if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_221)
                             {
                                 if (GroupNO_Write == 2 && ParaNO_Write == 30 && Value > 2)
                                 {
@@ -374,9 +374,9 @@ namespace SolriTo
 
                         string ParaValue = String.Format("{0:X4}", Value);
 
-                        string WriteMessage = "" + (char)((int)'0' + GroupNO_Write);
+                        string WriteMessage = "" + (char)('0' + GroupNO_Write);
                             
-                        WriteMessage = WriteMessage + (char)((int)'0' + ParaNO_Write) + ParaValue;
+                        WriteMessage = WriteMessage + (char)('0' + ParaNO_Write) + ParaValue;
 
                         CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressWrite,
                             5, WriteMessage, 
@@ -407,7 +407,7 @@ namespace SolriTo
         {
             short ParaValue = (short)DriveDoc.ReadListPara_CurrentIndex(GroupIndex, ParaIndex);
             
-            if (DSPVersion < 200)
+            if (DSPVersion < (int)ParaDoc_Drive.DSPVersion.DSP_200)
             {
                 switch (GroupNO)
                 {
@@ -415,7 +415,7 @@ namespace SolriTo
                         if (ParaNO == 6)
                         {
                             if (DriveType == 0 
-                                && DSPVersion > 103)
+                                && DSPVersion > (int)ParaDoc_Drive.DSPVersion.DSP_103)
                                 /// ODP-3GV new version, it is leftover to user
                                 ParaValue = 0;
                             else ParaValue 
@@ -475,7 +475,7 @@ namespace SolriTo
                     /// If user changes local port without restart
                     SerialComm.ClearInputBuffer();
 
-                    string tempstr = SerialComm.COMPortName.ToString();
+                    string tempstr = SerialComm.COMPortName;
                     tempstr = tempstr.Substring(7);
 
                     if (MainForm.Configurations.LocalCOM != Convert.ToInt16(tempstr))
@@ -544,16 +544,15 @@ namespace SolriTo
                         int drive_address_current = MainWindow.TargetDriveAddress;
                         if (drive_address_current != -1)
                         {
-                            for (int i = 0; i < 31; i++)
+                            for (int i = 0; i < ParaDoc_Drive.ParaNO_Group0; i++)
                             {
-                                int j = i;
-                                int paraNO = DriveDoc.ReadGroup0Para_ParaNO(j);
+                                int paraNO = DriveDoc.ReadGroup0Para_ParaNO(i);
 
                                 string cmdResponse = "";
                                 string strMessage = "";
 
-                                strMessage = strMessage + Convert.ToChar((int)'0' + paraGroup);
-                                strMessage = strMessage + Convert.ToChar((int)'0' + paraNO);
+                                strMessage = strMessage + Convert.ToChar('0' + paraGroup);
+                                strMessage = strMessage + Convert.ToChar('0' + paraNO);
 
                                 int CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(
                                     drive_address_current,
@@ -566,7 +565,7 @@ namespace SolriTo
                                         SerialComm.cmdStructures, cmdResponse, 
                                         6, 
                                         paraGroup, paraNO, false);
-                                    DriveDoc.WriteGroup0Para_IV(data_Group0_Para, j);
+                                    DriveDoc.WriteGroup0Para_IV(data_Group0_Para, i);
                                 }
                             }
 
@@ -646,7 +645,7 @@ namespace SolriTo
                     if (SerialComm.Get_DSPVersion(DriveAddressWrite, Mark_SynMess_Exist, 
                         ref VersionNo))
                     {
-                        if (VersionNo <= 102)
+                        if (VersionNo <= (int)ParaDoc_Drive.DSPVersion.DSP_102)
                         {
                             ErrMess = "Target drvie motor control software version is "
                                 + Convert.ToString((float)VersionNo / 100.0)
@@ -763,14 +762,13 @@ namespace SolriTo
                             }
                             
                             /// Range parameters of all groups
-                            for (int i = 0; i < 4; i++)
+                            for (int i = 0; i < ParaDoc_Drive.NUMBER_GROUPS; i++)
                             {
-                                int j = i + 1; int k = i;
-                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadRangePara_Number(k); IDX_Para++)
+                                int j = i + 1;
+                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadRangePara_Number(i); IDX_Para++)
                                 {
                                     MainWindow.ProgressBar_Update(ProgNum++);
-                                    int temp = IDX_Para;
-                                    int ParaNO = DriveDoc.ReadRangePara_ParaNO(k, temp);
+                                    int ParaNO = DriveDoc.ReadRangePara_ParaNO(i, IDX_Para);
 
                                     if (MainForm.Configurations.DriveType == 2 
                                         && i == 3
@@ -783,12 +781,12 @@ namespace SolriTo
                                         CmdResponse = "";
 
                                         /// Get internal values from value index using local language
-                                        DriveDoc.Convert_RangePara_DV_IV(k, IDX_Para);
+                                        DriveDoc.Convert_RangePara_DV_IV(i, IDX_Para);
 
-                                        short Value = (short)DriveDoc.ReadRangePara_Current_IV(k, IDX_Para);
+                                        short Value = (short)DriveDoc.ReadRangePara_Current_IV(i, IDX_Para);
 
                                         /// Compatible with old drive
-                                        if (VersionNo < 220)
+                                        if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_220)
                                         {
                                             if (j == 2)
                                             {
@@ -810,7 +808,7 @@ namespace SolriTo
                                             {
                                                 Value = System.Convert.ToInt16(
                                                     DriveDoc.ReadRangePara_Default_DV(
-                                                    k, IDX_Para)
+                                                    i, IDX_Para)
                                                     );
                                             }
 
@@ -831,7 +829,7 @@ namespace SolriTo
                                                 }
                                             }
                                         }
-                                        else if (VersionNo < 221)
+                                        else if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_221)
                                         {
                                             if (WelrobexPowerRating.DriveType == 2)
                                             {
@@ -847,16 +845,16 @@ namespace SolriTo
                                                     Value 
                                                         = System.Convert.ToInt16(
                                                         DriveDoc.ReadRangePara_Default_DV(
-                                                        k, IDX_Para));
+                                                        i, IDX_Para));
                                                 }
                                             }
                                         }
 
                                         string ParaValue = String.Format("{0:X4}", Value);
 
-                                        string WriteMessage = "" + (char)((int)'0' + j);
+                                        string WriteMessage = "" + (char)('0' + j);
 
-                                        WriteMessage = WriteMessage + (char)((int)'0' + ParaNO) + ParaValue;
+                                        WriteMessage = WriteMessage + (char)('0' + ParaNO) + ParaValue;
 
                                         CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressWrite,
                                             7, WriteMessage, 
@@ -871,11 +869,10 @@ namespace SolriTo
                                 }
 
                                 /// List parameters of all groups
-                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadListPara_Number(k); IDX_Para++)
+                                for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadListPara_Number(i); IDX_Para++)
                                 {
                                     MainWindow.ProgressBar_Update(ProgNum++);
-                                    int temp = IDX_Para;
-                                    int ParaNO = DriveDoc.ReadListPara_ParaNO(k, temp);
+                                    int ParaNO = DriveDoc.ReadListPara_ParaNO(i, IDX_Para);
 
                                     if (MainForm.Configurations.DriveType == 2 
                                         && i == 3
@@ -883,26 +880,26 @@ namespace SolriTo
                                     {
                                         continue;
                                     }
-                                    if (!(DriveDoc.ReadListPara_ReadOnly(k, temp))
+                                    if (!(DriveDoc.ReadListPara_ReadOnly(i, IDX_Para))
                                         && DriveDoc.Judge_TransferPara_DownloadParaSet(j, ParaNO))
                                     {
                                         CmdResponse = "";
 			
                                         /// Get internal values from value index using local language
                                         short Value = GetListInternalValue_VersionCompatible_Update(j, ParaNO,
-                                            k, temp, VersionNo, WelrobexPowerRating.DriveType);
+                                            i, IDX_Para, VersionNo, WelrobexPowerRating.DriveType);
 
                                         /// Disable sleep mode for old drive
-                                        if (VersionNo < 221 && j == 2 && ParaNO == 30 && Value > 2)
+                                        if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_221 && j == 2 && ParaNO == 30 && Value > 2)
                                         {
                                             Value = 0;
                                         }
 
                                         string ParaValue = String.Format("{0:X4}", Value);
 
-                                        string WriteMessage = "" + (char)((int)'0' + j);
+                                        string WriteMessage = "" + (char)('0' + j);
 
-                                        WriteMessage = WriteMessage + (char)((int)'0' + ParaNO) + ParaValue;
+                                        WriteMessage = WriteMessage + (char)('0' + ParaNO) + ParaValue;
 
                                         CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressWrite,
                                             7, WriteMessage, 
@@ -926,7 +923,7 @@ namespace SolriTo
 
                                 string ParaValue = String.Format("{0:X4}", 0);
 
-                                string WriteMessage = "" + (char)((int)'F');
+                                string WriteMessage = "F";
                                 WriteMessage = WriteMessage + '0' + ParaValue;
 
                                 CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressWrite,
@@ -941,32 +938,30 @@ namespace SolriTo
                             }
                             else
                             {
-                                for (int i = 0; i < 2; i++)
+                                for (int i = 0; i < ParaDoc_Drive.NUMBER_EXTRAGROUPS; i++)
                                 {
                                     int j = i + 5;
-                                    int k = i;
-                                    for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadExtraPara_Number(k); IDX_Para++)
+                                    for (int IDX_Para = 0; IDX_Para < DriveDoc.ReadExtraPara_Number(i); IDX_Para++)
                                     {
                                         MainWindow.ProgressBar_Update(ProgNum++);
-                                        int temp = IDX_Para;
 				                        int ParaNO = IDX_Para + 1;
 
                                         CmdResponse = "";
 
-                                        short Value = (short)DriveDoc.ReadExtraPara_IV(k, temp);
+                                        short Value = (short)DriveDoc.ReadExtraPara_IV(i, IDX_Para);
                                         /// Compatible with old drive
-                                        if (VersionNo < 220 
-                                            && WelrobexPowerRating.DriveType != 2 && k == 0)
+                                        if (VersionNo < (int)ParaDoc_Drive.DSPVersion.DSP_220 
+                                            && WelrobexPowerRating.DriveType != 2 && i == 0)
                                         {
-                                            if (temp == 2)
+                                            if (IDX_Para == 2)
                                             {
                                                 Value /= 10;
                                             }
-                                            else if (temp == 4)
+                                            else if (IDX_Para == 4)
                                             {
                                                 Value = (short)DriveDoc.ReadRangePara_Current_IV(3, 2);
                                             }
-                                            else if (temp == 5)
+                                            else if (IDX_Para == 5)
                                             {
                                                 Value = (short)DriveDoc.ReadExtraPara_IV(0, 4);
                                             }
@@ -974,9 +969,9 @@ namespace SolriTo
 
                                         string ParaValue = String.Format("{0:X4}", Value);
 
-                                        string WriteMessage = "" + (char)((int)'0' + j);
+                                        string WriteMessage = "" + (char)('0' + j);
 
-                                        WriteMessage = WriteMessage + (char)((int)'0' + ParaNO) + ParaValue;
+                                        WriteMessage = WriteMessage + (char)('0' + ParaNO) + ParaValue;
 
                                         CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressWrite,
                                             7, WriteMessage, 
@@ -986,7 +981,7 @@ namespace SolriTo
                                         {
                                             if (3 == CommFeedBack)
                                             {
-                                                ProgNum += (DriveDoc.ReadExtraPara_Number(k) 
+                                                ProgNum += (DriveDoc.ReadExtraPara_Number(i) 
                                                     - IDX_Para -1);
                                                 break;
                                             }
@@ -1002,7 +997,7 @@ namespace SolriTo
 
                                 string ParaValueEnd = String.Format("{0:X4}", 0);
 
-                                string WriteMessageEnd = "" + (char)((int)'E');
+                                string WriteMessageEnd = "E";
                                 WriteMessageEnd = WriteMessageEnd + '0' + ParaValueEnd;
 
                                 CommFeedBack = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressWrite,
@@ -1134,15 +1129,14 @@ namespace SolriTo
                     ReadSet_Ok = false;
                 }
 
-		        for (int i = 0; ReadSet_Ok && i < 4; i++)			/// Each parameter group	
+		        for (int i = 0; ReadSet_Ok && i < ParaDoc_Drive.NUMBER_GROUPS; i++)			/// Each parameter group	
 		        {
-			        int j = i + 1; int k = i;
-			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadRangePara_Number(k);
+			        int j = i + 1;
+			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadRangePara_Number(i);
                         IDX_Para++)
 			        {
 				        MainWindow.ProgressBar_Update(ProgNum++);
-				        int temp = IDX_Para;
-				        int ParaNO = Read_DriveDoc.ReadRangePara_ParaNO(k, temp);
+				        int ParaNO = Read_DriveDoc.ReadRangePara_ParaNO(i, IDX_Para);
 				        string cmdResponse = "";
 
 				        string strMessage = Read_DriveDoc.Get_CmdYContents(j, ParaNO);
@@ -1160,7 +1154,7 @@ namespace SolriTo
                                 j, ParaNO, false);
 					        
 					        /// Compatible with old drive
-					        if (MotorControlSoft_VersionNO < 220 
+					        if (MotorControlSoft_VersionNO < (int)ParaDoc_Drive.DSPVersion.DSP_220 
                                 && j == 2)
 					        {						
 						         if (ParaNO == 31 || ParaNO == 34)
@@ -1175,18 +1169,17 @@ namespace SolriTo
 							         data_Parameter[4] = 4;					
 					        }
 
-					        Read_DriveDoc.WriteRangePara_IV(data_Parameter, k, temp, MotorControlSoft_VersionNO);
+					        Read_DriveDoc.WriteRangePara_IV(data_Parameter, i, IDX_Para, MotorControlSoft_VersionNO);
 				        }
 				        else { ReadSet_Ok = false; }
 			        }
 
 			        /// List parameter numbers of selected group
-			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadListPara_Number(k); 
+			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadListPara_Number(i); 
                         IDX_Para++)
 			        {
 				        MainWindow.ProgressBar_Update(ProgNum++);
-				        int temp = IDX_Para;
-				        int ParaNO = Read_DriveDoc.ReadListPara_ParaNO(k, temp);
+				        int ParaNO = Read_DriveDoc.ReadListPara_ParaNO(i, IDX_Para);
 				        string cmdResponse = "";
 				        string strMessage = Read_DriveDoc.Get_CmdYContents(j, ParaNO);
 
@@ -1203,29 +1196,27 @@ namespace SolriTo
                                 6, 
                                 j, ParaNO, false);
 
-					        Read_DriveDoc.WriteListPara_IV(data_Parameter, k, temp);
+					        Read_DriveDoc.WriteListPara_IV(data_Parameter, i, IDX_Para);
 				        }
 				        else { ReadSet_Ok = false; }
 			        }
 		        }			
 
-		        for (int i = 0; ReadSet_Ok && i < 2; i++)			/// Each parameter group	
+		        for (int i = 0; ReadSet_Ok && i < ParaDoc_Drive.NUMBER_EXTRAGROUPS; i++)			/// Each parameter group	
 		        {
 			        int j = i + 5;
-			        int k = i;
-			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadExtraPara_Number(k); 
+			        for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < Read_DriveDoc.ReadExtraPara_Number(i); 
                         IDX_Para++)
 			        {
 				        MainWindow.ProgressBar_Update(ProgNum++);
 				
-				        int temp = IDX_Para;
 				        int ParaNO = IDX_Para + 1;
 				        
 				        string cmdResponse = "";
 				        string strMessage = "";
 
-				        strMessage = strMessage + Convert.ToChar((int)'0' + j);
-				        strMessage = strMessage + Convert.ToChar((int)'0' + ParaNO);
+				        strMessage = strMessage + Convert.ToChar('0' + j);
+				        strMessage = strMessage + Convert.ToChar('0' + ParaNO);
 
 				        int comm_rt = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressRead,
 					        6, strMessage, 
@@ -1237,17 +1228,17 @@ namespace SolriTo
 						        cmdResponse, 6,
                                 j, ParaNO, false);
 
-					        Read_DriveDoc.WriteExtraPara_IV(data_Parameter[0], k, temp);
+					        Read_DriveDoc.WriteExtraPara_IV(data_Parameter[0], i, IDX_Para);
 				        }
 				        else { ReadSet_Ok = false; }
 			        }
 		        }
 		    
 		        /// Original motor control software version below 2.20
-		        if (ReadSet_Ok && MotorControlSoft_VersionNO < 220 
+		        if (ReadSet_Ok && MotorControlSoft_VersionNO < (int)ParaDoc_Drive.DSPVersion.DSP_220 
                     && WelrobexPowerRating.DriveType != 2)
 			    {				
-			        if (MotorControlSoft_VersionNO >= 104)
+			        if (MotorControlSoft_VersionNO >= (int)ParaDoc_Drive.DSPVersion.DSP_104)
 			        {
 				        int TempInt = Read_DriveDoc.ReadExtraPara_IV(0, 2);
 				        TempInt = TempInt * 10;
@@ -1282,17 +1273,16 @@ namespace SolriTo
 		            /// List parameter numbers of group 0
 		            MainWindow.ProgressBar_Update(ProgNum);
                     int IDX_Group = 0;
-		            for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < 31; IDX_Para++)
+		            for (int IDX_Para = 0; ReadSet_Ok && IDX_Para < ParaDoc_Drive.ParaNO_Group0; IDX_Para++)
 		            {
 			            MainWindow.ProgressBar_Update(ProgNum++);
 
-			            int temp = IDX_Para;
-			            int ParaNO = Read_DriveDoc.ReadGroup0Para_ParaNO(temp);
+			            int ParaNO = Read_DriveDoc.ReadGroup0Para_ParaNO(IDX_Para);
 			            string cmdResponse = "";
 			            string strMessage = "";
 
-			            strMessage = strMessage + Convert.ToChar((int)'0' + IDX_Group);
-			            strMessage = strMessage + Convert.ToChar((int)'0' + ParaNO);
+			            strMessage = strMessage + Convert.ToChar('0' + IDX_Group);
+			            strMessage = strMessage + Convert.ToChar('0' + ParaNO);
 
 			            int comm_rt = SerialComm.CommunicateWithDrive_OPBusPlus(DriveAddressRead,
 				            6, strMessage, 
@@ -1304,7 +1294,7 @@ namespace SolriTo
 					            cmdResponse, 6, 
                                 IDX_Group, ParaNO, false);
 
-				            Read_DriveDoc.WriteGroup0Para_IV(data_Parameter, temp);
+				            Read_DriveDoc.WriteGroup0Para_IV(data_Parameter, IDX_Para);
 			            }
 			            else { ReadSet_Ok = false; }
 		            }
