@@ -434,20 +434,18 @@ namespace SolriTo {
             Convert_Range_IV_DV_Normal(0, (int)RI_G1.P110);
             //The original value of sf && pf
             Get_S_P_Factor(ref Sfactor);
-            for (int i = 0; i < 4; i++) {
+            for (int i = 0; i < NUMBER_GROUPS; i++) {
                 for (int j = 0; j < RangeParameters[i].Length; j++) {
-                    int bufI = i;
-                    int bufJ = j;
                     switch (RangeParameters[i][j].GroupNO) {
                         case 1:
                             switch (RangeParameters[i][j].ParaNO) {
                                 case 1:
                                 case 2:
                                 case 11:
-                                    Convert_Range_IV_DV_SpeedValue(bufI, bufJ, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(i, j, Sfactor);
                                     break;
                                 default:
-                                    Convert_Range_IV_DV_Normal(bufI, bufJ);
+                                    Convert_Range_IV_DV_Normal(i, j);
                                     break;
                             }
                             break;
@@ -489,15 +487,15 @@ namespace SolriTo {
                                 case 8:
                                 case 9:
                                 case 10:
-                                    Convert_Range_IV_DV_SpeedValue(bufI, bufJ, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(i, j, Sfactor);
                                     break;
                                 default:
-                                    Convert_Range_IV_DV_Normal(bufI, bufJ);
+                                    Convert_Range_IV_DV_Normal(i, j);
                                     break;
                             }
                             break;
                         default:
-                            Convert_Range_IV_DV_Normal(bufI, bufJ);
+                            Convert_Range_IV_DV_Normal(i, j);
                             break;
                     }
                 }
@@ -656,7 +654,7 @@ namespace SolriTo {
 			};
 
             ImportLangText IDC = new ImportLangText(DescriptionText_Default, 3);
-            for (int Index = 0; Index < 4; Index++) {
+            for (int Index = 0; Index < NUMBER_GROUPS; Index++) {
                 ShortDescription_Default[Index] = IDC.Get_ShortDescription(Index);
                 LongDescription_Default[Index] = IDC.Get_LongDescription(Index);
             }
@@ -903,7 +901,7 @@ namespace SolriTo {
             Initialize_RangeParas_G4();
 
             //Copy default value to current value
-            for (int i = 0; i < 4; i++) {
+            for (int i = 0; i < NUMBER_GROUPS; i++) {
                 for (int j = 0; j < RangeParameters[i].Length; j++)
                     RangeParameters[i][j].CurrentValue = RangeParameters[i][j].DefaultValue;
             }
@@ -1271,7 +1269,7 @@ namespace SolriTo {
             Initialize_ListParas_G4();
 
             //Copy default value to current value
-            for (int i = 0; i < 4; i++) {
+            for (int i = 0; i < NUMBER_GROUPS; i++) {
                 for (int j = 0; j < ListParameters[i].Length; j++)
                     ListParameters[i][j].CurrentIndex = ListParameters[i][j].DefaultIndex;
             }
@@ -1661,14 +1659,13 @@ namespace SolriTo {
             ListViewItem[] Items = new ListViewItem[NUMBER_PARAS[GridIndex]];
             for (int j = 0; j < Items.Length; j++) {
                 int ParaGridIndex = -1;
-                int RowIndex = j;
                 int RowNO = j + 1;
                 //Get the index of Current Dvice ParaList
                 bool RangeType = Get_ParaIndex(GroupNO, RowNO, ref ParaGridIndex);
                 //Get the index of Current Dvice ParaNO
                 int ParaNO = (RangeType == true) ? ReadRangePara_ParaNO(GridIndex, ParaGridIndex) : ReadListPara_ParaNO(GridIndex, ParaGridIndex);
 
-                Items[RowIndex] = new ListViewItem(String.Format("{0:D2}", ParaNO));
+                Items[j] = new ListViewItem(String.Format("{0:D2}", ParaNO));
                 //Special Modification
                 switch (GroupNO) {
                     case 1:
@@ -1677,7 +1674,7 @@ namespace SolriTo {
                             case 132:
                             case 133:
                             case 134:
-                                Items[RowIndex].Text = "";
+                                Items[j].Text = "";
                                 break;
                             default:
                                 break;
@@ -1687,7 +1684,7 @@ namespace SolriTo {
                         switch (ParaNO) {
                             case 121:
                             case 141:
-                                Items[RowIndex].Text = "";
+                                Items[j].Text = "";
                                 break;
                             default:
                                 break;
@@ -1697,23 +1694,23 @@ namespace SolriTo {
                         break;
                 }
                 if (RangeType) {
-                    Items[RowIndex].SubItems.Add(ReadRangePara_Current_DV(GroupNO - 1, ParaGridIndex) + ReadRangePara_Unit(GroupNO - 1, ParaGridIndex));
+                    Items[j].SubItems.Add(ReadRangePara_Current_DV(GroupNO - 1, ParaGridIndex) + ReadRangePara_Unit(GroupNO - 1, ParaGridIndex));
                 } else {
-                    Items[RowIndex].SubItems.Add(ReadListPara_CurrentSelection(GroupNO - 1, ParaGridIndex));
+                    Items[j].SubItems.Add(ReadListPara_CurrentSelection(GroupNO - 1, ParaGridIndex));
                 }
 
-                Items[RowIndex].SubItems.Add(ReadShortDescription(GroupNO - 1, RowIndex));
+                Items[j].SubItems.Add(ReadShortDescription(GroupNO - 1, j));
 
                 if (RangeType) {
                     if (ReadRangePara_Current_DV(GridIndex, ParaGridIndex) == ReadRangePara_Default_DV(GridIndex, ParaGridIndex))
-                        Items[RowIndex].SubItems.Add(" ");
+                        Items[j].SubItems.Add(" ");
                     else
-                        Items[RowIndex].SubItems.Add("*");
+                        Items[j].SubItems.Add("*");
                 } else {
                     if (ReadListPara_CurrentSelection(GridIndex, ParaGridIndex) == ReadListPara_DefaultSelection(GridIndex, ParaGridIndex))
-                        Items[RowIndex].SubItems.Add(" ");
+                        Items[j].SubItems.Add(" ");
                     else
-                        Items[RowIndex].SubItems.Add("*");
+                        Items[j].SubItems.Add("*");
                 }
             }
             return Items;
@@ -2557,18 +2554,18 @@ namespace SolriTo {
 
         public override void Get_S_P_Factor(ref int Sfactor) {
             //Sfactor and P
-            string Max_Frequency = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
-            string Max_Speed = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
-            if (Convert.ToInt32(Max_Frequency) <= 100)
+            string RatedFrequency = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
+            string RatedSpeed = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
+            if (Convert.ToInt32(RatedFrequency) <= 100)
                 Sfactor = 60;
-            else if (Convert.ToInt32(Max_Frequency) <= 200)
+            else if (Convert.ToInt32(RatedFrequency) <= 200)
                 Sfactor = 30;
             else
                 Sfactor = 15;
 
-            if ("0" != Max_Speed) {
+            if ("0" != RatedSpeed) {
                 PFactor = 1;
-                while (Convert.ToInt32(Max_Speed) <= Convert.ToInt32(Max_Frequency) * 60 / (++PFactor)) {
+                while (Convert.ToInt32(RatedSpeed) <= Convert.ToInt32(RatedFrequency) * 60 / (++PFactor)) {
                     if (11 == PFactor)
                         break;
                 }

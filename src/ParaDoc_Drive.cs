@@ -1987,7 +1987,7 @@ namespace SolriTo
 						short result=0;		
 						for(int j=0;j<NumberReplyBytes[i];j++)
 						{
-							result+=(short)((Reply[index+j]>='A'?(Reply[index+j]-65+10):(Reply[index+j]-48))<<(4*(NumberReplyBytes[i]-j-1)));
+							result+=(short)((Reply[index+j]>='A'?(Reply[index+j]-'A'+10):(Reply[index+j]-'0'))<<(4*(NumberReplyBytes[i]-j-1)));
 						}
 						ReplyValues[i]=result;
 						index+=NumberReplyBytes[i];
@@ -1997,7 +1997,7 @@ namespace SolriTo
 						ushort result=0;		
 						for(int j=0;j<NumberReplyBytes[i];j++)
 						{
-							result+=(ushort)((Reply[index+j]>='A'?(Reply[index+j]-65+10):(Reply[index+j]-48))<<(4*(NumberReplyBytes[i]-j-1)));
+							result+=(ushort)((Reply[index+j]>='A'?(Reply[index+j]-'A'+10):(Reply[index+j]-'0'))<<(4*(NumberReplyBytes[i]-j-1)));
 						}
 						ReplyValues[i]=result;
 						index+=NumberReplyBytes[i];
@@ -2022,7 +2022,7 @@ namespace SolriTo
 						short result=0;		
 						for(int j=0;j<NumberReplyBytes[i];j++)
 						{
-							result+=(short)((Reply[index+j]>='A'?(Reply[index+j]-65+10):(Reply[index+j]-48))<<(4*(NumberReplyBytes[i]-j-1)));
+							result+=(short)((Reply[index+j]>='A'?(Reply[index+j]-'A'+10):(Reply[index+j]-'0'))<<(4*(NumberReplyBytes[i]-j-1)));
 						}
 						ReplyValues[i]=result;
 						index+=NumberReplyBytes[i];
@@ -2032,7 +2032,7 @@ namespace SolriTo
 						ushort result=0;		
 						for(int j=0;j<NumberReplyBytes[i];j++)
 						{
-							result+=(ushort)((Reply[index+j]>='A'?(Reply[index+j]-65+10):(Reply[index+j]-48))<<(4*(NumberReplyBytes[i]-j-1)));
+							result+=(ushort)((Reply[index+j]>='A'?(Reply[index+j]-'A'+10):(Reply[index+j]-'0'))<<(4*(NumberReplyBytes[i]-j-1)));
 						}
 						ReplyValues[i]=result;
 						index+=NumberReplyBytes[i];

@@ -416,13 +416,11 @@ namespace SolriTo
             Convert_Range_IV_DV_Normal(0, (int)RI_G1.P110);
             Get_S_P_Factor(ref Sfactor);
 
-            for (int sI = 0; sI < 4; sI++)
+            for (int sI = 0; sI < NUMBER_GROUPS; sI++)
             {
 
                 for (int ranI = 0; ranI < RangeParameters[sI].Length; ranI++)
                 {
-                    int sI_Index = sI;
-                    int ranI_Index = ranI;
                     switch (RangeParameters[sI][ranI].GroupNO)
                     {
                         case 1:
@@ -431,10 +429,10 @@ namespace SolriTo
                                 case 1:
                                 case 2:
                                 case 11:
-                                    Convert_Range_IV_DV_SpeedValue(sI_Index, ranI_Index, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(sI, ranI, Sfactor);
                                     break;
                                 default:
-                                    Convert_Range_IV_DV_Normal(sI_Index, ranI_Index);                                    
+                                    Convert_Range_IV_DV_Normal(sI, ranI);                                    
                                     break;
                             }
                             break;
@@ -480,15 +478,15 @@ namespace SolriTo
                                 case 8:
                                 case 9:
                                 case 10:
-                                    Convert_Range_IV_DV_SpeedValue(sI_Index, ranI_Index, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(sI, ranI, Sfactor);
                                     break;
                                 default:
-                                    Convert_Range_IV_DV_Normal(sI_Index, ranI_Index);
+                                    Convert_Range_IV_DV_Normal(sI, ranI);
                                     break;
                             }
                             break;
                         default:
-                            Convert_Range_IV_DV_Normal(sI_Index, ranI_Index);
+                            Convert_Range_IV_DV_Normal(sI, ranI);
                             break;
                     }
                 }
@@ -669,7 +667,7 @@ namespace SolriTo
 
 			ImportLangText di = new ImportLangText(DescriptionText_Default, 4);
             int i;
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < NUMBER_GROUPS; i++)
             {
 				ShortDescription_Default[i] = di.Get_ShortDescription(i);
 			    LongDescription_Default[i] = di.Get_LongDescription(i);
@@ -823,11 +821,11 @@ namespace SolriTo
 				{
 					Load_LanguageDescription_Other(4);
 				}
-				catch(Exception sR)
+				catch(Exception exce)
 				{
 					language = LANGUAGEDEFAULT;
 					Load_LanguageDescription();
-					MessageBox.Show(sR.Message + "\nLoad language description file failed. Default language description will be loaded.", "LORBEVEL DriveManager", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(exce.Message + "\nLoad language description file failed. Default language description will be loaded.", "LORBEVEL DriveManager", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					MainForm.Configurations.Language = language;
 				}
 			}
@@ -849,11 +847,11 @@ namespace SolriTo
 			Initialize_RangeParas_G2();
 			Initialize_RangeParas_G3();
 			Initialize_RangeParas_G4();			
-			for (int num = 0; num < 4; num++)
+			for (int i = 0; i < NUMBER_GROUPS; i++)
 			{
-				for (int num2 = 0; num2 < RangeParameters[num].Length; num2++)
+				for (int j = 0; j < RangeParameters[i].Length; j++)
 				{
-					RangeParameters[num][num2].CurrentValue = RangeParameters[num][num2].DefaultValue;
+					RangeParameters[i][j].CurrentValue = RangeParameters[i][j].DefaultValue;
 				}
 			}
 		}
@@ -1173,11 +1171,11 @@ namespace SolriTo
 			Initialize_ListParas_G3();
 			Initialize_ListParas_G4();
 									
-			for (int num = 0; num < 4; num++)
+			for (int i = 0; i < NUMBER_GROUPS; i++)
 			{
-				for (int num2 = 0; num2 < ListParameters[num].Length; num2++)
+				for (int j = 0; j < ListParameters[i].Length; j++)
 				{
-					ListParameters[num][num2].CurrentIndex = ListParameters[num][num2].DefaultIndex;
+					ListParameters[i][j].CurrentIndex = ListParameters[i][j].DefaultIndex;
 				}
 			}
 		}
@@ -1641,12 +1639,11 @@ namespace SolriTo
 			{
 				int ParaIndex = -1;
               
-				int wI_ = wI;
 				int ListView_Index = wI+1;
 				bool rangeParaOrNot = Get_ParaIndex(GroupNO, ListView_Index, ref ParaIndex);
 				int ParaNO = rangeParaOrNot ? (ReadRangePara_ParaNO(gI, ParaIndex)) : (ReadListPara_ParaNO(gI, ParaIndex));
 
-				ListViewItems[wI_] = new ListViewItem(String.Format("{0:D2}", ParaNO));
+				ListViewItems[wI] = new ListViewItem(String.Format("{0:D2}", ParaNO));
                 switch (GroupNO)
                 {
                     case 1:
@@ -1656,7 +1653,7 @@ namespace SolriTo
                             case 132:
                             case 133:
                             case 134:
-                                ListViewItems[wI_].Text = "";
+                                ListViewItems[wI].Text = "";
                                 break;
                         }
                         break;
@@ -1665,7 +1662,7 @@ namespace SolriTo
                         {
                             case 121:
                             case 141:
-                                ListViewItems[wI_].Text = "";
+                                ListViewItems[wI].Text = "";
                                 break;
                         }
                         break;
@@ -1676,31 +1673,31 @@ namespace SolriTo
               
 				if(rangeParaOrNot)
 				{
-					ListViewItems[wI_].SubItems.Add(ReadRangePara_Current_DV(GroupNO - 1, ParaIndex) + ReadRangePara_Unit(GroupNO - 1, ParaIndex));
+					ListViewItems[wI].SubItems.Add(ReadRangePara_Current_DV(GroupNO - 1, ParaIndex) + ReadRangePara_Unit(GroupNO - 1, ParaIndex));
 				}
 				else
 				{
-					ListViewItems[wI_].SubItems.Add(ReadListPara_CurrentSelection(GroupNO - 1, ParaIndex));
+					ListViewItems[wI].SubItems.Add(ReadListPara_CurrentSelection(GroupNO - 1, ParaIndex));
 				}
-				ListViewItems[wI_].SubItems.Add(ReadShortDescription(GroupNO - 1, wI_));
+				ListViewItems[wI].SubItems.Add(ReadShortDescription(GroupNO - 1, wI));
 				if(rangeParaOrNot)
 				{
 					if(ReadRangePara_Current_DV(gI, ParaIndex) == ReadRangePara_Default_DV(gI, ParaIndex))
 					{
-						ListViewItems[wI_].SubItems.Add(" ");
+						ListViewItems[wI].SubItems.Add(" ");
 					}
 					else
 					{
-						ListViewItems[wI_].SubItems.Add("*");
+						ListViewItems[wI].SubItems.Add("*");
 					}
 				}	
 				else if(ReadListPara_CurrentSelection(gI, ParaIndex) == ReadListPara_DefaultSelection(gI, ParaIndex))
 				{
-					ListViewItems[wI_].SubItems.Add(" ");
+					ListViewItems[wI].SubItems.Add(" ");
 				}
 				else
 				{
-					ListViewItems[wI_].SubItems.Add("*");
+					ListViewItems[wI].SubItems.Add("*");
 				}
 			}
 			return ListViewItems;
@@ -2658,13 +2655,13 @@ namespace SolriTo
 		
 		public override void Get_S_P_Factor(ref int Sfactor)
 		{
-			string ra = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
-			string oa = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
-			if (Convert.ToInt32(ra) <= 100)
+			string RatedFrequency = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
+			string RatedSpeed = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
+			if (Convert.ToInt32(RatedFrequency) <= 100)
 			{
 				Sfactor = 60;
 			}
-			else if (Convert.ToInt32(ra) <= 200)
+			else if (Convert.ToInt32(RatedFrequency) <= 200)
 			{
 				Sfactor = 30;
 			}
@@ -2672,9 +2669,9 @@ namespace SolriTo
 			{
 				Sfactor = 15;
 			}
-			if ("0" != oa)
+			if ("0" != RatedSpeed)
 			{
-				for (PFactor = 1; Convert.ToInt32(oa) <= Convert.ToInt32(ra) * 60 / (++PFactor) && PFactor != 11; )
+				for (PFactor = 1; Convert.ToInt32(RatedSpeed) <= Convert.ToInt32(RatedFrequency) * 60 / (++PFactor) && PFactor != 11; )
 				{
 				}
 				PFactor--;
@@ -2811,7 +2808,7 @@ namespace SolriTo
 						short value = 0;
 						for (int rvi = 0; rvi < ValueDigits[rvI]; rvi++)
 						{
-							value += (short)((Reply[ReplyValueStartIndex] >= 'A' ? Reply[ReplyValueStartIndex] - 0x41 + 10 : Reply[ReplyValueStartIndex] - 0x30) << 4 * (ValueDigits[rvI] - rvi - 1));
+							value += (short)((Reply[ReplyValueStartIndex] >= 'A' ? Reply[ReplyValueStartIndex] - 'A' + 10 : Reply[ReplyValueStartIndex] - '0') << 4 * (ValueDigits[rvI] - rvi - 1));
 							ReplyValueStartIndex++;
 						}
 						ReplyValues[rvI] = value;
@@ -2821,7 +2818,7 @@ namespace SolriTo
 						ushort value_ = 0;
 						for (int rvi = 0; rvi < ValueDigits[rvI]; rvi++)
 						{
-							value_ += (ushort)((Reply[ReplyValueStartIndex] >= 'A' ? Reply[ReplyValueStartIndex] - 0x41 + 10 : Reply[ReplyValueStartIndex] - 0x30) << 4 * (ValueDigits[rvI] - rvi - 1));
+							value_ += (ushort)((Reply[ReplyValueStartIndex] >= 'A' ? Reply[ReplyValueStartIndex] - 'A' + 10 : Reply[ReplyValueStartIndex] - '0') << 4 * (ValueDigits[rvI] - rvi - 1));
 							ReplyValueStartIndex++;
 						}
 						ReplyValues[rvI] = value_;
@@ -2834,7 +2831,7 @@ namespace SolriTo
 		
 		public override string Get_CmdYContents(int GroupNO, int ParaNO)
 		{
-			string so = null;
+			string cmdY = null;
 			switch (GroupNO)
 			{
 				case 1:
@@ -2860,8 +2857,8 @@ namespace SolriTo
 					}
 					break;
 			}
-			so += Convert.ToChar(0x30 + GroupNO);
-			return so += Convert.ToChar(0x30 + ParaNO);
+			cmdY += Convert.ToChar('0' + GroupNO);
+			return cmdY += Convert.ToChar('0' + ParaNO);
 		}
 
 		public void Dispose()

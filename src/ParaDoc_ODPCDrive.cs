@@ -481,12 +481,12 @@ namespace SolriTo
         public override void WriteParaSet_ConvertInternalValue()
         {
             //get the size & voltage level form group3
-            PowerRating con_info = new PowerRating();
+            PowerRating powerRating = new PowerRating();
             SerialCommunication.Get_PowerRating(this.ListParameters[1][17].Decimal, this.ListParameters[1][17].Boundary, this.ListParameters[1][17].InternalValue_CurrentValue,
-                ListParameters[1][17].DisplaySymbol, ref con_info);
-            this.PowerUnit = con_info.PowerUnit;
-            this.ParaSetVoltage = con_info.Voltage;
-            this.ParaSetSize = con_info.Size;
+                ListParameters[1][17].DisplaySymbol, ref powerRating);
+            this.PowerUnit = powerRating.PowerUnit;
+            this.ParaSetVoltage = powerRating.Voltage;
+            this.ParaSetSize = powerRating.Size;
             int Sfactor = 0;
 			 if(PowerUnit == "kW"){
 				if(RangeParameters[0][6].DefaultValue != "50"){
@@ -502,12 +502,10 @@ namespace SolriTo
             Convert_Range_IV_DV_Normal(0, 6);
             Convert_Range_IV_DV_Normal(0, 7);
             Get_S_P_Factor(ref Sfactor);
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < NUMBER_GROUPS; i++)
             {
                 for (int j = 0; j < RangeParameters[i].Length; j++)
                 {
-                    int currentGroup = i;
-                    int currentPara = j;
                     switch (RangeParameters[i][j].GroupNO)
                     {
                         case 1:
@@ -517,11 +515,11 @@ namespace SolriTo
                                 case 1:
                                 case 2:
                                 case 11:
-                                    Convert_Range_IV_DV_SpeedValue(currentGroup, currentPara, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(i, j, Sfactor);
                                     break;
 
                                 default:
-                                    Convert_Range_IV_DV_Normal(currentGroup, currentPara);
+                                    Convert_Range_IV_DV_Normal(i, j);
                                     break;
                             }
                             break;
@@ -560,23 +558,21 @@ namespace SolriTo
                                 case 8:
                                 case 9:
                                 case 10:
-                                    Convert_Range_IV_DV_SpeedValue(currentGroup, currentPara, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(i, j, Sfactor);
                                     break;
                                 default:
-                                    Convert_Range_IV_DV_Normal(currentGroup, currentPara);
+                                    Convert_Range_IV_DV_Normal(i, j);
                                     break;
                             }
                             break;
                         default:
-                            Convert_Range_IV_DV_Normal(currentGroup, currentPara);
+                            Convert_Range_IV_DV_Normal(i, j);
                             break;
                     }
 
                 }
                 for (int j = 0; j < ListParameters[i].Length; j++)
                 {
-                    int currentGroup = i;
-                    int currentPara = j;
                     switch (ListParameters[i][j].GroupNO)
                     {
                         case 1:
@@ -625,14 +621,14 @@ namespace SolriTo
                                     break;
                                 case 40:
 								    ListParameters[1][17].ParameterList = (PowerUnit == "kW") ? PowerRatingList_kW : PowerRatingList_HP;
-                                    string currentValue = "Size" + con_info.Size.ToString() + " " + con_info.PowerValue + con_info.PowerUnit + " " + con_info.Voltage + " 3 phase output";
+                                    string currentValue = "Size" + powerRating.Size.ToString() + " " + powerRating.PowerValue + powerRating.PowerUnit + " " + powerRating.Voltage + " 3 phase output";
                                     for (int k = 0; k < (ListParameters[1][17].ParameterList).Length; k++)
                                     {
                                         if (currentValue == ListParameters[1][17].ParameterList[k])
                                         {
                                             ListParameters[1][17].CurrentIndex = k;
                                             WriteRangePara_Default_DV(0, 5, RatingData[k][0]);
-                                            WriteRangePara_Default_DV(0, 4, con_info.Voltage.Replace("V", ""));
+                                            WriteRangePara_Default_DV(0, 4, powerRating.Voltage.Replace("V", ""));
                                             break;
                                         }
                                     }
@@ -775,7 +771,7 @@ namespace SolriTo
             ParaDoc_Drive.NUMBER_LISTPARAS = new int[] { 8, 18, 10, 3 };
             ParaDoc_Drive.NUMBER_PARAS = new int[] { NUMBER_RANGEPARAS[0] + NUMBER_LISTPARAS[0], NUMBER_RANGEPARAS[1] + NUMBER_LISTPARAS[1], NUMBER_RANGEPARAS[2] + NUMBER_LISTPARAS[2], NUMBER_RANGEPARAS[3] + NUMBER_LISTPARAS[3] };
             ImportLangText LanguageLoader = new ImportLangText(ParaDoc_Drive.DescriptionText_Default, 1);
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < NUMBER_GROUPS; i++)
             {
                 this.ShortDescription_Default[i] = LanguageLoader.Get_ShortDescription(i);
                 this.LongDescription_Default[i] = LanguageLoader.Get_LongDescription(i);
@@ -907,7 +903,7 @@ namespace SolriTo
             this.Initialize_RangeParas_G3();
             this.Initialize_RangeParas_G4();
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < NUMBER_GROUPS; i++)
                 for (int j = 0; j < RangeParameters[i].Length; j++)
                     RangeParameters[i][j].CurrentValue = RangeParameters[i][j].DefaultValue;
         }
@@ -1224,7 +1220,7 @@ namespace SolriTo
             this.Initialize_ListParas_G3();
             this.Initialize_ListParas_G4();
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < NUMBER_GROUPS; i++)
                 for (int j = 0; j < ListParameters[i].Length; j++)
                     ListParameters[i][j].CurrentIndex = ListParameters[i][j].DefaultIndex;
         }
@@ -1522,10 +1518,9 @@ namespace SolriTo
             for (int i = 0; i < ListViewItems.Length; i++)
             {
                 int ParaIndex = -1;
-                int rowIndex = i;
-                bool IsRangeParameter = Get_ParaIndex(GroupNO, rowIndex + 1, ref ParaIndex);
+                bool IsRangeParameter = Get_ParaIndex(GroupNO, i + 1, ref ParaIndex);
                 int ParaNO = IsRangeParameter ? ReadRangePara_ParaNO(GroupIndex, ParaIndex) : ReadListPara_ParaNO(GroupIndex, ParaIndex);
-                ListViewItems[rowIndex] = new System.Windows.Forms.ListViewItem(string.Format("{0:D2}", ParaNO));
+                ListViewItems[i] = new System.Windows.Forms.ListViewItem(string.Format("{0:D2}", ParaNO));
                 switch (GroupNO)
                 {
                     case 1:
@@ -1535,7 +1530,7 @@ namespace SolriTo
                             case 132:
                             case 133:
                             case 134:
-                                ListViewItems[rowIndex].Text = "";
+                                ListViewItems[i].Text = "";
                                 break;
                             default:
                                 break;
@@ -1546,7 +1541,7 @@ namespace SolriTo
                         {
                             case 121:
                             case 141:
-                                ListViewItems[rowIndex].Text = "";
+                                ListViewItems[i].Text = "";
                                 break;
                             default:
                                 break;
@@ -1556,24 +1551,24 @@ namespace SolriTo
                         break;
                 }
                 if (IsRangeParameter)
-                    ListViewItems[rowIndex].SubItems.Add(ReadRangePara_Current_DV(GroupNO - 1, ParaIndex) + this.ReadRangePara_Unit(GroupNO - 1, ParaIndex));
+                    ListViewItems[i].SubItems.Add(ReadRangePara_Current_DV(GroupNO - 1, ParaIndex) + this.ReadRangePara_Unit(GroupNO - 1, ParaIndex));
                 else
-                    ListViewItems[rowIndex].SubItems.Add(ReadListPara_CurrentSelection(GroupNO - 1, ParaIndex));
-                ListViewItems[rowIndex].SubItems.Add(ReadShortDescription(GroupNO - 1, rowIndex));
+                    ListViewItems[i].SubItems.Add(ReadListPara_CurrentSelection(GroupNO - 1, ParaIndex));
+                ListViewItems[i].SubItems.Add(ReadShortDescription(GroupNO - 1, i));
                 if (IsRangeParameter)
                 {
                     if (ReadRangePara_Current_DV(GroupIndex, ParaIndex) == this.ReadRangePara_Default_DV(GroupIndex, ParaIndex))
-                        ListViewItems[rowIndex].SubItems.Add(" ");
+                        ListViewItems[i].SubItems.Add(" ");
                     else
-                        ListViewItems[rowIndex].SubItems.Add("*");
+                        ListViewItems[i].SubItems.Add("*");
 
                 }
                 else
                 {
                     if (ReadListPara_CurrentSelection(GroupIndex, ParaIndex) == this.ReadListPara_DefaultSelection(GroupIndex, ParaIndex))
-                        ListViewItems[rowIndex].SubItems.Add(" ");
+                        ListViewItems[i].SubItems.Add(" ");
                     else
-                        ListViewItems[rowIndex].SubItems.Add("*");
+                        ListViewItems[i].SubItems.Add("*");
                 }
             }
 
@@ -2462,20 +2457,20 @@ namespace SolriTo
         /// <param name="Sfactor">save s-factor</param>
         public override void Get_S_P_Factor(ref int Sfactor)
         {
-            string MotorCurrValue = ReadRangePara_Current_DV(0, 6);
-            string MotorSpeedValue = ReadRangePara_Current_DV(0, 7);
+            string RatedFrequency = ReadRangePara_Current_DV(0, 6);
+            string RatedSpeed = ReadRangePara_Current_DV(0, 7);
 
-            if (Convert.ToInt32(MotorCurrValue) <= 100)
+            if (Convert.ToInt32(RatedFrequency) <= 100)
                 Sfactor = 60;
-            else if (Convert.ToInt32(MotorCurrValue) <= 200)
-                Sfactor = (int)60 / 2;
+            else if (Convert.ToInt32(RatedFrequency) <= 200)
+                Sfactor = 60 / 2;
             else
-                Sfactor = (int)60 / 4;
+                Sfactor = 60 / 4;
 
-            if ("0" != MotorSpeedValue)
+            if ("0" != RatedSpeed)
             {
                 PFactor = 1;
-                while ((Convert.ToInt32(MotorSpeedValue) <= ((Convert.ToInt32(MotorCurrValue) * 60) / ++PFactor)))
+                while ((Convert.ToInt32(RatedSpeed) <= ((Convert.ToInt32(RatedFrequency) * 60) / ++PFactor)))
                 {
                     if (PFactor == 11)
                         break;
@@ -2518,7 +2513,7 @@ namespace SolriTo
             if (false == ErrorInfo && Cmd_Index == 6)
             {
                 int valueNumber = CmdsStructures[Cmd_Index].Reply_ValueNumber;
-                int[] retuVal = new int[valueNumber];
+                int[] replyValues = new int[valueNumber];
                 bool[] isSignedData = new bool[valueNumber];
                 int[] dataLength = new int[valueNumber];
                 int replyIndex = CmdsStructures[Cmd_Index].Reply_ValueStartIndex;
@@ -2609,7 +2604,7 @@ namespace SolriTo
                             valueI16 += (Int16)(((Reply[replyIndex] >= 'A') ? Reply[replyIndex] - 'A' + 10 : Reply[replyIndex] - '0') << (4 * (dataLength[index] - x - 1)));
                             replyIndex++;
                         }
-                        retuVal[index] = (int)valueI16;
+                        replyValues[index] = valueI16;
                     }
                     else
                     {
@@ -2620,10 +2615,10 @@ namespace SolriTo
                             valueU16 += (UInt16)(((Reply[replyIndex] >= 'A') ? Reply[replyIndex] - 'A' + 10 : Reply[replyIndex] - '0') << (4 * (dataLength[index] - x - 1)));
                             replyIndex++;
                         }
-                        retuVal[index] = (Int32)valueU16;
+                        replyValues[index] = valueU16;
                     }
                 }
-                return retuVal;
+                return replyValues;
             }
             else
             {
@@ -2659,8 +2654,8 @@ namespace SolriTo
                 default:
                     break;
             }
-            cmdY += System.Convert.ToChar(0x30 + GroupNO);
-            return cmdY += System.Convert.ToChar(0x30 + ParaNO);
+            cmdY += System.Convert.ToChar('0' + GroupNO);
+            return cmdY += System.Convert.ToChar('0' + ParaNO);
         }
 
         public void Dispose()

@@ -477,12 +477,10 @@ namespace SolriTo
 			Convert_Range_IV_DV_Normal(0, (int)RI_G1.P110);	
 			Get_S_P_Factor(ref Sfactor);
 
-			for(int Group=0; Group < 4; Group++)
+			for(int Group=0; Group < NUMBER_GROUPS; Group++)
 			{
 				for( int Index=0; Index<RangeParameters[Group].Length; Index++ )
 				{
-					int GroupIndex = Group;
-					int ParaIndex = Index;
 					int TempPara1, TempPara2, TempPara3;
 					switch(RangeParameters[Group][Index].GroupNO)
 					{
@@ -492,10 +490,10 @@ namespace SolriTo
 								case 1:
 								case 2:
 								case 11:
-									Convert_Range_IV_DV_SpeedValue(GroupIndex, ParaIndex, Sfactor);
+									Convert_Range_IV_DV_SpeedValue(Group, Index, Sfactor);
 									break;
 								default:
-									Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+									Convert_Range_IV_DV_Normal(Group, Index);
 									break;
 							}
 							break;
@@ -538,15 +536,15 @@ namespace SolriTo
 								case 8:
 								case 9:
 								case 10:
-									Convert_Range_IV_DV_SpeedValue(GroupIndex, ParaIndex, Sfactor);
+									Convert_Range_IV_DV_SpeedValue(Group, Index, Sfactor);
 									break;
 								default:
-									Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+									Convert_Range_IV_DV_Normal(Group, Index);
 									break;
 							}
 							break;
 						default:
-							Convert_Range_IV_DV_Normal(GroupIndex, ParaIndex);
+							Convert_Range_IV_DV_Normal(Group, Index);
 							break;
 					}
 				}
@@ -759,7 +757,7 @@ namespace SolriTo
 				ParaDoc_Drive.NUMBER_RANGEPARAS[3]+ParaDoc_Drive.NUMBER_LISTPARAS[3]};
 
 			ImportLangText LangText = new ImportLangText(DescriptionText_Default,0);
-			for(int i=0; i<4; i++)
+			for(int i=0; i<NUMBER_GROUPS; i++)
 			{
 				ShortDescription_Default[i] = LangText.Get_ShortDescription(i);
 				LongDescription_Default[i] = LangText.Get_LongDescription(i);
@@ -893,7 +891,7 @@ namespace SolriTo
 			Initialize_RangeParas_G3();
 			Initialize_RangeParas_G4();
 
-			for(int i=0; i<4; i++)
+			for(int i=0; i<NUMBER_GROUPS; i++)
 			{
 				for(int j=0; j<RangeParameters[i].Length; j++)
 					RangeParameters[i][j].CurrentValue = RangeParameters[i][j].DefaultValue;
@@ -1201,7 +1199,7 @@ namespace SolriTo
 			Initialize_ListParas_G3();
 			Initialize_ListParas_G4();
 
-			for(int i=0; i<4; i++)
+			for(int i=0; i<NUMBER_GROUPS; i++)
 			{
 				for(int j=0; j < ListParameters[i].Length; j++)
 					ListParameters[i][j].CurrentIndex = ListParameters[i][j].DefaultIndex;
@@ -1440,11 +1438,10 @@ namespace SolriTo
 			for(int i=0; i<items.Length; i++)
 			{
 				int ParaIndex = -1;
-				int index = i;
 				int rowNO = i+1;
 				bool IsRangePara = Get_ParaIndex(GroupNO, rowNO, ref ParaIndex);
 				int ParaNO = IsRangePara?ReadRangePara_ParaNO(GroupIndex, ParaIndex):ReadListPara_ParaNO(GroupIndex, ParaIndex);
-				items[index] = new ListViewItem(string.Format("{0:D2}",ParaNO));
+				items[i] = new ListViewItem(string.Format("{0:D2}",ParaNO));
 				switch( GroupNO )
 				{
 					case 1:
@@ -1454,7 +1451,7 @@ namespace SolriTo
 							case 132:
 							case 133:
 							case 134:
-								items[index].Text = "";
+								items[i].Text = "";
 								break;
 						}
 						break;
@@ -1463,41 +1460,41 @@ namespace SolriTo
 						{
 							case 121:
 							case 141:
-								items[index].Text = "";
+								items[i].Text = "";
 								break;
 						}
 						break;
 				}
 				if(IsRangePara)
 				{
-					items[index].SubItems.Add(ReadRangePara_Current_DV(GroupNO-1, ParaIndex)
+					items[i].SubItems.Add(ReadRangePara_Current_DV(GroupNO-1, ParaIndex)
 						+ReadRangePara_Unit(GroupNO-1, ParaIndex));
 				}
 				else
 				{
-					items[index].SubItems.Add(ReadListPara_CurrentSelection(GroupNO-1, ParaIndex));
+					items[i].SubItems.Add(ReadListPara_CurrentSelection(GroupNO-1, ParaIndex));
 				}
-				items[index].SubItems.Add(ReadShortDescription(GroupNO-1, index));
+				items[i].SubItems.Add(ReadShortDescription(GroupNO-1, i));
 				if(IsRangePara)
 				{
 					if(ReadRangePara_Current_DV(GroupIndex, ParaIndex) == ReadRangePara_Default_DV(GroupIndex, ParaIndex))
 					{
-						items[index].SubItems.Add(" ");
+						items[i].SubItems.Add(" ");
 					}
 					else
 					{
-						items[index].SubItems.Add("*");
+						items[i].SubItems.Add("*");
 					}
 				}
 				else
 				{
 					if(ReadListPara_CurrentSelection(GroupIndex, ParaIndex) == ReadListPara_DefaultSelection(GroupIndex, ParaIndex))
 					{
-						items[index].SubItems.Add(" ");
+						items[i].SubItems.Add(" ");
 					}
 					else
 					{
-						items[index].SubItems.Add("*");
+						items[i].SubItems.Add("*");
 					}
 				}
 			}
@@ -2398,18 +2395,18 @@ namespace SolriTo
 
 		public override void Get_S_P_Factor(ref int Sfactor)
 		{
-			string TempPara06 = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
-			string TempPara07 = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
-			if(Convert.ToInt32(TempPara06) <= 100)
+			string RatedFrequency = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
+			string RatedSpeed = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
+			if(Convert.ToInt32(RatedFrequency) <= 100)
 				Sfactor = 60;
-			else if(Convert.ToInt32(TempPara06) <= 200)
+			else if(Convert.ToInt32(RatedFrequency) <= 200)
 				Sfactor = 30;
 			else
 				Sfactor = 15;
-			if("0" != TempPara07)
+			if("0" != RatedSpeed)
 			{
 				PFactor = 1;
-				while (Convert.ToInt32(TempPara07) <= (Convert.ToInt32(TempPara06)*60/(++PFactor)))
+				while (Convert.ToInt32(RatedSpeed) <= (Convert.ToInt32(RatedFrequency)*60/(++PFactor)))
 				{
 					if(PFactor == 11)
 						break;

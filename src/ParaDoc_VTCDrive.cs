@@ -474,8 +474,6 @@ namespace SolriTo
                 // For each row
                 for (int iniRow = 0; iniRow < RangeParameters[inGroup].Length; iniRow++)
                 {
-                    int inGroupProxy = inGroup;
-                    int iniRowProxy = iniRow;
                     switch (RangeParameters[inGroup][iniRow].GroupNO)
                     {
                         // Group 1
@@ -486,10 +484,10 @@ namespace SolriTo
                                 case (int)ParameterRange_G1.P101:                                
                                 case (int)ParameterRange_G1.P102:
                                 case (int)ParameterRange_G1.P111:
-                                    Convert_Range_IV_DV_SpeedValue(inGroupProxy, iniRowProxy, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(inGroup, iniRow, Sfactor);
                                     break;
                                 default:
-                                    Convert_Range_IV_DV_Normal(inGroupProxy, iniRowProxy);
+                                    Convert_Range_IV_DV_Normal(inGroup, iniRow);
                                     break;
                             }
                             break;
@@ -545,15 +543,15 @@ namespace SolriTo
                                 case (int)ParameterRange_G2.P208:
                                 case (int)ParameterRange_G2.P209:
                                 case (int)ParameterRange_G2.P210:
-                                    Convert_Range_IV_DV_SpeedValue(inGroupProxy, iniRowProxy, Sfactor);
+                                    Convert_Range_IV_DV_SpeedValue(inGroup, iniRow, Sfactor);
                                     continue;
                                 default:
-                                    Convert_Range_IV_DV_Normal(inGroupProxy, iniRowProxy);
+                                    Convert_Range_IV_DV_Normal(inGroup, iniRow);
                                     continue;
                             }
                         // Other groups
                         default:
-                            Convert_Range_IV_DV_Normal(inGroupProxy, iniRowProxy);
+                            Convert_Range_IV_DV_Normal(inGroup, iniRow);
                             break;
                     }
                 }
@@ -1611,7 +1609,6 @@ namespace SolriTo
                 // Definition of the ParameterNO
                 int ParaNO;
                 // fill the first column
-                int iItemTemp = iItem;
                 //Judge range or list
                 bool ParaType_Range = Get_ParaIndex(GroupNO, iItem + 1, ref ParaIndex);
                 if (ParaType_Range)
@@ -1636,7 +1633,7 @@ namespace SolriTo
                             case (int)ParameterList_G1.P1133:
                             case (int)ParameterList_G1.P1134:
                                 // add null strings to N\A, 
-                                itemArray[iItemTemp].Text = "";
+                                itemArray[iItem].Text = "";
                                 break;
                         }
                     break;
@@ -1647,7 +1644,7 @@ namespace SolriTo
                                 case (int)ParameterRange_G2.P121:
                                 case (int)ParameterRange_G2.P141:
                                     // add null strings to N\A, 
-                                    itemArray[iItemTemp].Text = "";
+                                    itemArray[iItem].Text = "";
                                     break;
                             }
                         break;
@@ -1664,7 +1661,7 @@ namespace SolriTo
                 }
 
                 // The third column
-                itemArray[iItem].SubItems.Add(ReadShortDescription(GroupNO - 1, iItemTemp));
+                itemArray[iItem].SubItems.Add(ReadShortDescription(GroupNO - 1, iItem));
 
                 // The fourth column
                 if (ParaType_Range)
@@ -3064,8 +3061,8 @@ namespace SolriTo
                     }
                     break;
             }
-            temp = temp + System.Convert.ToChar((int)'0' + GroupNO);
-            return temp = temp + System.Convert.ToChar((int)'0' + ParaNO);
+            temp = temp + System.Convert.ToChar('0' + GroupNO);
+            return temp = temp + System.Convert.ToChar('0' + ParaNO);
         }
 
         #region Implementation of IDisposable
