@@ -303,7 +303,7 @@ namespace SolriTo {
         }
 
         public override string Read_P110_Current() {
-            return RangeParameters[0][7].CurrentValue;
+            return RangeParameters[0][(int)RI_G1.P110].CurrentValue;
         }
 
         public override void ModifySpecial_WritePara(int GroupNO, ref int ParaNO, ref short InternalValue) {

@@ -2381,22 +2381,22 @@ namespace SolriTo
 									{										
                                         Convert_rpm_Hz(0, (int)RI_G1.P101, PFactor);
                                         Convert_rpm_Hz(0, (int)RI_G1.P102, PFactor);
-										Convert_rpm_Hz(0, 8, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P111, PFactor);
                                         for (int ai = 1; ai <= 9; ai++)                                //RI_G2
 										{
                                             Convert_rpm_Hz(1, ai, PFactor);
                                         }
 										WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, HZ);
-										WriteRangePara_ParameterUnit(0, 1, HZ);
-										WriteRangePara_ParameterUnit(0, 8, HZ);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, HZ);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, HZ);
 										for (int ai = 1; ai <= 9; ai++)
 										{
 											WriteRangePara_ParameterUnit(1, ai, HZ);
 										}
                                         
-										Convert_Edit_String(0, 0);
-										Convert_Edit_String(0, 1);
-										Convert_Edit_String(0, 8);
+										Convert_Edit_String(0, (int)RI_G1.P101);
+										Convert_Edit_String(0, (int)RI_G1.P102);
+										Convert_Edit_String(0, (int)RI_G1.P111);
 										for (int ai = 1; ai <= 9; ai++)
 										{
 											Convert_Edit_String(1, ai);
@@ -2412,14 +2412,14 @@ namespace SolriTo
 									{									
 										Convert_Hz_rpm(0, (int)RI_G1.P101, PFactor);
 										Convert_Hz_rpm(0, (int)RI_G1.P102, PFactor);
-										Convert_Hz_rpm(0, 8, PFactor);
+										Convert_Hz_rpm(0, (int)RI_G1.P111, PFactor);
                                         for (int wI = 1; wI <= 9; wI++)
 										{
 											Convert_Hz_rpm(1, wI, PFactor);
                                         }
 										WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, RPM);
-										WriteRangePara_ParameterUnit(0, 1, RPM);
-										WriteRangePara_ParameterUnit(0, 8, RPM);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, RPM);
+										WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, RPM);
 										for (int wI = 1; wI <= 9; wI++)
 										{
 											WriteRangePara_ParameterUnit(1, wI, RPM);
@@ -2429,10 +2429,10 @@ namespace SolriTo
 									{
 										Convert_rpm_Hz(0, (int)RI_G1.P101, OldP_Factor);
 										Convert_Hz_rpm(0, (int)RI_G1.P101, PFactor);
-										Convert_rpm_Hz(0, 1, OldP_Factor);
-										Convert_Hz_rpm(0, 1, PFactor);
-										Convert_rpm_Hz(0, 8, OldP_Factor);
-										Convert_Hz_rpm(0, 8, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P102, OldP_Factor);
+										Convert_Hz_rpm(0, (int)RI_G1.P102, PFactor);
+										Convert_rpm_Hz(0, (int)RI_G1.P111, OldP_Factor);
+										Convert_Hz_rpm(0, (int)RI_G1.P111, PFactor);
 										for (int wI = 1; wI <= 9; wI++)
 										{
 											Convert_rpm_Hz(1, wI, OldP_Factor);

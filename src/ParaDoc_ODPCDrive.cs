@@ -274,17 +274,17 @@ namespace SolriTo
                 case 0:
                     switch (ParaIndex)
                     {
-                        case 0:
-                        case 1:
-                        case 8:
+                        case (int)RI_G1.P101:
+                        case (int)RI_G1.P102:
+                        case (int)RI_G1.P111:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
-                                (Convert.ToInt32(RangeParameters[0][7].CurrentValue) == 0) ?
+                                (Convert.ToInt32(RangeParameters[0][(int)RI_G1.P110].CurrentValue) == 0) ?
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * Sfactor :
                             double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * Sfactor * PFactor / 60);
                             break;
-                        case 2:
-                        case 3:
-                        case 5:
+                        case (int)RI_G1.P103:
+                        case (int)RI_G1.P104:
+                        case (int)RI_G1.P108:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 10);
                             break;
@@ -297,44 +297,44 @@ namespace SolriTo
                 case 1:
                     switch (ParaIndex)
                     {
-                        case 22:
-                        case 23:
+                        case (int)RI_G2.P214L:
+                        case (int)RI_G2.P212L:
                             break;
                         //rpm
-                        case 1:
-                        case 2:
-                        case 3:
-                        case 4:
-                        case 5:
-                        case 6:
-                        case 7:
-                        case 8:
-                        case 9:
+                        case (int)RI_G2.P202:
+                        case (int)RI_G2.P203:
+                        case (int)RI_G2.P204:
+                        case (int)RI_G2.P205:
+                        case (int)RI_G2.P206:
+                        case (int)RI_G2.P207:
+                        case (int)RI_G2.P208:
+                        case (int)RI_G2.P209:
+                        case (int)RI_G2.P210:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
-                                 (Convert.ToInt32(RangeParameters[0][7].CurrentValue) == 0) ?
+                                 (Convert.ToInt32(RangeParameters[0][(int)RI_G1.P110].CurrentValue) == 0) ?
                                  double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * Sfactor :
                                  double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * Sfactor * PFactor / 60);
                             break;
                         //100 = 10.0s
-                        case 12:
-                        case 15:
-                        case 17:
-                        case 18:
-                        case 19:
-                        case 20:
+                        case (int)RI_G2.P216:
+                        case (int)RI_G2.P225:
+                        case (int)RI_G2.P229:
+                        case (int)RI_G2.P231:
+                        case (int)RI_G2.P232:
+                        case (int)RI_G2.P234:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 10);
                             break;
                         //1000 = 1.000
-                        case 14:
+                        case (int)RI_G2.P221:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 1000);
                             break;
-                        case 11://P214H
-                            RangeParameters[1][11].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][22].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][22].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][11].CurrentValue);
+                        case (int)RI_G2.P214H://P214H
+                            RangeParameters[1][(int)RI_G2.P214H].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214H].CurrentValue);
                             break;
-                        case 10://P212H
-                            RangeParameters[1][10].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][23].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][23].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][10].CurrentValue);
+                        case (int)RI_G2.P212H://P212H
+                            RangeParameters[1][(int)RI_G2.P212H].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212H].CurrentValue);
                             break;
                         default:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[GroupIndex][ParaIndex].CurrentValue);
@@ -345,16 +345,16 @@ namespace SolriTo
                 case 3:
                     switch (ParaIndex)
                     {
-                        case 1:
+                        case (int)RI_G4.P404:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 1000);
                             break;
-                        case 2:
+                        case (int)RI_G4.P405:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
                             break;
-                        case 4:
-                        case 5:
+                        case (int)RI_G4.P408:
+                        case (int)RI_G4.P409:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(
                                 double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 10);
                             break;
@@ -375,12 +375,12 @@ namespace SolriTo
                 if (ParaNO == 12 || ParaNO == 121)
                 {
                     ParaNO = 12;
-                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][23].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][23].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][10].CurrentValue));
+                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212H].CurrentValue));
                 }
                 else if (ParaNO == 14 || ParaNO == 141)
                 {
                     ParaNO = 14;
-                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][22].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][22].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][11].CurrentValue));
+                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) / 16 * 0x1000 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) % 16 * 0x100 + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214H].CurrentValue));
                 }
             }
         }
@@ -420,7 +420,7 @@ namespace SolriTo
 
         public override string Read_P110_Current()
         {
-            return RangeParameters[0][7].CurrentValue;
+            return RangeParameters[0][(int)RI_G1.P110].CurrentValue;
         }
 
         private void Convert_Range_IV_DV_SpeedValue(int GroupIndex, int ParaIndex,int Sfactor)
@@ -457,7 +457,7 @@ namespace SolriTo
                     }
                     break;
             }
-            if ("0" == RangeParameters[0][7].CurrentValue)
+            if ("0" == RangeParameters[0][(int)RI_G1.P110].CurrentValue)
             {
                 RangeParameters[GroupIndex][ParaIndex].ParameterUnit = HZ;
                 RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue * 10 / Sfactor;
@@ -482,25 +482,25 @@ namespace SolriTo
         {
             //get the size & voltage level form group3
             PowerRating powerRating = new PowerRating();
-            SerialCommunication.Get_PowerRating(this.ListParameters[1][17].Decimal, this.ListParameters[1][17].Boundary, this.ListParameters[1][17].InternalValue_CurrentValue,
-                ListParameters[1][17].DisplaySymbol, ref powerRating);
+            SerialCommunication.Get_PowerRating(this.ListParameters[1][(int)LI_G2.P240].Decimal, this.ListParameters[1][(int)LI_G2.P240].Boundary, this.ListParameters[1][(int)LI_G2.P240].InternalValue_CurrentValue,
+                ListParameters[1][(int)LI_G2.P240].DisplaySymbol, ref powerRating);
             this.PowerUnit = powerRating.PowerUnit;
             this.ParaSetVoltage = powerRating.Voltage;
             this.ParaSetSize = powerRating.Size;
             int Sfactor = 0;
 			 if(PowerUnit == "kW"){
-				if(RangeParameters[0][6].DefaultValue != "50"){
-					RangeParameters[0][6].DefaultValue = "50";
+				if(RangeParameters[0][(int)RI_G1.P109].DefaultValue != "50"){
+					RangeParameters[0][(int)RI_G1.P109].DefaultValue = "50";
 				}				
 			}else{
-				if(RangeParameters[0][6].DefaultValue != "60"){
-					RangeParameters[0][6].DefaultValue = "60";
+				if(RangeParameters[0][(int)RI_G1.P109].DefaultValue != "60"){
+					RangeParameters[0][(int)RI_G1.P109].DefaultValue = "60";
 				}
 			}	
 				
 				
-            Convert_Range_IV_DV_Normal(0, 6);
-            Convert_Range_IV_DV_Normal(0, 7);
+            Convert_Range_IV_DV_Normal(0, (int)RI_G1.P109);
+            Convert_Range_IV_DV_Normal(0, (int)RI_G1.P110);
             Get_S_P_Factor(ref Sfactor);
             for (int i = 0; i < NUMBER_GROUPS; i++)
             {
@@ -530,24 +530,24 @@ namespace SolriTo
                                 case 141:
                                     break;
                                 case 14:
-                                    int P214L = RangeParameters[1][11].InternalValue_CurrentValue;
+                                    int P214L = RangeParameters[1][(int)RI_G2.P214H].InternalValue_CurrentValue;
                                     int P214L_High = P214L / 0x1000 * 16 + P214L % 0x1000 / 0x100;
                                     int P214L_IV = P214L % 0x1000 % 0x100;
-                                    RangeParameters[1][11].CurrentValue = P214L_IV.ToString();
-                                    RangeParameters[1][22].CurrentValue = P214L_High.ToString();
-                                    RangeParameters[1][11].MaxValue = RangeParameters[1][11].InternalValue_MaxValue.ToString();
-                                    RangeParameters[1][11].MinValue = RangeParameters[1][11].InternalValue_MinValue.ToString();
-                                    RangeParameters[1][22].MaxValue = RangeParameters[1][11].CurrentValue;
+                                    RangeParameters[1][(int)RI_G2.P214H].CurrentValue = P214L_IV.ToString();
+                                    RangeParameters[1][(int)RI_G2.P214L].CurrentValue = P214L_High.ToString();
+                                    RangeParameters[1][(int)RI_G2.P214H].MaxValue = RangeParameters[1][(int)RI_G2.P214H].InternalValue_MaxValue.ToString();
+                                    RangeParameters[1][(int)RI_G2.P214H].MinValue = RangeParameters[1][(int)RI_G2.P214H].InternalValue_MinValue.ToString();
+                                    RangeParameters[1][(int)RI_G2.P214L].MaxValue = RangeParameters[1][(int)RI_G2.P214H].CurrentValue;
                                     break;
                                 case 12:
-                                    int P212L = RangeParameters[1][10].InternalValue_CurrentValue;
+                                    int P212L = RangeParameters[1][(int)RI_G2.P212H].InternalValue_CurrentValue;
                                     int P212L_High = P212L / 0x1000 * 16 + P212L % 0x1000 / 0x100;
                                     int P212L_IV = P212L % 0x1000 % 0x100;
-                                    RangeParameters[1][10].CurrentValue = P212L_IV.ToString();
-                                    RangeParameters[1][23].CurrentValue = P212L_High.ToString();
-                                    RangeParameters[1][10].MaxValue = RangeParameters[1][10].InternalValue_MaxValue.ToString();
-                                    RangeParameters[1][10].MinValue = RangeParameters[1][10].InternalValue_MinValue.ToString();
-                                    RangeParameters[1][23].MaxValue = RangeParameters[1][10].CurrentValue;
+                                    RangeParameters[1][(int)RI_G2.P212H].CurrentValue = P212L_IV.ToString();
+                                    RangeParameters[1][(int)RI_G2.P212L].CurrentValue = P212L_High.ToString();
+                                    RangeParameters[1][(int)RI_G2.P212H].MaxValue = RangeParameters[1][(int)RI_G2.P212H].InternalValue_MaxValue.ToString();
+                                    RangeParameters[1][(int)RI_G2.P212H].MinValue = RangeParameters[1][(int)RI_G2.P212H].InternalValue_MinValue.ToString();
+                                    RangeParameters[1][(int)RI_G2.P212L].MaxValue = RangeParameters[1][(int)RI_G2.P212H].CurrentValue;
                                     break;
                                 case 2:
                                 case 3:
@@ -581,16 +581,16 @@ namespace SolriTo
                                 case 13:
                                     break;
                                 case 134:
-                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][3].InternalValue_CurrentValue / 0x1000;
+                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue / 0x1000;
                                     break;
                                 case 133:
-                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][3].InternalValue_CurrentValue % 0x1000 / 0x100;
+                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue % 0x1000 / 0x100;
                                     break;
                                 case 132:
-                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][3].InternalValue_CurrentValue % 0x1000 % 0x100 / 0x10;
+                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue % 0x1000 % 0x100 / 0x10;
                                     break;
                                 case 131:
-                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][3].InternalValue_CurrentValue % 0x1000 % 0x100 % 0x10;
+                                    (ListParameters[i][j]).CurrentIndex = ListParameters[0][(int)LI_G1.P1130].InternalValue_CurrentValue % 0x1000 % 0x100 % 0x10;
                                     break;
                                 default:
                                     ListParameters[i][j].CurrentIndex = ListParameters[i][j].InternalValue_CurrentValue;
@@ -602,7 +602,7 @@ namespace SolriTo
                             {
                                 case 24:
                                     ListParameters[i][j].CurrentIndex = ListParameters[i][j].InternalValue_CurrentValue;
-                                    this.Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, 6)), false);
+                                    this.Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)), false);
                                     break;
                                 case 39:
                                     if (DISPLAYSYMBOL_HOUR==ListParameters[i][j].DisplaySymbol)//P2-39
@@ -620,15 +620,15 @@ namespace SolriTo
                                     }
                                     break;
                                 case 40:
-								    ListParameters[1][17].ParameterList = (PowerUnit == "kW") ? PowerRatingList_kW : PowerRatingList_HP;
+								    ListParameters[1][(int)LI_G2.P240].ParameterList = (PowerUnit == "kW") ? PowerRatingList_kW : PowerRatingList_HP;
                                     string currentValue = "Size" + powerRating.Size.ToString() + " " + powerRating.PowerValue + powerRating.PowerUnit + " " + powerRating.Voltage + " 3 phase output";
-                                    for (int k = 0; k < (ListParameters[1][17].ParameterList).Length; k++)
+                                    for (int k = 0; k < (ListParameters[1][(int)LI_G2.P240].ParameterList).Length; k++)
                                     {
-                                        if (currentValue == ListParameters[1][17].ParameterList[k])
+                                        if (currentValue == ListParameters[1][(int)LI_G2.P240].ParameterList[k])
                                         {
-                                            ListParameters[1][17].CurrentIndex = k;
-                                            WriteRangePara_Default_DV(0, 5, RatingData[k][0]);
-                                            WriteRangePara_Default_DV(0, 4, powerRating.Voltage.Replace("V", ""));
+                                            ListParameters[1][(int)LI_G2.P240].CurrentIndex = k;
+                                            WriteRangePara_Default_DV(0, (int)RI_G1.P108, RatingData[k][0]);
+                                            WriteRangePara_Default_DV(0, (int)RI_G1.P107, powerRating.Voltage.Replace("V", ""));
                                             break;
                                         }
                                     }
@@ -665,14 +665,14 @@ namespace SolriTo
             {
                 if (group5_6_Valid)
                 {
-                    if (RangeParameters[3][2].MinValue != "0.50")
+                    if (RangeParameters[3][(int)RI_G4.P405].MinValue != "0.50")
                     {
                         int currentPara5_04_IV = this.ReadExtraPara_IV(0, 4);
-                        int currentValue = (int)(double.Parse(RangeParameters[3][2].CurrentValue, MainForm.us.NumberFormat) * 1000);
-                        RangeParameters[3][2].DefaultValue = "0.85";
-                        RangeParameters[3][2].MaxValue = "0.99";
-                        RangeParameters[3][2].MinValue = "0.50";
-                        RangeParameters[3][2].CurrentValue = "0." + Convert.ToString(currentPara5_04_IV);
+                        int currentValue = (int)(double.Parse(RangeParameters[3][(int)RI_G4.P405].CurrentValue, MainForm.us.NumberFormat) * 1000);
+                        RangeParameters[3][(int)RI_G4.P405].DefaultValue = "0.85";
+                        RangeParameters[3][(int)RI_G4.P405].MaxValue = "0.99";
+                        RangeParameters[3][(int)RI_G4.P405].MinValue = "0.50";
+                        RangeParameters[3][(int)RI_G4.P405].CurrentValue = "0." + Convert.ToString(currentPara5_04_IV);
                         //solve conflict between new and old setting
                         currentPara5_04_IV = this.ReadExtraPara_IV(0, 5);
                         this.WriteExtraPara_IV(currentPara5_04_IV, 0, 4);
@@ -682,22 +682,22 @@ namespace SolriTo
                         currentPara5_04_IV = currentPara5_04_IV * 10;
                         this.WriteExtraPara_IV(currentPara5_04_IV, 0, 2);
                     }
-                    RangeParameters[3][2].ParameterUnit = null;
+                    RangeParameters[3][(int)RI_G4.P405].ParameterUnit = null;
                 }
                 else
                 {
-                    RangeParameters[3][2].DefaultValue = "0.85";
-                    RangeParameters[3][2].MaxValue = "0.99";
-                    RangeParameters[3][2].MinValue = "0.50";
-                    RangeParameters[3][2].CurrentValue = "0.85";
+                    RangeParameters[3][(int)RI_G4.P405].DefaultValue = "0.85";
+                    RangeParameters[3][(int)RI_G4.P405].MaxValue = "0.99";
+                    RangeParameters[3][(int)RI_G4.P405].MinValue = "0.50";
+                    RangeParameters[3][(int)RI_G4.P405].CurrentValue = "0.85";
 
-                    RangeParameters[3][2].ParameterUnit = null;
+                    RangeParameters[3][(int)RI_G4.P405].ParameterUnit = null;
                 }
             }
             this.ParaSetSize = Get_SizeNO();
             this.ParaSetVoltage = Get_Voltage();
 
-            Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, 6)), false);
+            Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)), false);
             #endregion
         }
 
@@ -709,17 +709,17 @@ namespace SolriTo
             if (ParaFileVersion <= 200)
             {
 #region add a 0 behind of 1.0 for P1-09 and  P2-19
-                string maxvalue = this.RangeParameters[1][18].MinValue;
+                string maxvalue = this.RangeParameters[1][(int)RI_G2.P231].MinValue;
                 if (!maxvalue.EndsWith(".0"))
                 {
-                    RangeParameters[1][18].DefaultValue += ".0";
-                    RangeParameters[1][18].MaxValue += ".0";
-                    RangeParameters[1][18].MinValue += ".0";
-                    RangeParameters[1][18].CurrentValue += ".0";
-                    RangeParameters[1][20].DefaultValue += ".0";
-                    RangeParameters[1][20].MaxValue += ".0";
-                    RangeParameters[1][20].MinValue += ".0";
-                    RangeParameters[1][20].CurrentValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].DefaultValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].MaxValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].MinValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].CurrentValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].DefaultValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].MaxValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].MinValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].CurrentValue += ".0";
                 }
 #endregion
 
@@ -728,20 +728,20 @@ namespace SolriTo
             //version 1.04
             if (ParaFileVersion < 200)
             {
-                int CurrentIndex_Option = ListParameters[1][17].CurrentIndex;
+                int CurrentIndex_Option = ListParameters[1][(int)LI_G2.P240].CurrentIndex;
                 string PowerRating_Option = ParaDoc_Drive.PowerRatingList_kW_V104[CurrentIndex_Option];
                 for (int i = 0; i < PowerRatingList_kW.Length; i++)
                 {
                     if (PowerRating_Option == PowerRatingList_kW[i])
                     {
-                        ListParameters[1][17].CurrentIndex = i;
+                        ListParameters[1][(int)LI_G2.P240].CurrentIndex = i;
                     }
                 }
             }
         }
         public override bool Judge_PowerRatingCompatible(string FoundPowerRating)
         {
-            if (FoundPowerRating == ListParameters[1][17].ParameterList[ListParameters[1][17].CurrentIndex])
+            if (FoundPowerRating == ListParameters[1][(int)LI_G2.P240].ParameterList[ListParameters[1][(int)LI_G2.P240].CurrentIndex])
                 return true;
             return false;
         }
@@ -763,7 +763,7 @@ namespace SolriTo
         }
         public override int Get_AddressParaValue()
         {
-            return Convert.ToInt32(this.RangeParameters[1][16].CurrentValue);
+            return Convert.ToInt32(this.RangeParameters[1][(int)RI_G2.P227].CurrentValue);
         }
         private void Initialize_NecessaryVariables()
         {
@@ -810,60 +810,60 @@ namespace SolriTo
             if ((this.ParaSetSize == 1 || this.ParaSetSize == 2) && ParaSetVoltage == VOLTAGE_230)
             {
                 if (p109Value <= 250)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S1_S2_230[0]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[0]);
                 else if (p109Value <= 500)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S1_S2_230[1]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[1]);
                 else if (p109Value <= 1000)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S1_S2_230[2]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[2]);
                 else if (p109Value <= 1500)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S1_S2_230[3]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[3]);
                 else
-                    this.WriteListPara_ParameterList(1, 8, P224List_S1_S2_230[4]);
-                this.WriteListPara_DefaultIndex(1, 8, P224_DefaultIndex[0]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S1_S2_230[4]);
+                this.WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[0]);
                 if (ResetDefault)
-                    this.WriteListPara_CurrentIndex(1, 8, P224_DefaultIndex[0]);
+                    this.WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[0]);
             }
             else if (this.ParaSetSize == 2 && (ParaSetVoltage == VOLTAGE_400 || ParaSetVoltage == VOLTAGE_460))
             {
                 if (p109Value <= 250)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S2_400[0]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[0]);
                 else if (p109Value <= 500)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S2_400[1]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[1]);
                 else if (p109Value <= 1000)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S2_400[2]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[2]);
                 else if (p109Value <= 1500)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S2_400[3]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[3]);
                 else
-                    this.WriteListPara_ParameterList(1, 8, P224List_S2_400[4]);
-                this.WriteListPara_DefaultIndex(1, 8, P224_DefaultIndex[1]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S2_400[4]);
+                this.WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[1]);
                 if (ResetDefault)
-                    this.WriteListPara_CurrentIndex(1, 8, P224_DefaultIndex[1]);
+                    this.WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[1]);
             }
             else if (this.ParaSetSize == 3 || this.ParaSetSize == 4)
             {
                 if (p109Value <= 250)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S34[0]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[0]);
                 else if (p109Value <= 500)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S34[1]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[1]);
                 else if (p109Value <= 1000)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S34[2]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[2]);
                 else
-                    this.WriteListPara_ParameterList(1, 8, P224List_S34[3]);
-                this.WriteListPara_DefaultIndex(1, 8, P224_DefaultIndex[2]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S34[3]);
+                this.WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[2]);
                 if (ResetDefault)
-                    this.WriteListPara_CurrentIndex(1, 8, P224_DefaultIndex[2]);
+                    this.WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[2]);
             }
             else if (this.ParaSetSize == 5 || this.ParaSetSize == 6)
             {
                 if (p109Value <= 250)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S56[0]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S56[0]);
                 else if (p109Value <= 500)
-                    this.WriteListPara_ParameterList(1, 8, P224List_S56[1]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S56[1]);
                 else
-                    this.WriteListPara_ParameterList(1, 8, P224List_S56[2]);
-                this.WriteListPara_DefaultIndex(1, 8, P224_DefaultIndex[3]);
+                    this.WriteListPara_ParameterList(1, (int)LI_G2.P224, P224List_S56[2]);
+                this.WriteListPara_DefaultIndex(1, (int)LI_G2.P224, P224_DefaultIndex[3]);
                 if (ResetDefault)
-                    this.WriteListPara_CurrentIndex(1, 8, P224_DefaultIndex[3]);
+                    this.WriteListPara_CurrentIndex(1, (int)LI_G2.P224, P224_DefaultIndex[3]);
             }
         }
 
@@ -909,250 +909,250 @@ namespace SolriTo
         }
         private void Initialize_RangeParas_G1()
         {
-            RangeParameters[0][0].DefaultValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[0][0].MaxValue = (PowerUnit == "kW") ? "250.0" : "300.0";
-            RangeParameters[0][0].MinValue = "0.0";
-            RangeParameters[0][0].ParameterUnit = HZ;
-            RangeParameters[0][0].GroupNO = 1;
-            RangeParameters[0][0].ParaNO = 1;
+            RangeParameters[0][(int)RI_G1.P101].DefaultValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[0][(int)RI_G1.P101].MaxValue = (PowerUnit == "kW") ? "250.0" : "300.0";
+            RangeParameters[0][(int)RI_G1.P101].MinValue = "0.0";
+            RangeParameters[0][(int)RI_G1.P101].ParameterUnit = HZ;
+            RangeParameters[0][(int)RI_G1.P101].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P101].ParaNO = 1;
 
-            RangeParameters[0][1].DefaultValue = "0.0";
-            RangeParameters[0][1].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[0][1].MinValue = "0.0";
-            RangeParameters[0][1].ParameterUnit = HZ;
-            RangeParameters[0][1].GroupNO = 1;
-            RangeParameters[0][1].ParaNO = 2;
+            RangeParameters[0][(int)RI_G1.P102].DefaultValue = "0.0";
+            RangeParameters[0][(int)RI_G1.P102].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[0][(int)RI_G1.P102].MinValue = "0.0";
+            RangeParameters[0][(int)RI_G1.P102].ParameterUnit = HZ;
+            RangeParameters[0][(int)RI_G1.P102].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P102].ParaNO = 2;
 
-            RangeParameters[0][2].DefaultValue = "5.0";
-            RangeParameters[0][2].MaxValue = "3000";
-            RangeParameters[0][2].MinValue = "0.0";
-            RangeParameters[0][2].ParameterUnit = "s";
-            RangeParameters[0][2].GroupNO = 1;
-            RangeParameters[0][2].ParaNO = 3;
+            RangeParameters[0][(int)RI_G1.P103].DefaultValue = "5.0";
+            RangeParameters[0][(int)RI_G1.P103].MaxValue = "3000";
+            RangeParameters[0][(int)RI_G1.P103].MinValue = "0.0";
+            RangeParameters[0][(int)RI_G1.P103].ParameterUnit = "s";
+            RangeParameters[0][(int)RI_G1.P103].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P103].ParaNO = 3;
 
-            RangeParameters[0][3].DefaultValue = "5.0";
-            RangeParameters[0][3].MaxValue = "3000";
-            RangeParameters[0][3].MinValue = "0.0";
-            RangeParameters[0][3].ParameterUnit = "s";
-            RangeParameters[0][3].GroupNO = 1;
-            RangeParameters[0][3].ParaNO = 4;
+            RangeParameters[0][(int)RI_G1.P104].DefaultValue = "5.0";
+            RangeParameters[0][(int)RI_G1.P104].MaxValue = "3000";
+            RangeParameters[0][(int)RI_G1.P104].MinValue = "0.0";
+            RangeParameters[0][(int)RI_G1.P104].ParameterUnit = "s";
+            RangeParameters[0][(int)RI_G1.P104].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P104].ParaNO = 4;
 
-            RangeParameters[0][4].DefaultValue = "230";
-            RangeParameters[0][4].MaxValue = "250";
-            RangeParameters[0][4].MinValue = "20";
-            RangeParameters[0][4].ParameterUnit = "V";
-            RangeParameters[0][4].GroupNO = 1;
-            RangeParameters[0][4].ParaNO = 7;
+            RangeParameters[0][(int)RI_G1.P107].DefaultValue = "230";
+            RangeParameters[0][(int)RI_G1.P107].MaxValue = "250";
+            RangeParameters[0][(int)RI_G1.P107].MinValue = "20";
+            RangeParameters[0][(int)RI_G1.P107].ParameterUnit = "V";
+            RangeParameters[0][(int)RI_G1.P107].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P107].ParaNO = 7;
 
-            RangeParameters[0][5].DefaultValue = "4.3";
-            RangeParameters[0][5].MaxValue = "4.3";
-            RangeParameters[0][5].MinValue = "0.8";
-            RangeParameters[0][5].ParameterUnit = "A";
-            RangeParameters[0][5].GroupNO = 1;
-            RangeParameters[0][5].ParaNO = 8;
+            RangeParameters[0][(int)RI_G1.P108].DefaultValue = "4.3";
+            RangeParameters[0][(int)RI_G1.P108].MaxValue = "4.3";
+            RangeParameters[0][(int)RI_G1.P108].MinValue = "0.8";
+            RangeParameters[0][(int)RI_G1.P108].ParameterUnit = "A";
+            RangeParameters[0][(int)RI_G1.P108].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P108].ParaNO = 8;
 
-            RangeParameters[0][6].DefaultValue = (PowerUnit == "kW") ? "50" : "60";
-            RangeParameters[0][6].MaxValue = "1000";
-            RangeParameters[0][6].MinValue = "25";
-            RangeParameters[0][6].ParameterUnit = HZ;
-            RangeParameters[0][6].GroupNO = 1;
-            RangeParameters[0][6].ParaNO = 9;
+            RangeParameters[0][(int)RI_G1.P109].DefaultValue = (PowerUnit == "kW") ? "50" : "60";
+            RangeParameters[0][(int)RI_G1.P109].MaxValue = "1000";
+            RangeParameters[0][(int)RI_G1.P109].MinValue = "25";
+            RangeParameters[0][(int)RI_G1.P109].ParameterUnit = HZ;
+            RangeParameters[0][(int)RI_G1.P109].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P109].ParaNO = 9;
 
-            RangeParameters[0][7].DefaultValue = "0";
-            RangeParameters[0][7].MaxValue = "3000";
-            RangeParameters[0][7].MinValue = "375";
-            RangeParameters[0][7].ParameterUnit = RPM;
-            RangeParameters[0][7].GroupNO = 1;
-            RangeParameters[0][7].ParaNO = 10;
+            RangeParameters[0][(int)RI_G1.P110].DefaultValue = "0";
+            RangeParameters[0][(int)RI_G1.P110].MaxValue = "3000";
+            RangeParameters[0][(int)RI_G1.P110].MinValue = "375";
+            RangeParameters[0][(int)RI_G1.P110].ParameterUnit = RPM;
+            RangeParameters[0][(int)RI_G1.P110].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P110].ParaNO = 10;
 
-            RangeParameters[0][8].DefaultValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[0][8].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[0][8].MinValue = "-" + RangeParameters[0][8].MaxValue;
-            RangeParameters[0][8].ParameterUnit = HZ;
-            RangeParameters[0][8].GroupNO = 1;
-            RangeParameters[0][8].ParaNO = 11;
+            RangeParameters[0][(int)RI_G1.P111].DefaultValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[0][(int)RI_G1.P111].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[0][(int)RI_G1.P111].MinValue = "-" + RangeParameters[0][(int)RI_G1.P111].MaxValue;
+            RangeParameters[0][(int)RI_G1.P111].ParameterUnit = HZ;
+            RangeParameters[0][(int)RI_G1.P111].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P111].ParaNO = 11;
 
-            RangeParameters[0][9].DefaultValue = "0";
-            RangeParameters[0][9].MaxValue = "30000";
-            RangeParameters[0][9].MinValue = "0";
-            RangeParameters[0][9].ParameterUnit = null;
-            RangeParameters[0][9].GroupNO = 1;
-            RangeParameters[0][9].ParaNO = 14;
+            RangeParameters[0][(int)RI_G1.P114].DefaultValue = "0";
+            RangeParameters[0][(int)RI_G1.P114].MaxValue = "30000";
+            RangeParameters[0][(int)RI_G1.P114].MinValue = "0";
+            RangeParameters[0][(int)RI_G1.P114].ParameterUnit = null;
+            RangeParameters[0][(int)RI_G1.P114].GroupNO = 1;
+            RangeParameters[0][(int)RI_G1.P114].ParaNO = 14;
         }
 
         private void Initialize_RangeParas_G2()
         {
-            RangeParameters[1][0].DefaultValue = "0";
-            RangeParameters[1][0].MaxValue = "22";
-            RangeParameters[1][0].MinValue = "0";
-            RangeParameters[1][0].ParameterUnit = null;
-            RangeParameters[1][0].GroupNO = 2;
-            RangeParameters[1][0].ParaNO = 1;
+            RangeParameters[1][(int)RI_G2.P201].DefaultValue = "0";
+            RangeParameters[1][(int)RI_G2.P201].MaxValue = "22";
+            RangeParameters[1][(int)RI_G2.P201].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P201].ParameterUnit = null;
+            RangeParameters[1][(int)RI_G2.P201].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P201].ParaNO = 1;
 
-            RangeParameters[1][1].DefaultValue = "0.0";
-            RangeParameters[1][1].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][1].MinValue = "-" + RangeParameters[1][1].MaxValue;
-            RangeParameters[1][1].ParameterUnit = HZ;
-            RangeParameters[1][1].GroupNO = 2;
-            RangeParameters[1][1].ParaNO = 2;
+            RangeParameters[1][(int)RI_G2.P202].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P202].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P202].MinValue = "-" + RangeParameters[1][(int)RI_G2.P202].MaxValue;
+            RangeParameters[1][(int)RI_G2.P202].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P202].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P202].ParaNO = 2;
 
-            RangeParameters[1][2].DefaultValue = "0.0";
-            RangeParameters[1][2].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][2].MinValue = "-" + RangeParameters[1][2].MaxValue;
-            RangeParameters[1][2].ParameterUnit = HZ;
-            RangeParameters[1][2].GroupNO = 2;
-            RangeParameters[1][2].ParaNO = 3;
+            RangeParameters[1][(int)RI_G2.P203].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P203].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P203].MinValue = "-" + RangeParameters[1][(int)RI_G2.P203].MaxValue;
+            RangeParameters[1][(int)RI_G2.P203].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P203].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P203].ParaNO = 3;
 
-            RangeParameters[1][3].DefaultValue = "0.0";
-            RangeParameters[1][3].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][3].MinValue = "-" + RangeParameters[1][3].MaxValue;
-            RangeParameters[1][3].ParameterUnit = HZ;
-            RangeParameters[1][3].GroupNO = 2;
-            RangeParameters[1][3].ParaNO = 4;
+            RangeParameters[1][(int)RI_G2.P204].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P204].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P204].MinValue = "-" + RangeParameters[1][(int)RI_G2.P204].MaxValue;
+            RangeParameters[1][(int)RI_G2.P204].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P204].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P204].ParaNO = 4;
 
-            RangeParameters[1][4].DefaultValue = "0.0";
-            RangeParameters[1][4].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][4].MinValue = "-" + RangeParameters[1][4].MaxValue;
-            RangeParameters[1][4].ParameterUnit = HZ;
-            RangeParameters[1][4].GroupNO = 2;
-            RangeParameters[1][4].ParaNO = 5;
+            RangeParameters[1][(int)RI_G2.P205].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P205].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P205].MinValue = "-" + RangeParameters[1][(int)RI_G2.P205].MaxValue;
+            RangeParameters[1][(int)RI_G2.P205].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P205].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P205].ParaNO = 5;
 
-            RangeParameters[1][5].DefaultValue = "0.0";
-            RangeParameters[1][5].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][5].MinValue = "-" + RangeParameters[1][5].MaxValue;
-            RangeParameters[1][5].ParameterUnit = HZ;
-            RangeParameters[1][5].GroupNO = 2;
-            RangeParameters[1][5].ParaNO = 6;
+            RangeParameters[1][(int)RI_G2.P206].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P206].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P206].MinValue = "-" + RangeParameters[1][(int)RI_G2.P206].MaxValue;
+            RangeParameters[1][(int)RI_G2.P206].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P206].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P206].ParaNO = 6;
 
-            RangeParameters[1][6].DefaultValue = "0.0";
-            RangeParameters[1][6].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][6].MinValue = "-" + RangeParameters[1][6].MaxValue;
-            RangeParameters[1][6].ParameterUnit = HZ;
-            RangeParameters[1][6].GroupNO = 2;
-            RangeParameters[1][6].ParaNO = 7;
+            RangeParameters[1][(int)RI_G2.P207].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P207].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P207].MinValue = "-" + RangeParameters[1][(int)RI_G2.P207].MaxValue;
+            RangeParameters[1][(int)RI_G2.P207].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P207].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P207].ParaNO = 7;
 
-            RangeParameters[1][7].DefaultValue = "0.0";
-            RangeParameters[1][7].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][7].MinValue = "-" + RangeParameters[1][7].MaxValue;
-            RangeParameters[1][7].ParameterUnit = HZ;
-            RangeParameters[1][7].GroupNO = 2;
-            RangeParameters[1][7].ParaNO = 8;
+            RangeParameters[1][(int)RI_G2.P208].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P208].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P208].MinValue = "-" + RangeParameters[1][(int)RI_G2.P208].MaxValue;
+            RangeParameters[1][(int)RI_G2.P208].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P208].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P208].ParaNO = 8;
 
-            RangeParameters[1][8].DefaultValue = "0.0";
-            RangeParameters[1][8].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][8].MinValue = "0.0";
-            RangeParameters[1][8].ParameterUnit = HZ;
-            RangeParameters[1][8].GroupNO = 2;
-            RangeParameters[1][8].ParaNO = 9;
+            RangeParameters[1][(int)RI_G2.P209].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P209].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P209].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P209].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P209].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P209].ParaNO = 9;
 
-            RangeParameters[1][9].DefaultValue = "0.0";
-            RangeParameters[1][9].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[1][9].MinValue = "0.0";
-            RangeParameters[1][9].ParameterUnit = HZ;
-            RangeParameters[1][9].GroupNO = 2;
-            RangeParameters[1][9].ParaNO = 10;
+            RangeParameters[1][(int)RI_G2.P210].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P210].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[1][(int)RI_G2.P210].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P210].ParameterUnit = HZ;
+            RangeParameters[1][(int)RI_G2.P210].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P210].ParaNO = 10;
 
-            RangeParameters[1][10].DefaultValue = "100";
-            RangeParameters[1][10].MaxValue = "100";
-            RangeParameters[1][10].MinValue = "0";
-            RangeParameters[1][10].ParameterUnit = "%";
-            RangeParameters[1][10].GroupNO = 2;
-            RangeParameters[1][10].ParaNO = 12;
+            RangeParameters[1][(int)RI_G2.P212H].DefaultValue = "100";
+            RangeParameters[1][(int)RI_G2.P212H].MaxValue = "100";
+            RangeParameters[1][(int)RI_G2.P212H].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P212H].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P212H].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P212H].ParaNO = 12;
 
-            RangeParameters[1][11].DefaultValue = "100";
-            RangeParameters[1][11].MaxValue = "100";
-            RangeParameters[1][11].MinValue = "0";
-            RangeParameters[1][11].ParameterUnit = "%";
-            RangeParameters[1][11].GroupNO = 2;
-            RangeParameters[1][11].ParaNO = 14;
+            RangeParameters[1][(int)RI_G2.P214H].DefaultValue = "100";
+            RangeParameters[1][(int)RI_G2.P214H].MaxValue = "100";
+            RangeParameters[1][(int)RI_G2.P214H].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P214H].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P214H].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P214H].ParaNO = 14;
 
             //P2.16
-            RangeParameters[1][12].DefaultValue = "0.2";
-            RangeParameters[1][12].MaxValue = "60"; // seconds
-            RangeParameters[1][12].MinValue = "0.0";
-            RangeParameters[1][12].ParameterUnit = "s";
-            RangeParameters[1][12].GroupNO = 2;
-            RangeParameters[1][12].ParaNO = 16;
+            RangeParameters[1][(int)RI_G2.P216].DefaultValue = "0.2";
+            RangeParameters[1][(int)RI_G2.P216].MaxValue = "60"; // seconds
+            RangeParameters[1][(int)RI_G2.P216].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P216].ParameterUnit = "s";
+            RangeParameters[1][(int)RI_G2.P216].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P216].ParaNO = 16;
 
             //P2.20
-            RangeParameters[1][13].DefaultValue = "0";
-            RangeParameters[1][13].MaxValue = "60";
-            RangeParameters[1][13].MinValue = "0";
-            RangeParameters[1][13].ParameterUnit = "s";
-            RangeParameters[1][13].GroupNO = 2;
-            RangeParameters[1][13].ParaNO = 20;
+            RangeParameters[1][(int)RI_G2.P220].DefaultValue = "0";
+            RangeParameters[1][(int)RI_G2.P220].MaxValue = "60";
+            RangeParameters[1][(int)RI_G2.P220].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P220].ParameterUnit = "s";
+            RangeParameters[1][(int)RI_G2.P220].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P220].ParaNO = 20;
 
             //P2.21
-            RangeParameters[1][14].DefaultValue = "0.000";
-            RangeParameters[1][14].MaxValue = "30.000";
-            RangeParameters[1][14].MinValue = "0.000";
-            RangeParameters[1][14].ParameterUnit = null;
-            RangeParameters[1][14].GroupNO = 2;
-            RangeParameters[1][14].ParaNO = 21;
+            RangeParameters[1][(int)RI_G2.P221].DefaultValue = "0.000";
+            RangeParameters[1][(int)RI_G2.P221].MaxValue = "30.000";
+            RangeParameters[1][(int)RI_G2.P221].MinValue = "0.000";
+            RangeParameters[1][(int)RI_G2.P221].ParameterUnit = null;
+            RangeParameters[1][(int)RI_G2.P221].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P221].ParaNO = 21;
 
             //P2.25
-            RangeParameters[1][15].DefaultValue = "0.0";
-            RangeParameters[1][15].MaxValue = "3000";
-            RangeParameters[1][15].MinValue = "0.0";
-            RangeParameters[1][15].ParameterUnit = "s";
-            RangeParameters[1][15].GroupNO = 2;
-            RangeParameters[1][15].ParaNO = 25;
+            RangeParameters[1][(int)RI_G2.P225].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P225].MaxValue = "3000";
+            RangeParameters[1][(int)RI_G2.P225].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P225].ParameterUnit = "s";
+            RangeParameters[1][(int)RI_G2.P225].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P225].ParaNO = 25;
 
-            RangeParameters[1][16].DefaultValue = "1";
-            RangeParameters[1][16].MaxValue = "63";
-            RangeParameters[1][16].MinValue = "0";
-            RangeParameters[1][16].ParameterUnit = null;
-            RangeParameters[1][16].GroupNO = 2;
-            RangeParameters[1][16].ParaNO = 27;
+            RangeParameters[1][(int)RI_G2.P227].DefaultValue = "1";
+            RangeParameters[1][(int)RI_G2.P227].MaxValue = "63";
+            RangeParameters[1][(int)RI_G2.P227].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P227].ParameterUnit = null;
+            RangeParameters[1][(int)RI_G2.P227].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P227].ParaNO = 27;
 
-            RangeParameters[1][17].DefaultValue = "100.0";
-            RangeParameters[1][17].MaxValue = "500.0";
-            RangeParameters[1][17].MinValue = "0.0";
-            RangeParameters[1][17].ParameterUnit = "%";
-            RangeParameters[1][17].GroupNO = 2;
-            RangeParameters[1][17].ParaNO = 29;
+            RangeParameters[1][(int)RI_G2.P229].DefaultValue = "100.0";
+            RangeParameters[1][(int)RI_G2.P229].MaxValue = "500.0";
+            RangeParameters[1][(int)RI_G2.P229].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P229].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P229].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P229].ParaNO = 29;
 
-            RangeParameters[1][18].DefaultValue = "100.0";
-            RangeParameters[1][18].MaxValue = "500.0";
-            RangeParameters[1][18].MinValue = "0.0";
-            RangeParameters[1][18].ParameterUnit = "%";
-            RangeParameters[1][18].GroupNO = 2;
-            RangeParameters[1][18].ParaNO = 31;
+            RangeParameters[1][(int)RI_G2.P231].DefaultValue = "100.0";
+            RangeParameters[1][(int)RI_G2.P231].MaxValue = "500.0";
+            RangeParameters[1][(int)RI_G2.P231].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P231].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P231].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P231].ParaNO = 31;
 
-            RangeParameters[1][19].DefaultValue = "0.0";
-            RangeParameters[1][19].MaxValue = "500.0";
-            RangeParameters[1][19].MinValue = "-500.0";
-            RangeParameters[1][19].ParameterUnit = "%";
-            RangeParameters[1][19].GroupNO = 2;
-            RangeParameters[1][19].ParaNO = 32;
+            RangeParameters[1][(int)RI_G2.P232].DefaultValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P232].MaxValue = "500.0";
+            RangeParameters[1][(int)RI_G2.P232].MinValue = "-500.0";
+            RangeParameters[1][(int)RI_G2.P232].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P232].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P232].ParaNO = 32;
 
-            RangeParameters[1][20].DefaultValue = "100.0";
-            RangeParameters[1][20].MaxValue = "500.0";
-            RangeParameters[1][20].MinValue = "0.0";
-            RangeParameters[1][20].ParameterUnit = "%";
-            RangeParameters[1][20].GroupNO = 2;
-            RangeParameters[1][20].ParaNO = 34;
+            RangeParameters[1][(int)RI_G2.P234].DefaultValue = "100.0";
+            RangeParameters[1][(int)RI_G2.P234].MaxValue = "500.0";
+            RangeParameters[1][(int)RI_G2.P234].MinValue = "0.0";
+            RangeParameters[1][(int)RI_G2.P234].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P234].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P234].ParaNO = 34;
 
-            RangeParameters[1][21].DefaultValue = "101";
-            RangeParameters[1][21].MaxValue = "9999";
-            RangeParameters[1][21].MinValue = "0";
-            RangeParameters[1][21].ParameterUnit = null;
-            RangeParameters[1][21].GroupNO = 2;
-            RangeParameters[1][21].ParaNO = 37;
+            RangeParameters[1][(int)RI_G2.P237].DefaultValue = "101";
+            RangeParameters[1][(int)RI_G2.P237].MaxValue = "9999";
+            RangeParameters[1][(int)RI_G2.P237].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P237].ParameterUnit = null;
+            RangeParameters[1][(int)RI_G2.P237].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P237].ParaNO = 37;
 
-            RangeParameters[1][22].DefaultValue = "100";
-            RangeParameters[1][22].MaxValue = "100";
-            RangeParameters[1][22].MinValue = "0";
-            RangeParameters[1][22].ParameterUnit = "%";
-            RangeParameters[1][22].GroupNO = 2;
-            RangeParameters[1][22].ParaNO = 141;
+            RangeParameters[1][(int)RI_G2.P214L].DefaultValue = "100";
+            RangeParameters[1][(int)RI_G2.P214L].MaxValue = "100";
+            RangeParameters[1][(int)RI_G2.P214L].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P214L].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P214L].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P214L].ParaNO = 141;
 
-            RangeParameters[1][23].DefaultValue = "100";
-            RangeParameters[1][23].MaxValue = "100";
-            RangeParameters[1][23].MinValue = "0";
-            RangeParameters[1][23].ParameterUnit = "%";
-            RangeParameters[1][23].GroupNO = 2;
-            RangeParameters[1][23].ParaNO = 121;
+            RangeParameters[1][(int)RI_G2.P212L].DefaultValue = "100";
+            RangeParameters[1][(int)RI_G2.P212L].MaxValue = "100";
+            RangeParameters[1][(int)RI_G2.P212L].MinValue = "0";
+            RangeParameters[1][(int)RI_G2.P212L].ParameterUnit = "%";
+            RangeParameters[1][(int)RI_G2.P212L].GroupNO = 2;
+            RangeParameters[1][(int)RI_G2.P212L].ParaNO = 121;
         }
 
         private void Initialize_RangeParas_G3()
@@ -1163,55 +1163,55 @@ namespace SolriTo
         private void Initialize_RangeParas_G4()
         {
             //P4-03
-            RangeParameters[3][0].DefaultValue = "1000";
-            RangeParameters[3][0].MaxValue = "4096";
-            RangeParameters[3][0].MinValue = "0";
-            RangeParameters[3][0].ParameterUnit = null;
-            RangeParameters[3][0].GroupNO = 4;
-            RangeParameters[3][0].ParaNO = 3;
+            RangeParameters[3][(int)RI_G4.P403].DefaultValue = "1000";
+            RangeParameters[3][(int)RI_G4.P403].MaxValue = "4096";
+            RangeParameters[3][(int)RI_G4.P403].MinValue = "0";
+            RangeParameters[3][(int)RI_G4.P403].ParameterUnit = null;
+            RangeParameters[3][(int)RI_G4.P403].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P403].ParaNO = 3;
             //P4-04
-            RangeParameters[3][1].DefaultValue = "0.050";
-            RangeParameters[3][1].MaxValue = "1.000";
-            RangeParameters[3][1].MinValue = "0.010";
-            RangeParameters[3][1].ParameterUnit = "s";
-            RangeParameters[3][1].GroupNO = 4;
-            RangeParameters[3][1].ParaNO = 4;
+            RangeParameters[3][(int)RI_G4.P404].DefaultValue = "0.050";
+            RangeParameters[3][(int)RI_G4.P404].MaxValue = "1.000";
+            RangeParameters[3][(int)RI_G4.P404].MinValue = "0.010";
+            RangeParameters[3][(int)RI_G4.P404].ParameterUnit = "s";
+            RangeParameters[3][(int)RI_G4.P404].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P404].ParaNO = 4;
             //P4-05
-            RangeParameters[3][2].DefaultValue = "0.75";
-            RangeParameters[3][2].MaxValue = "0.99";
-            RangeParameters[3][2].MinValue = "0.50";
-            RangeParameters[3][2].ParameterUnit = null;
-            RangeParameters[3][2].GroupNO = 4;
-            RangeParameters[3][2].ParaNO = 5;
+            RangeParameters[3][(int)RI_G4.P405].DefaultValue = "0.75";
+            RangeParameters[3][(int)RI_G4.P405].MaxValue = "0.99";
+            RangeParameters[3][(int)RI_G4.P405].MinValue = "0.50";
+            RangeParameters[3][(int)RI_G4.P405].ParameterUnit = null;
+            RangeParameters[3][(int)RI_G4.P405].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P405].ParaNO = 5;
 
 
-            RangeParameters[3][3].DefaultValue = "200";
-            RangeParameters[3][3].MaxValue = "200";
-            RangeParameters[3][3].MinValue = "0";
-            RangeParameters[3][3].ParameterUnit = "%";
-            RangeParameters[3][3].GroupNO = 4;
-            RangeParameters[3][3].ParaNO = 7;
+            RangeParameters[3][(int)RI_G4.P407].DefaultValue = "200";
+            RangeParameters[3][(int)RI_G4.P407].MaxValue = "200";
+            RangeParameters[3][(int)RI_G4.P407].MinValue = "0";
+            RangeParameters[3][(int)RI_G4.P407].ParameterUnit = "%";
+            RangeParameters[3][(int)RI_G4.P407].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P407].ParaNO = 7;
 
-            RangeParameters[3][4].DefaultValue = "0.0";
-            RangeParameters[3][4].MaxValue = "150";
-            RangeParameters[3][4].MinValue = "0.0";
-            RangeParameters[3][4].ParameterUnit = "%";
-            RangeParameters[3][4].GroupNO = 4;
-            RangeParameters[3][4].ParaNO = 8;
+            RangeParameters[3][(int)RI_G4.P408].DefaultValue = "0.0";
+            RangeParameters[3][(int)RI_G4.P408].MaxValue = "150";
+            RangeParameters[3][(int)RI_G4.P408].MinValue = "0.0";
+            RangeParameters[3][(int)RI_G4.P408].ParameterUnit = "%";
+            RangeParameters[3][(int)RI_G4.P408].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P408].ParaNO = 8;
 
-            RangeParameters[3][5].DefaultValue = "0.0";
-            RangeParameters[3][5].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
-            RangeParameters[3][5].MinValue = "0.0";
-            RangeParameters[3][5].ParameterUnit = HZ;
-            RangeParameters[3][5].GroupNO = 4;
-            RangeParameters[3][5].ParaNO = 9;
+            RangeParameters[3][(int)RI_G4.P409].DefaultValue = "0.0";
+            RangeParameters[3][(int)RI_G4.P409].MaxValue = (PowerUnit == "kW") ? "50.0" : "60.0";
+            RangeParameters[3][(int)RI_G4.P409].MinValue = "0.0";
+            RangeParameters[3][(int)RI_G4.P409].ParameterUnit = HZ;
+            RangeParameters[3][(int)RI_G4.P409].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P409].ParaNO = 9;
 
-            RangeParameters[3][6].DefaultValue = "0";
-            RangeParameters[3][6].MaxValue = "230";
-            RangeParameters[3][6].MinValue = "0";
-            RangeParameters[3][6].ParameterUnit = "V";
-            RangeParameters[3][6].GroupNO = 4;
-            RangeParameters[3][6].ParaNO = 10;
+            RangeParameters[3][(int)RI_G4.P410].DefaultValue = "0";
+            RangeParameters[3][(int)RI_G4.P410].MaxValue = "230";
+            RangeParameters[3][(int)RI_G4.P410].MinValue = "0";
+            RangeParameters[3][(int)RI_G4.P410].ParameterUnit = "V";
+            RangeParameters[3][(int)RI_G4.P410].GroupNO = 4;
+            RangeParameters[3][(int)RI_G4.P410].ParaNO = 10;
         }
         private void Initialize_ListParas()
         {
@@ -1227,283 +1227,283 @@ namespace SolriTo
 
         private void Initialize_ListParas_G1()
         {
-            ListParameters[0][0].ParameterList = new string[] { "0: Ramp to stop (mains ride thro)", "1: Coast to stop", "2: Ramp to stop (Fast-Stop mode)" };
-            ListParameters[0][0].ReadOnly = false;
-            ListParameters[0][0].GroupNO = 1;
-            ListParameters[0][0].ParaNO = 5;
-            ListParameters[0][0].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P105].ParameterList = new string[] { "0: Ramp to stop (mains ride thro)", "1: Coast to stop", "2: Ramp to stop (Fast-Stop mode)" };
+            ListParameters[0][(int)LI_G1.P105].ReadOnly = false;
+            ListParameters[0][(int)LI_G1.P105].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P105].ParaNO = 5;
+            ListParameters[0][(int)LI_G1.P105].DefaultIndex = 0;
 
-            ListParameters[0][1].ParameterList = new string[] { "0" };
-            ListParameters[0][1].ReadOnly = false;
-            ListParameters[0][1].GroupNO = 1;
-            ListParameters[0][1].ParaNO = 6;
-            ListParameters[0][1].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P106].ParameterList = new string[] { "0" };
+            ListParameters[0][(int)LI_G1.P106].ReadOnly = false;
+            ListParameters[0][(int)LI_G1.P106].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P106].ParaNO = 6;
+            ListParameters[0][(int)LI_G1.P106].DefaultIndex = 0;
 
-            ListParameters[0][2].ParameterList = new string[] { "0: Terminal control", "1: Keypad control (fwd only)", "2: Keypad control (fwd/rev)", "3: Enable User PID control", "4: Modbus network control" };
-            ListParameters[0][2].ReadOnly = false;
-            ListParameters[0][2].GroupNO = 1;
-            ListParameters[0][2].ParaNO = 12;
-            ListParameters[0][2].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P112].ParameterList = new string[] { "0: Terminal control", "1: Keypad control (fwd only)", "2: Keypad control (fwd/rev)", "3: Enable User PID control", "4: Modbus network control" };
+            ListParameters[0][(int)LI_G1.P112].ReadOnly = false;
+            ListParameters[0][(int)LI_G1.P112].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P112].ParaNO = 12;
+            ListParameters[0][(int)LI_G1.P112].DefaultIndex = 0;
 
-            ListParameters[0][3].ParameterList = new string[] { "Trip log" };
-            ListParameters[0][3].ReadOnly = true;
-            ListParameters[0][3].GroupNO = 1;
-            ListParameters[0][3].ParaNO = 13;
-            ListParameters[0][3].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P1130].ParameterList = new string[] { "Trip log" };
+            ListParameters[0][(int)LI_G1.P1130].ReadOnly = true;
+            ListParameters[0][(int)LI_G1.P1130].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P1130].ParaNO = 13;
+            ListParameters[0][(int)LI_G1.P1130].DefaultIndex = 0;
 
-            ListParameters[0][4].ParameterList = new string[] { "1 No fault", "1 OI-b", "1 O-I", "1 E-trip", "1 O-Uolt", "1 U-Uolt", "1 O-t", "1 U-t", "1 SPIN-F", "1 P-deF", "1 I.t-trP", "1 Ph-lb", "1 OL-br", "1 PS-trP", "1 SC-trP", "1 P-LOSS" };
-            ListParameters[0][4].ReadOnly = true;
-            ListParameters[0][4].GroupNO = 1;
-            ListParameters[0][4].ParaNO = 131;
-            ListParameters[0][4].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P1131].ParameterList = new string[] { "1 No fault", "1 OI-b", "1 O-I", "1 E-trip", "1 O-Uolt", "1 U-Uolt", "1 O-t", "1 U-t", "1 SPIN-F", "1 P-deF", "1 I.t-trP", "1 Ph-lb", "1 OL-br", "1 PS-trP", "1 SC-trP", "1 P-LOSS" };
+            ListParameters[0][(int)LI_G1.P1131].ReadOnly = true;
+            ListParameters[0][(int)LI_G1.P1131].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P1131].ParaNO = 131;
+            ListParameters[0][(int)LI_G1.P1131].DefaultIndex = 0;
 
-            ListParameters[0][5].ParameterList = new string[] { "2 No fault", "2 OI-b", "2 O-I", "2 E-trip", "2 O-Uolt", "2 U-Uolt", "2 O-t", "2 U-t", "2 SPIN-F", "2 P-deF", "2 I.t-trP", "2 Ph-lb", "2 OL-br", "2 PS-trP", "2 SC-trP", "2 P-LOSS" };
-            ListParameters[0][5].ReadOnly = true;
-            ListParameters[0][5].GroupNO = 1;
-            ListParameters[0][5].ParaNO = 132;
-            ListParameters[0][5].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P1132].ParameterList = new string[] { "2 No fault", "2 OI-b", "2 O-I", "2 E-trip", "2 O-Uolt", "2 U-Uolt", "2 O-t", "2 U-t", "2 SPIN-F", "2 P-deF", "2 I.t-trP", "2 Ph-lb", "2 OL-br", "2 PS-trP", "2 SC-trP", "2 P-LOSS" };
+            ListParameters[0][(int)LI_G1.P1132].ReadOnly = true;
+            ListParameters[0][(int)LI_G1.P1132].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P1132].ParaNO = 132;
+            ListParameters[0][(int)LI_G1.P1132].DefaultIndex = 0;
 
-            ListParameters[0][6].ParameterList = new string[] { "3 No fault", "3 OI-b", "3 O-I", "3 E-trip", "3 O-Uolt", "3 U-Uolt", "3 O-t", "3 U-t", "3 SPIN-F", "3 P-deF", "3 I.t-trP", "3 Ph-lb", "3 OL-br", "3 PS-trP", "3 SC-trP", "3 P-LOSS" };
-            ListParameters[0][6].ReadOnly = true;
-            ListParameters[0][6].GroupNO = 1;
-            ListParameters[0][6].ParaNO = 133;
-            ListParameters[0][6].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P1133].ParameterList = new string[] { "3 No fault", "3 OI-b", "3 O-I", "3 E-trip", "3 O-Uolt", "3 U-Uolt", "3 O-t", "3 U-t", "3 SPIN-F", "3 P-deF", "3 I.t-trP", "3 Ph-lb", "3 OL-br", "3 PS-trP", "3 SC-trP", "3 P-LOSS" };
+            ListParameters[0][(int)LI_G1.P1133].ReadOnly = true;
+            ListParameters[0][(int)LI_G1.P1133].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P1133].ParaNO = 133;
+            ListParameters[0][(int)LI_G1.P1133].DefaultIndex = 0;
 
-            ListParameters[0][7].ParameterList = new string[] { "4 No fault", "4 OI-b", "4 O-I", "4 E-trip", "4 O-Uolt", "4 U-Uolt", "4 O-t", "4 U-t", "4 SPIN-F", "4 P-deF", "4 I.t-trP", "4 Ph-lb", "4 OL-br", "4 PS-trP", "4 SC-trP", "4 P-LOSS" };
-            ListParameters[0][7].ReadOnly = true;
-            ListParameters[0][7].GroupNO = 1;
-            ListParameters[0][7].ParaNO = 134;
-            ListParameters[0][7].DefaultIndex = 0;
+            ListParameters[0][(int)LI_G1.P1134].ParameterList = new string[] { "4 No fault", "4 OI-b", "4 O-I", "4 E-trip", "4 O-Uolt", "4 U-Uolt", "4 O-t", "4 U-t", "4 SPIN-F", "4 P-deF", "4 I.t-trP", "4 Ph-lb", "4 OL-br", "4 PS-trP", "4 SC-trP", "4 P-LOSS" };
+            ListParameters[0][(int)LI_G1.P1134].ReadOnly = true;
+            ListParameters[0][(int)LI_G1.P1134].GroupNO = 1;
+            ListParameters[0][(int)LI_G1.P1134].ParaNO = 134;
+            ListParameters[0][(int)LI_G1.P1134].DefaultIndex = 0;
         }
         private void Initialize_ListParas_G2()
         {
-            ListParameters[1][0].ParameterList = new string[] { "0: Drive Enabled", "1: Drive healthy", "2: Motor at target speed", "3: Motor speed > 0", "4: Motor speed > limit", "5: Motor torque > limit", "6: PID feedback > limit", "7: Motor Speed", "8: Motor torque", "9: Motor power (kW)", "10: Motor current" };
-            ListParameters[1][0].ReadOnly = false;
-            ListParameters[1][0].GroupNO = 2;
-            ListParameters[1][0].ParaNO = 11;
-            ListParameters[1][0].DefaultIndex = 7;
+            ListParameters[1][(int)LI_G2.P211].ParameterList = new string[] { "0: Drive Enabled", "1: Drive healthy", "2: Motor at target speed", "3: Motor speed > 0", "4: Motor speed > limit", "5: Motor torque > limit", "6: PID feedback > limit", "7: Motor Speed", "8: Motor torque", "9: Motor power (kW)", "10: Motor current" };
+            ListParameters[1][(int)LI_G2.P211].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P211].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P211].ParaNO = 11;
+            ListParameters[1][(int)LI_G2.P211].DefaultIndex = 7;
 
-            ListParameters[1][1].ParameterList = new string[] { "0: Drive Enabled", "1: Drive healthy", "2: Motor at target speed", "3: Motor speed > 0", "4: Motor speed > limit", "5: Motor torque > limit", "6: PID Analog In > limit" };
-            ListParameters[1][1].ReadOnly = false;
-            ListParameters[1][1].GroupNO = 2;
-            ListParameters[1][1].ParaNO = 13;
-            ListParameters[1][1].DefaultIndex = 1;
+            ListParameters[1][(int)LI_G2.P213].ParameterList = new string[] { "0: Drive Enabled", "1: Drive healthy", "2: Motor at target speed", "3: Motor speed > 0", "4: Motor speed > limit", "5: Motor torque > limit", "6: PID Analog In > limit" };
+            ListParameters[1][(int)LI_G2.P213].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P213].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P213].ParaNO = 13;
+            ListParameters[1][(int)LI_G2.P213].DefaultIndex = 1;
 
-            ListParameters[1][2].ParameterList = new string[] { "0: Normally Open (NO)", "1: Normally Closed (NC)" };
-            ListParameters[1][2].ReadOnly = false;
-            ListParameters[1][2].GroupNO = 2;
-            ListParameters[1][2].ParaNO = 15;
-            ListParameters[1][2].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P215].ParameterList = new string[] { "0: Normally Open (NO)", "1: Normally Closed (NC)" };
+            ListParameters[1][(int)LI_G2.P215].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P215].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P215].ParaNO = 15;
+            ListParameters[1][(int)LI_G2.P215].DefaultIndex = 0;
 
             //need converting
-            ListParameters[1][3].ParameterList = new string[] { "Edge - r", "Auto - 0", "Auto - 1", "Auto - 2", "Auto - 3", "Auto - 4", "Auto - 5" };
-            ListParameters[1][3].ReadOnly = false;
-            ListParameters[1][3].GroupNO = 2;
-            ListParameters[1][3].ParaNO = 17;
-            ListParameters[1][3].DefaultIndex = 1;
+            ListParameters[1][(int)LI_G2.P217].ParameterList = new string[] { "Edge - r", "Auto - 0", "Auto - 1", "Auto - 2", "Auto - 3", "Auto - 4", "Auto - 5" };
+            ListParameters[1][(int)LI_G2.P217].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P217].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P217].ParaNO = 17;
+            ListParameters[1][(int)LI_G2.P217].DefaultIndex = 1;
 
-            ListParameters[1][4].ParameterList = new string[] { RESERVED };
-            ListParameters[1][4].ReadOnly = false;
-            ListParameters[1][4].GroupNO = 2;
-            ListParameters[1][4].ParaNO = 18;
-            ListParameters[1][4].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P218].ParameterList = new string[] { RESERVED };
+            ListParameters[1][(int)LI_G2.P218].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P218].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P218].ParaNO = 18;
+            ListParameters[1][(int)LI_G2.P218].DefaultIndex = 0;
 
-            ListParameters[1][5].ParameterList = new string[] { "0: Minimum speed", "1: previous speed", "2: 0Hz (Auto-run)", "3: Previous speed (Auto-run)" };
-            ListParameters[1][5].ReadOnly = false;
-            ListParameters[1][5].GroupNO = 2;
-            ListParameters[1][5].ParaNO = 19;
-            ListParameters[1][5].DefaultIndex = 1;
+            ListParameters[1][(int)LI_G2.P219].ParameterList = new string[] { "0: Minimum speed", "1: previous speed", "2: 0Hz (Auto-run)", "3: Previous speed (Auto-run)" };
+            ListParameters[1][(int)LI_G2.P219].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P219].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P219].ParaNO = 19;
+            ListParameters[1][(int)LI_G2.P219].DefaultIndex = 1;
 
-            ListParameters[1][6].ParameterList = new string[] { "0: 2nd analog input", "1: Speed", "2: Motor output torque" };
-            ListParameters[1][6].ReadOnly = false;
-            ListParameters[1][6].GroupNO = 2;
-            ListParameters[1][6].ParaNO = 22;
-            ListParameters[1][6].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P222].ParameterList = new string[] { "0: 2nd analog input", "1: Speed", "2: Motor output torque" };
+            ListParameters[1][(int)LI_G2.P222].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P222].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P222].ParaNO = 22;
+            ListParameters[1][(int)LI_G2.P222].DefaultIndex = 0;
 
-            ListParameters[1][7].ParameterList = new string[]{
+            ListParameters[1][(int)LI_G2.P223].ParameterList = new string[]{
             "0: Disable", 
             "1: Enable + low braking power", 
             "2: Enable + high braking power", 
             "3: Enable + no protection"};
-            ListParameters[1][7].ReadOnly = false;
-            ListParameters[1][7].GroupNO = 2;
-            ListParameters[1][7].ParaNO = 23;
-            ListParameters[1][7].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P223].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P223].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P223].ParaNO = 23;
+            ListParameters[1][(int)LI_G2.P223].DefaultIndex = 0;
 
-            ListParameters[1][8].ParameterList = P224List_S1_S2_230[0];
-            ListParameters[1][8].ReadOnly = false;
-            ListParameters[1][8].GroupNO = 2;
-            ListParameters[1][8].ParaNO = 24;
-            ListParameters[1][8].DefaultIndex = P224_DefaultIndex[0];
+            ListParameters[1][(int)LI_G2.P224].ParameterList = P224List_S1_S2_230[0];
+            ListParameters[1][(int)LI_G2.P224].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P224].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P224].ParaNO = 24;
+            ListParameters[1][(int)LI_G2.P224].DefaultIndex = P224_DefaultIndex[0];
 
-            ListParameters[1][9].ParameterList = new string[] { "9600bps", "19200bps", "38400bps", "57600bps", "115200bps" };
-            ListParameters[1][9].ReadOnly = false;
-            ListParameters[1][9].GroupNO = 2;
-            ListParameters[1][9].ParaNO = 26;
-            ListParameters[1][9].DefaultIndex = 4;
+            ListParameters[1][(int)LI_G2.P226].ParameterList = new string[] { "9600bps", "19200bps", "38400bps", "57600bps", "115200bps" };
+            ListParameters[1][(int)LI_G2.P226].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P226].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P226].ParaNO = 26;
+            ListParameters[1][(int)LI_G2.P226].DefaultIndex = 4;
 
-            ListParameters[1][10].ParameterList = new string[] { 
+            ListParameters[1][(int)LI_G2.P228].ParameterList = new string[] { 
             "0: Slave mode", 
             "1: Master mode" };
-            ListParameters[1][10].ReadOnly = false;
-            ListParameters[1][10].GroupNO = 2;
-            ListParameters[1][10].ParaNO = 28;
-            ListParameters[1][10].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P228].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P228].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P228].ParaNO = 28;
+            ListParameters[1][(int)LI_G2.P228].DefaultIndex = 0;
 
-            ListParameters[1][11].ParameterList = new string[]{ 
+            ListParameters[1][(int)LI_G2.P230].ParameterList = new string[]{ 
             "0...24V", 
             "0...10V",
             "-10V...10V",
             "-24V...24V"};
-            ListParameters[1][11].ReadOnly = false;
-            ListParameters[1][11].GroupNO = 2;
-            ListParameters[1][11].ParaNO = 30;
-            ListParameters[1][11].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P230].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P230].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P230].ParaNO = 30;
+            ListParameters[1][(int)LI_G2.P230].DefaultIndex = 0;
 
-            ListParameters[1][12].ParameterList = new string[] { 
+            ListParameters[1][(int)LI_G2.P233].ParameterList = new string[] { 
             "0/24V(digital input)", 
             "0...10V",
             "4...20mA",
             "0...20mA"};
-            ListParameters[1][12].ReadOnly = false;
-            ListParameters[1][12].GroupNO = 2;
-            ListParameters[1][12].ParaNO = 33;
-            ListParameters[1][12].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P233].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P233].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P233].ParaNO = 33;
+            ListParameters[1][(int)LI_G2.P233].DefaultIndex = 0;
 
-            ListParameters[1][13].ParameterList = new string[] { 
+            ListParameters[1][(int)LI_G2.P235].ParameterList = new string[] { 
             "0: Disable", 
             "1: Using P2-29 preset scaling value",
             "2: (Slave speed x P2-29) + Bi-An input",
             "3: (Slave speed x P2-29) x Bi-An input",
             };
-            ListParameters[1][13].ReadOnly = false;
-            ListParameters[1][13].GroupNO = 2;
-            ListParameters[1][13].ParaNO = 35;
-            ListParameters[1][13].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P235].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P235].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P235].ParaNO = 35;
+            ListParameters[1][(int)LI_G2.P235].DefaultIndex = 0;
 
-            ListParameters[1][14].ParameterList = new string[] { 
+            ListParameters[1][(int)LI_G2.P236].ParameterList = new string[] { 
             "0...10V", 
             "4...20mA", 
             "10...0V",
             "20...4mA" };
-            ListParameters[1][14].ReadOnly = false;
-            ListParameters[1][14].GroupNO = 2;
-            ListParameters[1][14].ParaNO = 36;
-            ListParameters[1][14].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P236].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P236].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P236].ParaNO = 36;
+            ListParameters[1][(int)LI_G2.P236].DefaultIndex = 0;
 
-            ListParameters[1][15].ParameterList = new string[] { 
+            ListParameters[1][(int)LI_G2.P238].ParameterList = new string[] { 
             "0: Unlocked", 
             "1: Locked"
             };
-            ListParameters[1][15].ReadOnly = false;
-            ListParameters[1][15].GroupNO = 2;
-            ListParameters[1][15].ParaNO = 38;
-            ListParameters[1][15].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P238].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P238].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P238].ParaNO = 38;
+            ListParameters[1][(int)LI_G2.P238].DefaultIndex = 0;
 
-            ListParameters[1][16].ParameterList = new string[] { "0 hour 0 minute" };
-            ListParameters[1][16].ReadOnly = true;
-            ListParameters[1][16].GroupNO = 2;
-            ListParameters[1][16].ParaNO = 39;
-            ListParameters[1][16].DefaultIndex = 0;
+            ListParameters[1][(int)LI_G2.P239].ParameterList = new string[] { "0 hour 0 minute" };
+            ListParameters[1][(int)LI_G2.P239].ReadOnly = true;
+            ListParameters[1][(int)LI_G2.P239].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P239].ParaNO = 39;
+            ListParameters[1][(int)LI_G2.P239].DefaultIndex = 0;
 
-            ListParameters[1][17].ParameterList = (PowerUnit == "kW") ? PowerRatingList_kW : PowerRatingList_HP;
-            ListParameters[1][17].ReadOnly = false;
-            ListParameters[1][17].GroupNO = 2;
-            ListParameters[1][17].ParaNO = 40;
-            ListParameters[1][17].DefaultIndex = 1;
+            ListParameters[1][(int)LI_G2.P240].ParameterList = (PowerUnit == "kW") ? PowerRatingList_kW : PowerRatingList_HP;
+            ListParameters[1][(int)LI_G2.P240].ReadOnly = false;
+            ListParameters[1][(int)LI_G2.P240].GroupNO = 2;
+            ListParameters[1][(int)LI_G2.P240].ParaNO = 40;
+            ListParameters[1][(int)LI_G2.P240].DefaultIndex = 1;
         }
         private void Initialize_ListParas_G3()
         {
-            ListParameters[2][0].ParameterList = new string[] { "0" };
-            ListParameters[2][0].ReadOnly = false;
-            ListParameters[2][0].GroupNO = 3;
-            ListParameters[2][0].ParaNO = 1;
-            ListParameters[2][0].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P301].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P301].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P301].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P301].ParaNO = 1;
+            ListParameters[2][(int)LI_G3.P301].DefaultIndex = 0;
 
-            ListParameters[2][1].ParameterList = new string[] { "0" };
-            ListParameters[2][1].ReadOnly = false;
-            ListParameters[2][1].GroupNO = 3;
-            ListParameters[2][1].ParaNO = 2;
-            ListParameters[2][1].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P302].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P302].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P302].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P302].ParaNO = 2;
+            ListParameters[2][(int)LI_G3.P302].DefaultIndex = 0;
 
-            ListParameters[2][2].ParameterList = new string[] { "0" };
-            ListParameters[2][2].ReadOnly = false;
-            ListParameters[2][2].GroupNO = 3;
-            ListParameters[2][2].ParaNO = 3;
-            ListParameters[2][2].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P303].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P303].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P303].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P303].ParaNO = 3;
+            ListParameters[2][(int)LI_G3.P303].DefaultIndex = 0;
 
-            ListParameters[2][3].ParameterList = new string[] { "0" };
-            ListParameters[2][3].ReadOnly = false;
-            ListParameters[2][3].GroupNO = 3;
-            ListParameters[2][3].ParaNO = 4;
-            ListParameters[2][3].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P304].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P304].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P304].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P304].ParaNO = 4;
+            ListParameters[2][(int)LI_G3.P304].DefaultIndex = 0;
 
-            ListParameters[2][4].ParameterList = new string[] { "0" };
-            ListParameters[2][4].ReadOnly = false;
-            ListParameters[2][4].GroupNO = 3;
-            ListParameters[2][4].ParaNO = 5;
-            ListParameters[2][4].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P305].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P305].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P305].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P305].ParaNO = 5;
+            ListParameters[2][(int)LI_G3.P305].DefaultIndex = 0;
 
-            ListParameters[2][5].ParameterList = new string[] { "0" };
-            ListParameters[2][5].ReadOnly = false;
-            ListParameters[2][5].GroupNO = 3;
-            ListParameters[2][5].ParaNO = 6;
-            ListParameters[2][5].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P306].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P306].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P306].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P306].ParaNO = 6;
+            ListParameters[2][(int)LI_G3.P306].DefaultIndex = 0;
 
-            ListParameters[2][6].ParameterList = new string[] { "0" };
-            ListParameters[2][6].ReadOnly = false;
-            ListParameters[2][6].GroupNO = 3;
-            ListParameters[2][6].ParaNO = 7;
-            ListParameters[2][6].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P307].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P307].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P307].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P307].ParaNO = 7;
+            ListParameters[2][(int)LI_G3.P307].DefaultIndex = 0;
 
-            ListParameters[2][7].ParameterList = new string[] { "0" };
-            ListParameters[2][7].ReadOnly = false;
-            ListParameters[2][7].GroupNO = 3;
-            ListParameters[2][7].ParaNO = 8;
-            ListParameters[2][7].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P308].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P308].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P308].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P308].ParaNO = 8;
+            ListParameters[2][(int)LI_G3.P308].DefaultIndex = 0;
 
-            ListParameters[2][8].ParameterList = new string[] { "0" };
-            ListParameters[2][8].ReadOnly = false;
-            ListParameters[2][8].GroupNO = 3;
-            ListParameters[2][8].ParaNO = 9;
-            ListParameters[2][8].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P309].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P309].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P309].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P309].ParaNO = 9;
+            ListParameters[2][(int)LI_G3.P309].DefaultIndex = 0;
 
-            ListParameters[2][9].ParameterList = new string[] { "0" };
-            ListParameters[2][9].ReadOnly = false;
-            ListParameters[2][9].GroupNO = 3;
-            ListParameters[2][9].ParaNO = 10;
-            ListParameters[2][9].DefaultIndex = 0;
+            ListParameters[2][(int)LI_G3.P310].ParameterList = new string[] { "0" };
+            ListParameters[2][(int)LI_G3.P310].ReadOnly = false;
+            ListParameters[2][(int)LI_G3.P310].GroupNO = 3;
+            ListParameters[2][(int)LI_G3.P310].ParaNO = 10;
+            ListParameters[2][(int)LI_G3.P310].DefaultIndex = 0;
         }
         private void Initialize_ListParas_G4()
         {
-            ListParameters[3][0].ParameterList = new string[] { "0: Speed control (vector)", "1: Torque control (vector)", "2: Speed control (V/F)" };
-            ListParameters[3][0].ReadOnly = false;
-            ListParameters[3][0].GroupNO = 4;
-            ListParameters[3][0].ParaNO = 1;
-            ListParameters[3][0].DefaultIndex = 2;
+            ListParameters[3][(int)LI_G4.P401].ParameterList = new string[] { "0: Speed control (vector)", "1: Torque control (vector)", "2: Speed control (V/F)" };
+            ListParameters[3][(int)LI_G4.P401].ReadOnly = false;
+            ListParameters[3][(int)LI_G4.P401].GroupNO = 4;
+            ListParameters[3][(int)LI_G4.P401].ParaNO = 1;
+            ListParameters[3][(int)LI_G4.P401].DefaultIndex = 2;
 
-            ListParameters[3][1].ParameterList = new string[] { "0: Disable", "1: Enable" };
-            ListParameters[3][1].ReadOnly = true;
-            ListParameters[3][1].GroupNO = 4;
-            ListParameters[3][1].ParaNO = 2;
-            ListParameters[3][1].DefaultIndex = 0;
+            ListParameters[3][(int)LI_G4.P402].ParameterList = new string[] { "0: Disable", "1: Enable" };
+            ListParameters[3][(int)LI_G4.P402].ReadOnly = true;
+            ListParameters[3][(int)LI_G4.P402].GroupNO = 4;
+            ListParameters[3][(int)LI_G4.P402].ParaNO = 2;
+            ListParameters[3][(int)LI_G4.P402].DefaultIndex = 0;
 
-            ListParameters[3][2].ParameterList = new string[] { "0: Preset value", "1: Bipolar ananlog input", "2: 2nd analog input", "3: Modbus master torque reference" };
-            ListParameters[3][2].ReadOnly = false;
-            ListParameters[3][2].GroupNO = 4;
-            ListParameters[3][2].ParaNO = 6;
-            ListParameters[3][2].DefaultIndex = 0;
+            ListParameters[3][(int)LI_G4.P406].ParameterList = new string[] { "0: Preset value", "1: Bipolar ananlog input", "2: 2nd analog input", "3: Modbus master torque reference" };
+            ListParameters[3][(int)LI_G4.P406].ReadOnly = false;
+            ListParameters[3][(int)LI_G4.P406].GroupNO = 4;
+            ListParameters[3][(int)LI_G4.P406].ParaNO = 6;
+            ListParameters[3][(int)LI_G4.P406].DefaultIndex = 0;
         }
         public override string Get_PowerRatingText()
         {
-            int currentSelection = ListParameters[1][17].CurrentIndex;
-            return ListParameters[1][17].ParameterList[currentSelection];
+            int currentSelection = ListParameters[1][(int)LI_G2.P240].CurrentIndex;
+            return ListParameters[1][(int)LI_G2.P240].ParameterList[currentSelection];
         }
 
         public override bool Judge_ExtendParaAcc()
         {
-            int accessCode1 = Convert.ToInt32(ReadRangePara_Current_DV(0, 9));
-            int accessCode2 = Convert.ToInt32(ReadRangePara_Current_DV(1, 21));
+            int accessCode1 = Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P114));
+            int accessCode2 = Convert.ToInt32(ReadRangePara_Current_DV(1, (int)RI_G2.P237));
             if (accessCode1 == accessCode2 || accessCode1 == ParaDoc_Drive.COMMONACCESSCODE)
             {
                 return true;
@@ -1968,9 +1968,9 @@ namespace SolriTo
                 case 0:
                     switch (ParaIndex)
                     {
-                        case 0:
-                        case 1:
-                        case 8:
+                        case (int)RI_G1.P101:
+                        case (int)RI_G1.P102:
+                        case (int)RI_G1.P111:
                             if (HZ == inputValue_Unit)
                             {
                                 inputValue = ((float.Parse(inputValue, MainForm.us.NumberFormat) >= 1000) || (float.Parse(inputValue, MainForm.us.NumberFormat) <= -1000)) ?
@@ -1988,8 +1988,8 @@ namespace SolriTo
                                 inputValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             }
                             break;
-                        case 2:
-                        case 3:
+                        case (int)RI_G1.P103:
+                        case (int)RI_G1.P104:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             if (float.Parse(inputValue, MainForm.us.NumberFormat) < 10)
                             {
@@ -2000,7 +2000,7 @@ namespace SolriTo
                                 inputValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             }
                             break;
-                        case 5:
+                        case (int)RI_G1.P108:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             break;
                         default:
@@ -2011,15 +2011,15 @@ namespace SolriTo
                 case 1:
                     switch (ParaIndex)
                     {
-                        case 1:
-                        case 2:
-                        case 3:
-                        case 4:
-                        case 5:
-                        case 6:
-                        case 7:
-                        case 8:
-                        case 9:
+                        case (int)RI_G2.P202:
+                        case (int)RI_G2.P203:
+                        case (int)RI_G2.P204:
+                        case (int)RI_G2.P205:
+                        case (int)RI_G2.P206:
+                        case (int)RI_G2.P207:
+                        case (int)RI_G2.P208:
+                        case (int)RI_G2.P209:
+                        case (int)RI_G2.P210:
                             if (HZ == inputValue_Unit)
                             {
                                 inputValue = ((float.Parse(inputValue, MainForm.us.NumberFormat) >= 1000) || (float.Parse(inputValue, MainForm.us.NumberFormat) <= -1000)) ?
@@ -2037,8 +2037,8 @@ namespace SolriTo
                                 inputValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             }
                             break;
-                        case 12:
-                        case 15:
+                        case (int)RI_G2.P216:
+                        case (int)RI_G2.P225:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             if (float.Parse(inputValue, MainForm.us.NumberFormat) < 10)
                             {
@@ -2049,13 +2049,13 @@ namespace SolriTo
                                 inputValue = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             }
                             break;
-                        case 17:
-                        case 18:
-                        case 19:
-                        case 20:
+                        case (int)RI_G2.P229:
+                        case (int)RI_G2.P231:
+                        case (int)RI_G2.P232:
+                        case (int)RI_G2.P234:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             break;
-                        case 14:
+                        case (int)RI_G2.P221:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F3}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             break;
                         default:
@@ -2066,18 +2066,18 @@ namespace SolriTo
                 case 3:
                     switch (ParaIndex)
                     {
-                        case 1:
+                        case (int)RI_G4.P404:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F3}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             break;
-                        case 2:
+                        case (int)RI_G4.P405:
                             inputValue = string.Format(MainForm.us.NumberFormat, "{0:F2}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             break;
-                        case 4:
+                        case (int)RI_G4.P408:
                             inputValue = (float.Parse(inputValue, MainForm.us.NumberFormat) >= 100) ?
                                 string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(inputValue, MainForm.us.NumberFormat)) :
                                 string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(inputValue, MainForm.us.NumberFormat));
                             break;
-                        case 5:
+                        case (int)RI_G4.P409:
                             inputValue = (float.Parse(inputValue, MainForm.us.NumberFormat) >= 1000) ?
                                 string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(inputValue, MainForm.us.NumberFormat)) :
                                 string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(inputValue, MainForm.us.NumberFormat));
@@ -2114,12 +2114,12 @@ namespace SolriTo
                     case 0:
                         switch (ParaIndex)
                         {
-                            case 0:
-                                WriteRangePara_Max_DV(0, 1, currentValue);
-                                WriteRangePara_Max_DV(0, 8, currentValue);
-                                if (float.Parse(ReadRangePara_Current_DV(0, 8), MainForm.us.NumberFormat) > float.Parse(currentValue, MainForm.us.NumberFormat))
+                            case (int)RI_G1.P101:
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P102, currentValue);
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P111, currentValue);
+                                if (float.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P111), MainForm.us.NumberFormat) > float.Parse(currentValue, MainForm.us.NumberFormat))
                                 {
-                                    WriteRangePara_Current_DV(0, 8, currentValue);
+                                    WriteRangePara_Current_DV(0, (int)RI_G1.P111, currentValue);
                                 }
                                 for (int i = 1; i <= 9; i++)
                                 {
@@ -2130,10 +2130,10 @@ namespace SolriTo
                                     }
                                 }
                                 //also need to process the relative parameters of 2G
-                                WriteRangePara_Min_DV(0, 8, "-" + ReadRangePara_Max_DV(0, 8));
-                                if (float.Parse(ReadRangePara_Current_DV(0, 8), MainForm.us.NumberFormat) < float.Parse(ReadRangePara_Min_DV(0, 8), MainForm.us.NumberFormat))
+                                WriteRangePara_Min_DV(0, (int)RI_G1.P111, "-" + ReadRangePara_Max_DV(0, (int)RI_G1.P111));
+                                if (float.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P111), MainForm.us.NumberFormat) < float.Parse(ReadRangePara_Min_DV(0, (int)RI_G1.P111), MainForm.us.NumberFormat))
                                 {
-                                    WriteRangePara_Current_DV(0, 8, ReadRangePara_Min_DV(0, 8));
+                                    WriteRangePara_Current_DV(0, (int)RI_G1.P111, ReadRangePara_Min_DV(0, (int)RI_G1.P111));
                                 }
 
                                 for (int i = 1; i <= 7; i++)
@@ -2145,79 +2145,79 @@ namespace SolriTo
                                     }
                                 }
                                 break;
-                            case 1:
-                                WriteRangePara_Min_DV(0, 0, currentValue);
-                                WriteRangePara_Min_DV(1, 8, currentValue);
-                                if (float.Parse(ReadRangePara_Current_DV(1, 8), MainForm.us.NumberFormat) < float.Parse(currentValue, MainForm.us.NumberFormat)
-                                    && float.Parse(ReadRangePara_Current_DV(1, 8), MainForm.us.NumberFormat) != 0)
-                                    WriteRangePara_Current_DV(1, 8, currentValue);
+                            case (int)RI_G1.P102:
+                                WriteRangePara_Min_DV(0, (int)RI_G1.P101, currentValue);
+                                WriteRangePara_Min_DV(1, (int)RI_G2.P209, currentValue);
+                                if (float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P209), MainForm.us.NumberFormat) < float.Parse(currentValue, MainForm.us.NumberFormat)
+                                    && float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P209), MainForm.us.NumberFormat) != 0)
+                                    WriteRangePara_Current_DV(1, (int)RI_G2.P209, currentValue);
                                 break;
-                            case 4:
-                                WriteRangePara_Max_DV(3, 6, currentValue);
-                                ModifyParaSet(3, 6, true);
+                            case (int)RI_G1.P107:
+                                WriteRangePara_Max_DV(3, (int)RI_G4.P410, currentValue);
+                                ModifyParaSet(3, (int)RI_G4.P410, true);
                                 break;
-                            case 6:
-                                WriteRangePara_Current_DV(0, 7, "0");
-                                ModifyParaSet(0, 7, true);
+                            case (int)RI_G1.P109:
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P110, "0");
+                                ModifyParaSet(0, (int)RI_G1.P110, true);
 
                                 if (Convert.ToInt32(currentValue) * 60 < 60000)
                                 {
-                                    WriteRangePara_Max_DV(0, 7, Convert.ToString(Convert.ToInt32(currentValue) * 60));
+                                    WriteRangePara_Max_DV(0, (int)RI_G1.P110, Convert.ToString(Convert.ToInt32(currentValue) * 60));
                                 }
                                 else
                                 {
-                                    WriteRangePara_Max_DV(0, 7, "60000");
+                                    WriteRangePara_Max_DV(0, (int)RI_G1.P110, "60000");
                                 }
-                                WriteRangePara_Min_DV(0, 7, Convert.ToString(Convert.ToInt32(currentValue) * 60 / 10));
+                                WriteRangePara_Min_DV(0, (int)RI_G1.P110, Convert.ToString(Convert.ToInt32(currentValue) * 60 / 10));
 
-                                WriteRangePara_Current_DV(0, 0, currentValue);
-                                if (Convert.ToInt32(currentValue) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, 6)))
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P101, currentValue);
+                                if (Convert.ToInt32(currentValue) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, (int)RI_G1.P109)))
                                 {
-                                    WriteRangePara_Max_DV(0, 0, Convert.ToString(Convert.ToInt32(currentValue) * 5));
+                                    WriteRangePara_Max_DV(0, (int)RI_G1.P101, Convert.ToString(Convert.ToInt32(currentValue) * 5));
                                 }
                                 else
                                 {
-                                    WriteRangePara_Max_DV(0, 0, ReadRangePara_Max_DV(0, 6));
+                                    WriteRangePara_Max_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P109));
                                 }
 
-                                ModifyParaSet(0, 0, true);
-                                WriteRangePara_Current_DV(0, 1, "0");
-                                ModifyParaSet(0, 1, true);
-                                WriteRangePara_Current_DV(0, 8, currentValue);
-                                Convert_Edit_String(0, 8);
+                                ModifyParaSet(0, (int)RI_G1.P101, true);
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P102, "0");
+                                ModifyParaSet(0, (int)RI_G1.P102, true);
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P111, currentValue);
+                                Convert_Edit_String(0, (int)RI_G1.P111);
 
                                 Set_CorrectP224ParaList(Convert.ToInt32(currentValue), false);
 
-                                WriteRangePara_Max_DV(3, 5, currentValue);
-                                if (float.Parse(ReadRangePara_Current_DV(3, 5), MainForm.us.NumberFormat) > float.Parse(currentValue, MainForm.us.NumberFormat))
+                                WriteRangePara_Max_DV(3, (int)RI_G4.P409, currentValue);
+                                if (float.Parse(ReadRangePara_Current_DV(3, (int)RI_G4.P409), MainForm.us.NumberFormat) > float.Parse(currentValue, MainForm.us.NumberFormat))
                                 {
-                                    WriteRangePara_Current_DV(3, 5, currentValue);
+                                    WriteRangePara_Current_DV(3, (int)RI_G4.P409, currentValue);
                                 }
-                                this.Convert_Edit_String(3, 5);
-                                this.ModifyParaSet(3, 5, true);
+                                this.Convert_Edit_String(3, (int)RI_G4.P409);
+                                this.ModifyParaSet(3, (int)RI_G4.P409, true);
                                 break;
-                            case 7:
+                            case (int)RI_G1.P110:
                                 //rpm default changed
                                 if (Convert.ToInt32(currentValue) == 0)
                                 {
                                     //convert numeric reference
-                                    if (RPM == ReadRangePara_Unit(0, 0))
+                                    if (RPM == ReadRangePara_Unit(0, (int)RI_G1.P101))
                                     {
-                                        Convert_rpm_Hz(0, 0, this.PFactor);
-                                        Convert_rpm_Hz(0, 1, this.PFactor);
-                                        Convert_rpm_Hz(0, 8, this.PFactor);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P101, this.PFactor);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P102, this.PFactor);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P111, this.PFactor);
                                         for (int i = 1; i <= 9; i++)
                                             Convert_rpm_Hz(1, i, this.PFactor);
 
-                                        WriteRangePara_ParameterUnit(0, 0, HZ);
-                                        WriteRangePara_ParameterUnit(0, 1, HZ);
-                                        WriteRangePara_ParameterUnit(0, 8, HZ);
+                                        WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, HZ);
+                                        WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, HZ);
+                                        WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, HZ);
                                         for (int i = 1; i <= 9; i++)
                                             WriteRangePara_ParameterUnit(1, i, HZ);
 
-                                        Convert_Edit_String(0, 0);
-                                        Convert_Edit_String(0, 1);
-                                        Convert_Edit_String(0, 8);
+                                        Convert_Edit_String(0, (int)RI_G1.P101);
+                                        Convert_Edit_String(0, (int)RI_G1.P102);
+                                        Convert_Edit_String(0, (int)RI_G1.P111);
                                         for (int i = 1; i <= 9; i++)
                                             Convert_Edit_String(1, i);
                                     }
@@ -2229,28 +2229,28 @@ namespace SolriTo
                                     int tempPFactor = PFactor;
                                     this.Get_S_P_Factor(ref Sfactor);
 
-                                    if (HZ == ReadRangePara_Unit(0, 0))
+                                    if (HZ == ReadRangePara_Unit(0, (int)RI_G1.P101))
                                     {
-                                        Convert_Hz_rpm(0, 0, this.PFactor);
-                                        Convert_Hz_rpm(0, 1, this.PFactor);
-                                        Convert_Hz_rpm(0, 8, this.PFactor);
+                                        Convert_Hz_rpm(0, (int)RI_G1.P101, this.PFactor);
+                                        Convert_Hz_rpm(0, (int)RI_G1.P102, this.PFactor);
+                                        Convert_Hz_rpm(0, (int)RI_G1.P111, this.PFactor);
                                         for (int i = 1; i <= 9; i++)
                                             Convert_Hz_rpm(1, i, this.PFactor);
 
-                                        WriteRangePara_ParameterUnit(0, 0, RPM);
-                                        WriteRangePara_ParameterUnit(0, 1, RPM);
-                                        WriteRangePara_ParameterUnit(0, 8, RPM);
+                                        WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, RPM);
+                                        WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, RPM);
+                                        WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, RPM);
                                         for (int i = 1; i <= 9; i++)
                                             WriteRangePara_ParameterUnit(1, i, RPM);
                                     }
                                     else
                                     {
-                                        Convert_rpm_Hz(0, 0, tempPFactor);
-                                        Convert_Hz_rpm(0, 0, this.PFactor);
-                                        Convert_rpm_Hz(0, 1, tempPFactor);
-                                        Convert_Hz_rpm(0, 1, this.PFactor);
-                                        Convert_rpm_Hz(0, 8, tempPFactor);
-                                        Convert_Hz_rpm(0, 8, this.PFactor);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P101, tempPFactor);
+                                        Convert_Hz_rpm(0, (int)RI_G1.P101, this.PFactor);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P102, tempPFactor);
+                                        Convert_Hz_rpm(0, (int)RI_G1.P102, this.PFactor);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P111, tempPFactor);
+                                        Convert_Hz_rpm(0, (int)RI_G1.P111, this.PFactor);
                                         for (int i = 1; i <= 9; i++)
                                         {
                                             Convert_rpm_Hz(1, i, tempPFactor);
@@ -2266,18 +2266,18 @@ namespace SolriTo
                     case 1:
                         switch (ParaIndex)
                         {
-                            case 10:
-                                WriteRangePara_Max_DV(1, 23, currentValue);
-                                if (float.Parse(ReadRangePara_Current_DV(1, 23), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(1, 23), MainForm.us.NumberFormat))
+                            case (int)RI_G2.P212H:
+                                WriteRangePara_Max_DV(1, (int)RI_G2.P212L, currentValue);
+                                if (float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P212L), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(1, (int)RI_G2.P212L), MainForm.us.NumberFormat))
                                 {
-                                    WriteRangePara_Current_DV(1, 23, ReadRangePara_Max_DV(1, 23));
+                                    WriteRangePara_Current_DV(1, (int)RI_G2.P212L, ReadRangePara_Max_DV(1, (int)RI_G2.P212L));
                                 }
                                 break;
-                            case 11:
-                                WriteRangePara_Max_DV(1, 22, currentValue);
-                                if (float.Parse(ReadRangePara_Current_DV(1, 22), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(1, 22), MainForm.us.NumberFormat))
+                            case (int)RI_G2.P214H:
+                                WriteRangePara_Max_DV(1, (int)RI_G2.P214L, currentValue);
+                                if (float.Parse(ReadRangePara_Current_DV(1, (int)RI_G2.P214L), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(1, (int)RI_G2.P214L), MainForm.us.NumberFormat))
                                 {
-                                    WriteRangePara_Current_DV(1, 22, ReadRangePara_Max_DV(1, 22));
+                                    WriteRangePara_Current_DV(1, (int)RI_G2.P214L, ReadRangePara_Max_DV(1, (int)RI_G2.P214L));
                                 }
                                 break;
                             default:
@@ -2287,12 +2287,12 @@ namespace SolriTo
                     case 3:
                         switch (ParaIndex)
                         {
-                            case 5:
-                                WriteRangePara_Current_DV(3, 6, Convert.ToString((int)(double.Parse(currentValue, MainForm.us.NumberFormat) / double.Parse(ReadRangePara_Max_DV(3, 5), MainForm.us.NumberFormat) * Convert.ToInt32(ReadRangePara_Max_DV(3, 6)))));
+                            case (int)RI_G4.P409:
+                                WriteRangePara_Current_DV(3, (int)RI_G4.P410, Convert.ToString((int)(double.Parse(currentValue, MainForm.us.NumberFormat) / double.Parse(ReadRangePara_Max_DV(3, (int)RI_G4.P409), MainForm.us.NumberFormat) * Convert.ToInt32(ReadRangePara_Max_DV(3, (int)RI_G4.P410)))));
                                 break;
-                            case 6:
-                                if (float.Parse("0", MainForm.us.NumberFormat) == float.Parse(ReadRangePara_Current_DV(3, 5), MainForm.us.NumberFormat))
-                                    WriteRangePara_Current_DV(3, 6, Convert.ToString(0));
+                            case (int)RI_G4.P410:
+                                if (float.Parse("0", MainForm.us.NumberFormat) == float.Parse(ReadRangePara_Current_DV(3, (int)RI_G4.P409), MainForm.us.NumberFormat))
+                                    WriteRangePara_Current_DV(3, (int)RI_G4.P410, Convert.ToString(0));
                                 break;
                             default:
                                 break;
@@ -2312,49 +2312,49 @@ namespace SolriTo
                 case 1:
                     switch (ParaIndex)
                     {
-                        case 0:
-                            int currentIndex = ReadListPara_CurrentIndex(1, 0);
+                        case (int)LI_G2.P211:
+                            int currentIndex = ReadListPara_CurrentIndex(1, (int)LI_G2.P211);
                             switch (currentIndex)
                             {
                                 case 4:
                                 case 6:
-                                    WriteRangePara_Max_DV(1, 10, "100");
+                                    WriteRangePara_Max_DV(1, (int)RI_G2.P212H, "100");
                                     break;
                                 case 5:
-                                    WriteRangePara_Max_DV(1, 10, "200");
+                                    WriteRangePara_Max_DV(1, (int)RI_G2.P212H, "200");
                                     break;
                             }
-                            WriteRangePara_Current_DV(1, 10, "100");
-                            ModifyParaSet(1, 10, true);
+                            WriteRangePara_Current_DV(1, (int)RI_G2.P212H, "100");
+                            ModifyParaSet(1, (int)RI_G2.P212H, true);
                             break;
-                        case 1:
-                            switch (ReadListPara_CurrentIndex(1, 1))
+                        case (int)LI_G2.P213:
+                            switch (ReadListPara_CurrentIndex(1, (int)LI_G2.P213))
                             {
                                 case 4:
                                 case 6:
-                                    WriteRangePara_Max_DV(1, 11, "100");
+                                    WriteRangePara_Max_DV(1, (int)RI_G2.P214H, "100");
                                     break;
                                 case 5:
-                                    WriteRangePara_Max_DV(1, 11, "200");
+                                    WriteRangePara_Max_DV(1, (int)RI_G2.P214H, "200");
                                     break;
                             }
-                            WriteRangePara_Current_DV(1, 11, "100");
-                            ModifyParaSet(1, 11, true);
+                            WriteRangePara_Current_DV(1, (int)RI_G2.P214H, "100");
+                            ModifyParaSet(1, (int)RI_G2.P214H, true);
                             break;
-                        case 8:
+                        case (int)LI_G2.P224:
                             if ("4 kHz" == currentValue)
-                                WriteRangePara_Max_DV(0, 6, "250");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "250");
                             if ("8 kHz" == currentValue)
-                                WriteRangePara_Max_DV(0, 6, "500");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "500");
                             if ("16 kHz" == currentValue)
-                                WriteRangePara_Max_DV(0, 6, "1000");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1000");
                             if ("24 kHz" == currentValue)
-                                WriteRangePara_Max_DV(0, 6, "1500");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1500");
                             if ("32 kHz" == currentValue)
-                                WriteRangePara_Max_DV(0, 6, "2000");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "2000");
                             if ("Auto" == currentValue)
                             {
-                                string[] frequencyList = ReadListPara_ParameterList(1, 8);
+                                string[] frequencyList = ReadListPara_ParameterList(1, (int)LI_G2.P224);
                                 for (int i = frequencyList.Length - 2; i >= 0; i--)
                                 {
                                     if (frequencyList[i] != "Empty")
@@ -2362,80 +2362,80 @@ namespace SolriTo
                                         switch (frequencyList[i])
                                         {
                                             case "32 kHz":
-                                                WriteRangePara_Max_DV(0, 6, "2000");
+                                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "2000");
                                                 break;
                                             case "24 kHz":
-                                                WriteRangePara_Max_DV(0, 6, "1500");
+                                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1500");
                                                 break;
                                             case "16 kHz":
-                                                WriteRangePara_Max_DV(0, 6, "1000");
+                                                WriteRangePara_Max_DV(0, (int)RI_G1.P109, "1000");
                                                 break;
                                         }
                                         break;
                                     }
                                 }
                             }
-                            if (HZ != ReadRangePara_Unit(0, 0))
+                            if (HZ != ReadRangePara_Unit(0, (int)RI_G1.P101))
                             {
-                                Convert_rpm_Hz(0, 0, this.PFactor);
-                                if (Convert.ToInt32(ReadRangePara_Current_DV(0, 6)) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, 6)))
-                                    WriteRangePara_Max_DV(0, 0, Convert.ToString(Convert.ToInt32(ReadRangePara_Current_DV(0, 6)) * 5));
+                                Convert_rpm_Hz(0, (int)RI_G1.P101, this.PFactor);
+                                if (Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, (int)RI_G1.P109)))
+                                    WriteRangePara_Max_DV(0, (int)RI_G1.P101, Convert.ToString(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)) * 5));
                                 else
-                                    WriteRangePara_Max_DV(0, 0, ReadRangePara_Max_DV(0, 6));
-                                Convert_Hz_rpm(0, 0, this.PFactor);
+                                    WriteRangePara_Max_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P109));
+                                Convert_Hz_rpm(0, (int)RI_G1.P101, this.PFactor);
                             }
-                            else if (Convert.ToInt32(ReadRangePara_Current_DV(0, 6)) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, 6)))
+                            else if (Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)) * 5 < Convert.ToInt32(ReadRangePara_Max_DV(0, (int)RI_G1.P109)))
                             {
-                                WriteRangePara_Max_DV(0, 0, Convert.ToString(Convert.ToInt32(ReadRangePara_Current_DV(0, 6)) * 5));
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P101, Convert.ToString(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)) * 5));
                             }
                             else
                             {
-                                WriteRangePara_Max_DV(0, 0, ReadRangePara_Max_DV(0, 6));
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P109));
                             }
-                            if (float.Parse(ReadRangePara_Current_DV(0, 0), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(0, 0), MainForm.us.NumberFormat))
+                            if (float.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P101), MainForm.us.NumberFormat) > float.Parse(ReadRangePara_Max_DV(0, (int)RI_G1.P101), MainForm.us.NumberFormat))
                             {
-                                WriteRangePara_Current_DV(0, 0, ReadRangePara_Max_DV(0, 0));
-                                ModifyParaSet(0, 0, true);
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P101, ReadRangePara_Max_DV(0, (int)RI_G1.P101));
+                                ModifyParaSet(0, (int)RI_G1.P101, true);
                             }
-                            Convert_Edit_String(0, 0);
+                            Convert_Edit_String(0, (int)RI_G1.P101);
                             break;
-                        case 17:
+                        case (int)LI_G2.P240:
                             ParaSetSize = Get_SizeNO();
                             ParaSetVoltage = Get_Voltage();
-                            this.WriteRangePara_Current_DV(0, 6, ReadRangePara_Default_DV(0, 6));
-                            this.ModifyParaSet(0, 6, true);
+                            this.WriteRangePara_Current_DV(0, (int)RI_G1.P109, ReadRangePara_Default_DV(0, (int)RI_G1.P109));
+                            this.ModifyParaSet(0, (int)RI_G1.P109, true);
 
-                            Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, 6)), true);
-                            this.ModifyParaSet(1, 8, false);
+                            Set_CorrectP224ParaList(Convert.ToInt32(ReadRangePara_Current_DV(0, (int)RI_G1.P109)), true);
+                            this.ModifyParaSet(1, (int)LI_G2.P224, false);
 
                             string currentPowerRating = Get_PowerRatingText();
                             if (-1 != currentPowerRating.IndexOf("230"))
                             {
-                                WriteRangePara_Current_DV(0, 4, "230");
-                                WriteRangePara_Default_DV(0, 4, "230");
-                                WriteRangePara_Max_DV(0, 4, "250");
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P107, "230");
+                                WriteRangePara_Default_DV(0, (int)RI_G1.P107, "230");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P107, "250");
                             }
                             else if (-1 != currentPowerRating.IndexOf("575"))
                             {
-                                WriteRangePara_Current_DV(0, 4, "575");
-                                WriteRangePara_Default_DV(0, 4, "575");
-                                WriteRangePara_Max_DV(0, 4, "600");
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P107, "575");
+                                WriteRangePara_Default_DV(0, (int)RI_G1.P107, "575");
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P107, "600");
                             }
                             else
                             {
                                 string NV_400_V_460_V = (PowerUnit == "kW") ? "400" : "460";
-                                WriteRangePara_Current_DV(0, 4, NV_400_V_460_V);
-                                WriteRangePara_Default_DV(0, 4, NV_400_V_460_V);
-                                WriteRangePara_Max_DV(0, 4, "500");
+                                WriteRangePara_Current_DV(0, (int)RI_G1.P107, NV_400_V_460_V);
+                                WriteRangePara_Default_DV(0, (int)RI_G1.P107, NV_400_V_460_V);
+                                WriteRangePara_Max_DV(0, (int)RI_G1.P107, "500");
                             }
-                            this.ModifyParaSet(0, 4, true);
-                            WriteRangePara_Max_DV(0, 5, RatingData[ReadListPara_CurrentIndex(1, 17)][0]);
-                            WriteRangePara_Min_DV(0, 5, RatingData[ReadListPara_CurrentIndex(1, 17)][1]);
-                            WriteRangePara_Current_DV(0, 5, RatingData[ReadListPara_CurrentIndex(1, 17)][0]);
-                            WriteRangePara_Default_DV(0, 5, RatingData[ReadListPara_CurrentIndex(1, 17)][0]);
+                            this.ModifyParaSet(0, (int)RI_G1.P107, true);
+                            WriteRangePara_Max_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][0]);
+                            WriteRangePara_Min_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][1]);
+                            WriteRangePara_Current_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][0]);
+                            WriteRangePara_Default_DV(0, (int)RI_G1.P108, RatingData[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)][0]);
 
-                            WriteRangePara_Default_DV(3, 2, this.Rated_PF[ReadListPara_CurrentIndex(1, 17)]);
-                            WriteRangePara_Current_DV(3, 2, this.Rated_PF[ReadListPara_CurrentIndex(1, 17)]);
+                            WriteRangePara_Default_DV(3, (int)RI_G4.P405, this.Rated_PF[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)]);
+                            WriteRangePara_Current_DV(3, (int)RI_G4.P405, this.Rated_PF[ReadListPara_CurrentIndex(1, (int)LI_G2.P240)]);
                             break;
                     }
                     break;
@@ -2457,8 +2457,8 @@ namespace SolriTo
         /// <param name="Sfactor">save s-factor</param>
         public override void Get_S_P_Factor(ref int Sfactor)
         {
-            string RatedFrequency = ReadRangePara_Current_DV(0, 6);
-            string RatedSpeed = ReadRangePara_Current_DV(0, 7);
+            string RatedFrequency = ReadRangePara_Current_DV(0, (int)RI_G1.P109);
+            string RatedSpeed = ReadRangePara_Current_DV(0, (int)RI_G1.P110);
 
             if (Convert.ToInt32(RatedFrequency) <= 100)
                 Sfactor = 60;

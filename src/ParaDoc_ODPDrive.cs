@@ -648,32 +648,32 @@ namespace SolriTo
 			{
 				if(group5_6_Valid)
 				{
-					if(RangeParameters[0x3][0x2].MinValue != "0.50")
+					if(RangeParameters[3][(int)RI_G4.P405].MinValue != "0.50")
 					{
-						int TmpValue = ReadExtraPara_IV(0, 0x4);
-						int TmpValue2 = (int)(double.Parse(RangeParameters[0x3][0x2].CurrentValue, MainForm.us.NumberFormat)*1000);
-						RangeParameters[0x3][0x2].DefaultValue = "0.85";
-						RangeParameters[0x3][0x2].MaxValue = "0.99";
-						RangeParameters[0x3][0x2].MinValue = "0.50";
-						RangeParameters[0x3][0x2].CurrentValue = "0."+Convert.ToString(TmpValue);
+						int TmpValue = ReadExtraPara_IV(0, 4);
+						int TmpValue2 = (int)(double.Parse(RangeParameters[3][(int)RI_G4.P405].CurrentValue, MainForm.us.NumberFormat)*1000);
+						RangeParameters[3][(int)RI_G4.P405].DefaultValue = "0.85";
+						RangeParameters[3][(int)RI_G4.P405].MaxValue = "0.99";
+						RangeParameters[3][(int)RI_G4.P405].MinValue = "0.50";
+						RangeParameters[3][(int)RI_G4.P405].CurrentValue = "0."+Convert.ToString(TmpValue);
 
-						TmpValue = ReadExtraPara_IV(0, 0x5);
-						WriteExtraPara_IV(TmpValue, 0, 0x4);
-						WriteExtraPara_IV(TmpValue2, 0, 0x5);
+						TmpValue = ReadExtraPara_IV(0, 5);
+						WriteExtraPara_IV(TmpValue, 0, 4);
+						WriteExtraPara_IV(TmpValue2, 0, 5);
 
-						TmpValue = ReadExtraPara_IV(0, 0x2);
+						TmpValue = ReadExtraPara_IV(0, 2);
 						TmpValue *= 10;
-						this.WriteExtraPara_IV(TmpValue, 0, 0x2);
+						this.WriteExtraPara_IV(TmpValue, 0, 2);
 					}
-					RangeParameters[0x3][0x2].ParameterUnit = null;
+					RangeParameters[3][(int)RI_G4.P405].ParameterUnit = null;
 				}
 				else
 				{
-					RangeParameters[0x3][0x2].DefaultValue = "0.85";
-					RangeParameters[0x3][0x2].MaxValue = "0.99";
-					RangeParameters[0x3][0x2].MinValue = "0.50";
-					RangeParameters[0x3][0x2].CurrentValue = "0.85";
-					RangeParameters[0x3][0x2].ParameterUnit = null;
+					RangeParameters[3][(int)RI_G4.P405].DefaultValue = "0.85";
+					RangeParameters[3][(int)RI_G4.P405].MaxValue = "0.99";
+					RangeParameters[3][(int)RI_G4.P405].MinValue = "0.50";
+					RangeParameters[3][(int)RI_G4.P405].CurrentValue = "0.85";
+					RangeParameters[3][(int)RI_G4.P405].ParameterUnit = null;
 				}
 			}
 			ParaSetSize = Get_SizeNO();
@@ -687,18 +687,18 @@ namespace SolriTo
 			base.Read_ParaSet_File();
 			if(ParaFileVersion <= 200)
 			{
-				string TmpValue = RangeParameters[0x1][0x12].MinValue;
+				string TmpValue = RangeParameters[1][(int)RI_G2.P231].MinValue;
 				if(TmpValue.EndsWith(".0") == false)
 				{
-					RangeParameters[0x1][0x12].DefaultValue += ".0";
-					RangeParameters[0x1][0x12].MaxValue += ".0";
-					RangeParameters[0x1][0x12].MinValue += ".0";
-					RangeParameters[0x1][0x12].CurrentValue += ".0";
+					RangeParameters[1][(int)RI_G2.P231].DefaultValue += ".0";
+					RangeParameters[1][(int)RI_G2.P231].MaxValue += ".0";
+					RangeParameters[1][(int)RI_G2.P231].MinValue += ".0";
+					RangeParameters[1][(int)RI_G2.P231].CurrentValue += ".0";
 
-					RangeParameters[0x1][0x14].DefaultValue += ".0";
-					RangeParameters[0x1][0x14].MaxValue += ".0";
-					RangeParameters[0x1][0x14].MinValue += ".0";
-					RangeParameters[0x1][0x14].CurrentValue += ".0";
+					RangeParameters[1][(int)RI_G2.P234].DefaultValue += ".0";
+					RangeParameters[1][(int)RI_G2.P234].MaxValue += ".0";
+					RangeParameters[1][(int)RI_G2.P234].MinValue += ".0";
+					RangeParameters[1][(int)RI_G2.P234].CurrentValue += ".0";
 				}
 			}
 			if(ParaFileVersion < 200)

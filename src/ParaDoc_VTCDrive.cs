@@ -199,16 +199,16 @@ namespace SolriTo
                         // Parameter P214 has a high part and a low part
                         case (int)RI_G2.P214H:
                             // Translate date from display to internal value 
-                            RangeParameters[1][11].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][22].CurrentValue) / 16 * 4096
-                                                                                + (Convert.ToInt32(RangeParameters[1][22].CurrentValue) % 16) * 256
-                                                                                + Convert.ToInt32(RangeParameters[1][11].CurrentValue);
+                            RangeParameters[1][(int)RI_G2.P214H].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) / 16 * 4096
+                                                                                + (Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) % 16) * 256
+                                                                                + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214H].CurrentValue);
                             break;
                         // Parameter P212 has a high part and a low part
                         case (int)RI_G2.P212H:
                             // Translate date from display to internal value 
-                            RangeParameters[1][10].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][23].CurrentValue) / 16 * 4096
-                                                                                + (Convert.ToInt32(RangeParameters[1][23].CurrentValue) % 16) * 256
-                                                                                + Convert.ToInt32(RangeParameters[1][10].CurrentValue);
+                            RangeParameters[1][(int)RI_G2.P212H].InternalValue_CurrentValue = Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) / 16 * 4096
+                                                                                + (Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) % 16) * 256
+                                                                                + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212H].CurrentValue);
                             break;
                         // Other parameters
                         default:
@@ -275,9 +275,9 @@ namespace SolriTo
                     // Set parameter number to P212.
                     ParaNO = (int)ParameterRange_G2.P212H;
                     // Set internal value for P212.
-                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][23].CurrentValue) / 16 * 4096
-                                                   + (Convert.ToInt32(RangeParameters[1][23].CurrentValue) % 16) * 256
-                                                   + Convert.ToInt32(RangeParameters[1][10].CurrentValue));
+                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) / 16 * 4096
+                                                   + (Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212L].CurrentValue) % 16) * 256
+                                                   + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P212H].CurrentValue));
                 }
                 // If this parameter is P214H or P214L.
                 else if (((int)ParameterRange_G2.P214H == ParaNO) || ((int)ParameterRange_G2.P141 == ParaNO))
@@ -285,9 +285,9 @@ namespace SolriTo
                     // Set parameter number to P214.
                     ParaNO = (int)ParameterRange_G2.P214H;
                     // Set internal value for P214.
-                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][22].CurrentValue) / 16 * 4096
-                                      + (Convert.ToInt32(RangeParameters[1][22].CurrentValue) % 16) * 256  
-                                      + Convert.ToInt32(RangeParameters[1][11].CurrentValue));
+                    InternalValue = (short)(Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) / 16 * 4096
+                                      + (Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214L].CurrentValue) % 16) * 256  
+                                      + Convert.ToInt32(RangeParameters[1][(int)RI_G2.P214H].CurrentValue));
                 }
             }
         }
@@ -2774,17 +2774,17 @@ namespace SolriTo
             // Convert the digit parameters.
             if (ParaFileVersion <= 200)
             {
-                string p229Default = RangeParameters[1][18].MinValue;
-                if (!p229Default.EndsWith(".0"))
+                string p231MinValue = RangeParameters[1][(int)RI_G2.P231].MinValue;
+                if (!p231MinValue.EndsWith(".0"))
                 {
-                    RangeParameters[1][18].DefaultValue += ".0";
-                    RangeParameters[1][18].MaxValue += ".0";
-                    RangeParameters[1][18].MinValue   += ".0";
-                    RangeParameters[1][18].CurrentValue += ".0";
-                    RangeParameters[1][20].DefaultValue += ".0";
-                    RangeParameters[1][20].MaxValue += ".0";
-                    RangeParameters[1][20].MinValue   += ".0";
-                    RangeParameters[1][20].CurrentValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].DefaultValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].MaxValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].MinValue   += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].CurrentValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].DefaultValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].MaxValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].MinValue   += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].CurrentValue += ".0";
                 }
             }
             if(ParaFileVersion < 200)
@@ -2812,17 +2812,17 @@ namespace SolriTo
             // Convert the digit parameters.
             if (ParaFileVersion <= 200)
             {
-                string p229Default = RangeParameters[1][18].MinValue;
-                if (!p229Default.EndsWith(".0"))
+                string p231MinValue = RangeParameters[1][(int)RI_G2.P231].MinValue;
+                if (!p231MinValue.EndsWith(".0"))
                 {
-                    RangeParameters[1][18].DefaultValue += ".0";
-                    RangeParameters[1][18].MaxValue += ".0";
-                    RangeParameters[1][18].MinValue   += ".0";
-                    RangeParameters[1][18].CurrentValue += ".0";
-                    RangeParameters[1][20].DefaultValue += ".0";
-                    RangeParameters[1][20].MaxValue += ".0";
-                    RangeParameters[1][20].MinValue   += ".0";
-                    RangeParameters[1][20].CurrentValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].DefaultValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].MaxValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].MinValue   += ".0";
+                    RangeParameters[1][(int)RI_G2.P231].CurrentValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].DefaultValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].MaxValue += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].MinValue   += ".0";
+                    RangeParameters[1][(int)RI_G2.P234].CurrentValue += ".0";
                 }
             }
             if(ParaFileVersion < 200)
