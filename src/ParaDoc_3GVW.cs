@@ -653,14 +653,14 @@ namespace SolriTo {
 				NUMBER_RANGEPARAS[3] + NUMBER_LISTPARAS[3]
 			};
 
-            ImportLangText IDC = new ImportLangText(DescriptionText_Default, 3);
+            ImportLangText LangText = new ImportLangText(DescriptionText_Default, 3);
             for (int Index = 0; Index < NUMBER_GROUPS; Index++) {
-                ShortDescription_Default[Index] = IDC.Get_ShortDescription(Index);
-                LongDescription_Default[Index] = IDC.Get_LongDescription(Index);
+                ShortDescription_Default[Index] = LangText.Get_ShortDescription(Index);
+                LongDescription_Default[Index] = LangText.Get_LongDescription(Index);
             }
             for (int Index = 0; Index < 31; Index++) {
-                Group0ShortDescription_Default[Index] = IDC.Get_Group0ShortDescription(Index);
-                Group0LongDescription_Default[Index] = IDC.Get_Group0LongDescription(Index);
+                Group0ShortDescription_Default[Index] = LangText.Get_Group0ShortDescription(Index);
+                Group0LongDescription_Default[Index] = LangText.Get_Group0LongDescription(Index);
             }
 
             //Initialize ShortDescription && LongDescription

@@ -665,17 +665,17 @@ namespace SolriTo
             NUMBER_RANGEPARAS[3]+NUMBER_LISTPARAS[3]
                                       };
 
-			ImportLangText di = new ImportLangText(DescriptionText_Default, 4);
+			ImportLangText LangText = new ImportLangText(DescriptionText_Default, 4);
             int i;
             for (i = 0; i < NUMBER_GROUPS; i++)
             {
-				ShortDescription_Default[i] = di.Get_ShortDescription(i);
-			    LongDescription_Default[i] = di.Get_LongDescription(i);
+				ShortDescription_Default[i] = LangText.Get_ShortDescription(i);
+			    LongDescription_Default[i] = LangText.Get_LongDescription(i);
 			}
             for (i = 0; i < 31; i++) //Record the group0 information
 			{
-				Group0ShortDescription_Default[i] = di.Get_Group0ShortDescription(i);
-				Group0LongDescription_Default[i] = di.Get_Group0LongDescription(i);
+				Group0ShortDescription_Default[i] = LangText.Get_Group0ShortDescription(i);
+				Group0LongDescription_Default[i] = LangText.Get_Group0LongDescription(i);
 
 			}
 
